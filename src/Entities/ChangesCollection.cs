@@ -1,0 +1,211 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace DataAccess.Entities
+{
+    /// <summary>
+    /// Wraps a query and records pending additions and removals without touching the source; reads
+    /// combine the query, minus removals, plus additions.
+    /// </summary>
+    public class ChangesCollection<T> : IList<T>
+    {
+        private readonly IQueryable<T> servicedCollection;
+
+        /// <summary>
+        /// Backing field for AddedList; crt below backs RemovedList.
+        /// </summary>
+        private ICollection<T> crs;
+
+        private ICollection<T> crt;
+        public ChangesCollection(IQueryable<T> collection)
+        {
+            servicedCollection = collection;
+            AddedList = new List<T>();
+            RemovedList = new List<T>();
+        }
+
+        public ICollection<T> AddedList
+        {
+            get => crs;
+            private set => crs = value;
+        }
+
+        public ICollection<T> RemovedList
+        {
+            get => crt;
+            private set => crt = value;
+        }
+
+        /// <summary>
+        /// Query form of the merged view: Except also drops duplicates of the source and removes
+        /// every match of a removed item, so it can differ from GetEnumerator when the source
+        /// repeats values.
+        /// </summary>
+        private IQueryable<T> wholeCollection
+        {
+            get
+            {
+                IQueryable<T> collection = servicedCollection;
+
+                if (RemovedList.Count() > 0)
+                    collection = collection.Except(RemovedList);
+
+                if (AddedList.Count() > 0)
+                    collection = collection.Concat(AddedList);
+
+                return collection;
+            }
+        }
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            // Materializes the source and removes one occurrence per entry in RemovedList; e.g.
+            // source [a, a, b] with RemovedList [a] yields [a, b], then additions are appended at
+            // the end.
+            List<T> fullList = new List<T>();
+            fullList.AddRange(servicedCollection);
+            if (RemovedList.Count() > 0)
+            {
+                foreach (T item in RemovedList)
+                {
+                    fullList.Remove(item);
+                }
+            }
+            if (AddedList.Count() > 0)
+                fullList.AddRange(AddedList);
+
+            return fullList.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+           return GetEnumerator(); 
+        }
+
+        public void Add(T item)
+        {
+            AddedList.Add(item);
+        }
+
+        /// <summary>
+        /// Checks only the source minus removals, not AddedList, so the same item can be queued
+        /// twice; the comparer argument is never used, and Contains runs with default equality.
+        /// </summary>
+        public bool AddUnique(T item, IEqualityComparer<T> comparer)
+        {
+            IQueryable<T> collection = servicedCollection;
+            if (RemovedList.Count() > 0)
+            {
+                collection = collection.Except(RemovedList);
+            }
+            if (collection.Contains(item) == false)
+            {
+                AddedList.Add(item);
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Discards only pending changes; the source query is untouched, so afterwards the view
+        /// equals the source again.
+        /// </summary>
+        public void Clear()
+        {
+            AddedList.Clear();
+            RemovedList.Clear();
+        }
+
+        public bool Contains(T item)
+        {
+            // Pending additions are checked first so a queued item is found even when it is also
+            // listed as removed.
+            if (AddedList.Contains(item))
+                return true;
+
+            IQueryable<T> collection = servicedCollection;
+
+            if (RemovedList.Count() > 0)
+            {
+                collection = collection.Except(RemovedList);
+            }
+
+            return collection.Contains(item);
+        }
+
+        public void CopyTo(T[] array, int arrayIndex)
+        {
+           // No bounds check: throws IndexOutOfRangeException if the array is shorter than
+           // arrayIndex plus Count.
+           foreach (T item in wholeCollection.AsEnumerable())
+            {
+                array[arrayIndex++] = item;
+            }
+        }
+
+        public bool Remove(T item)
+        {
+            // Always records the removal and returns true, even when the item is absent or still
+            // pending in AddedList.
+            RemovedList.Add(item);
+            return true;
+        }
+
+        public int Count
+        {
+            get
+            {
+                // Runs the merged query each time, so the count reflects the source as it is at
+                // call time.
+                return wholeCollection.Count();
+            }
+        }
+
+        public bool IsReadOnly
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public int IndexOf(T item)
+        {
+            int index = 0;
+            // Throws NullReferenceException when item is null, because Equals is called on item.
+            foreach (T loope in wholeCollection)
+            {
+                if (item.Equals(loope))
+                {
+                    return index;
+                }
+                index++;
+            }
+            return -1;
+        }
+
+        public void Insert(int index, T item)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void RemoveAt(int index)
+        {
+            throw new NotImplementedException();
+        }
+
+        public T this[int index]
+        {
+            get
+            {
+                throw new NotImplementedException();
+            }
+            set
+            {
+                throw new NotImplementedException();
+            }
+        }
+    }
+}
