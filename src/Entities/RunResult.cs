@@ -600,7 +600,7 @@ namespace DataAccess.Entities
         {
             // Falls back to the environment user only when no name was given. The username
             // overloads set it first.
-            if (String.IsNullOrEmpty(ModifiedBy)) ModifiedBy = LBSLogCollector.Utility.Environment.UserInfo;
+            if (String.IsNullOrEmpty(ModifiedBy)) ModifiedBy = Environment.UserInfo;
             // This overwrites any ModifiedOn the caller set. Since the column is then normally
             // dirty, the check below rarely skips the update even when nothing else changed.
             ModifiedOn = DateTime.Now;
@@ -633,12 +633,12 @@ namespace DataAccess.Entities
                 CreatedOn = DateTime.Now;
 
             if (String.IsNullOrEmpty(CreatedBy))
-                CreatedBy = LBSLogCollector.Utility.Environment.UserInfo;
+                CreatedBy = Environment.UserInfo;
 
             ModifiedOn = DateTime.Now;
 
             if (String.IsNullOrEmpty(ModifiedBy))
-                ModifiedBy = LBSLogCollector.Utility.Environment.UserInfo;
+                ModifiedBy = Environment.UserInfo;
 
             
                 // repo.Add returns the generated key. SetKeyValue stores it in Id, and a null or

@@ -912,7 +912,7 @@ namespace DataAccess.Entities
 		public  void Update(IDataProvider provider)
 		{
             //If the client didn't set ModifiedBy, use the current user
-            if (string.IsNullOrEmpty(this.ModifiedBy)) this.ModifiedBy = CommonLib.Utility.Environment.UserInfo;
+            if (string.IsNullOrEmpty(this.ModifiedBy)) this.ModifiedBy = Environment.UserInfo;
 
             // Setting ModifiedOn here marks that column dirty whenever the time differs from the
             // stored value, so the update below normally runs even when no other field changed.
@@ -963,13 +963,13 @@ namespace DataAccess.Entities
 			if (CreatedOn == System.DateTime.MinValue) this.CreatedOn = System.DateTime.Now;
 			
             //If the client didn't set CreatedBy, use the current user
-			if (string.IsNullOrEmpty(this.CreatedBy)) this.CreatedBy = CommonLib.Utility.Environment.UserInfo;
+			if (string.IsNullOrEmpty(this.CreatedBy)) this.CreatedBy = Environment.UserInfo;
 			
             //Regardless of client input, use the current timestamp
             this.ModifiedOn = System.DateTime.Now;
 			
             //If the client didn't set ModifiedBy, use the current user
-            if (string.IsNullOrEmpty(this.ModifiedBy)) this.ModifiedBy = CommonLib.Utility.Environment.UserInfo;
+            if (string.IsNullOrEmpty(this.ModifiedBy)) this.ModifiedBy = Environment.UserInfo;
 
             // repo.Add returns the generated key, and SetKeyValue goes through the Id setter, so
             // Id is marked dirty and raises PropertyChanged.

@@ -5,7 +5,7 @@ namespace DataAccess.Enums
     ///<summary> 
     ///Делает enmum для типа "права пользователя" 
     ///</summary> 
-    [TypeConverter(typeof(UserRightsTypeConverter))]
+    [TypeConverter(typeof(E_UserRightsTypeConverter))]
     public enum UserRights
     {
         /// <summary>
