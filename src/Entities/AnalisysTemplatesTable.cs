@@ -5,10 +5,8 @@ namespace DataAccess.Entities
     using System.Data;
 
     using SubSonic.DataProviders;
-    using SubSonic.Infrastructure;
     using SubSonic.Query;
     using SubSonic.Schema;
-    using SubSonic.Utilities;
 
     /// <summary>
     /// Table: AnalisysTemplates

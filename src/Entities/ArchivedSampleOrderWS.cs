@@ -3,9 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using DataAccess.DAO;
 using DataAccess.Managers;
-using DataAccess.Query;
 using SubSonic;
 using SubSonic.Schema;
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 
 using SubSonic;
 using SubSonic.Query;
-using SubSonic.Common;
 using SubSonic.Schema;
 using SubSonic.DataProviders;
 

@@ -11,7 +11,6 @@ using SubSonic.DataProviders;
 using System.Data.Common;
 using SubSonic.Query;
 using SubSonic.Repository;
-using SubSonic.Utilities;
 
 namespace DataAccess.Entities{
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
-using SubSonic.Sugar;
 using System.Collections.Generic;
 using SubSonic.Repository;
 using System.ComponentModel;

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using SubSonic;
-using SubSonic.Utilities;
-using SubSonic.SubSonicExceptions;
 using SubSonic.DataProviders;
 using SubSonic.Schema;
 namespace DataAccess.Entities{

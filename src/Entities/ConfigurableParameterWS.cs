@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using SubSonic;
-using SubSonic.Utilities;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Collections;
 using DataAccess;
-using Utilities;
 using DataAccess.Entities;
 namespace DataAccess.Entities{
 #region ConfigurableParameterWS

@@ -9,7 +9,6 @@ using SubSonic.DataProviders;
 using SubSonic.Repository;
 using System.ComponentModel;
 using System.Data.Common;
-using SubSonic.Utilities;
 using System.Data;
 using SubSonic.SqlGeneration.Schema;
 using SubSonic.Extensions;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using SubSonic;
-using SubSonic.Utilities;
 using SubSonic.Schema;
 using SubSonic.DataProviders;
 namespace DataAccess.Entities {

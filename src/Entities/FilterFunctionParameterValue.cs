@@ -4,6 +4,8 @@ using System.Linq;
 using SubSonic.Schema;
 using SubSonic.DataProviders;
 using SubSonic.Extensions;
+using SubSonic.Repository;
+using SubSonic.SqlGeneration.Schema;
 using System.Data;
 using System.Data.Common;
 using System.ComponentModel;

@@ -9,7 +9,6 @@ using SubSonic.Extensions;
 using SubSonic.Query;
 using SubSonic.Schema;
 using SubSonic.SqlGeneration.Schema;
-using SubSonic.Utilities;
 using System.Data.Common;
 using SubSonic.Repository;
 using System.Data;

@@ -3,7 +3,6 @@ using SubSonic.Extensions;
 using SubSonic.Schema;
 using SubSonic.DataProviders;
 using SubSonic.Query;
-using System.Web;
 using SubSonic;
 
 namespace DataAccess.Entities

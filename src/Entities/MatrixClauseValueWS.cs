@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using SubSonic;
 using DataAccess;
-using DataAccess.StoredProcedures;
 
 namespace DataAccess.Entities
 {

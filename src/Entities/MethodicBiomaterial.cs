@@ -11,7 +11,6 @@ using SubSonic.SqlGeneration.Schema;
 using SubSonic.DataProviders;
 using SubSonic.Extensions;
 using DataAccess;
-using SubSonic.Utilities;
 using System.Collections;
 using SubSonic.Repository;
 

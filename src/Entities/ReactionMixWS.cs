@@ -1,16 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Utilities;
-using Utilities.Calendar;
-using Utilities.DataTypes;
-using SubSonic._3.Dataproviders;
 using SubSonic.DataProviders;
 using SubSonic.Query;
 using SubSonic.Repository;
 using SubSonic.Schema;
 using SubSonic.SqlGeneration.Schema;
-using DataAccess.Queries;
 
 namespace DataAccess.Entities
 {

@@ -1,7 +1,4 @@
 using System;
-using DataAccess.ValidationRules;
-using Utilities;
-using Utilities.ModuleTypes;
 
 namespace DataAccess.Entities
 {

@@ -8,6 +8,7 @@ using System.Data.Common;
 using SubSonic.DataProviders;
 using System.Linq.Expressions;
 using SubSonic.Repository;
+using SubSonic.Extensions;
 using SubSonic.Query;
 using System.Linq;
 

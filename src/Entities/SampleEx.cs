@@ -5,7 +5,6 @@ using SubSonic;
 using SubSonic.Extensions;
 using SubSonic.Query;
 using SubSonic.Schema;
-using Utilities;
 using System.Collections.Generic;
 
 //жесткая привязка к схеме

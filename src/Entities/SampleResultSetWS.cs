@@ -4,8 +4,6 @@ using SubSonic.Query;
 using SubSonic.DataProviders;
 using SubSonic.Schema;
 using System.Transactions;
-using DataAccess.ORM.DAOgen;
-using Section = DataAccess.Entities.Section;
 
 namespace DataAccess.Entities
 {

@@ -7,8 +7,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using SubSonic.Schema;
 using System.Transactions;
-using DataAccess.ORM.DAOgen;
-using Section = DataAccess.Entities.Section;
 
 namespace DataAccess.Entities
 {

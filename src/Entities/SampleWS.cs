@@ -6,7 +6,6 @@ namespace DataAccess.Entities
 	
 	using SubSonic;
 	using SubSonic.Schema;
-	using Utilities;
 	
 	/// <summary>
 	/// Editable copy of a Sample record. Field edits stay in this wrapper until Update or

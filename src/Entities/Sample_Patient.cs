@@ -6,7 +6,6 @@ using System.Linq.Expressions;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using SubSonic;
-using SubSonic.Utilities;
 using SubSonic.Linq.Structure;
 using SubSonic.Query;
 using SubSonic.Repository;

@@ -3,7 +3,6 @@ using SubSonic;
 using SubSonic.Extensions;
 using SubSonic.Query;
 using SubSonic.Schema;
-using Utilities;
 
 //жесткая привязка к схеме
 namespace DataAccess.Entities{

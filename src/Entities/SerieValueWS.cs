@@ -6,7 +6,6 @@ namespace DataAccess.Entities
 	
 	using SubSonic;
 	using SubSonic.Schema;
-	using Utilities;
 	
 	/// <summary>
 	/// Editable copy of a SerieValue record. It has no child collections, so Update saves only this

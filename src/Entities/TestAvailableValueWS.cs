@@ -6,7 +6,6 @@ namespace DataAccess.Entities
 	
 	using SubSonic;
 	using SubSonic.Schema;
-	using Utilities;
 	
 	/// <summary>
 	/// Editable copy of a TestAvailableValue row, which joins a Test to an EnumerableValue. It has

@@ -6,7 +6,6 @@ namespace DataAccess.Entities
 	
 	using SubSonic;
 	using SubSonic.Schema;
-	using Utilities;
 	
 	/// <summary>
 	/// Editable copy of a Test record with five tracked child collections. Field edits stay here

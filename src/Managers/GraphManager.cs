@@ -2,7 +2,6 @@ using System;
 using CommonLib;
 using DataAccess.Providers;
 using DataAccess.Enums;
-using Utilities;
 using DataAccess.Entities;
 using SubSonic;
 

@@ -42,63 +42,63 @@ namespace DataAccess.Managers
 
             try
             {
-                var provider = new MethodicConstructorDB().Provider;
+                var provider = new ROTOR_DB_dboDB().Provider;
 
                 // Clause and result values are found through the matrix's records. They must go
                 // before the records, or the subquery would match nothing and leave them behind.
-                new SubSonic.Query.Delete<MatrixClauseValue>(provider).Where(MatrixClauseValueTable.IdMatrixRecordColumn).
-                     In(new SubSonic.Query.Select(provider, MatrixRecordTable.IdColumn).From<MatrixRecord>().Where(
-                          MatrixRecordTable.IdMatrixColumn).In(matrixIds)).Execute();
+                new SubSonic.Query.Delete<MatrixClauseValue>(provider).Where(MatrixClauseValuesTable.IdMatrixRecordColumn).
+                     In(new SubSonic.Query.Select(provider, MatrixRecordsTable.IdColumn).From<MatrixRecord>().Where(
+                          MatrixRecordsTable.IdMatrixColumn).In(matrixIds)).Execute();
 
                 new SubSonic.Query.Delete<MatrixResultValue>(provider).Where(
-                     MatrixResultValueTable.IdMatrixRecordColumn).
-                     In(new SubSonic.Query.Select(provider, MatrixRecordTable.IdColumn).From<MatrixRecord>().Where(
-                          MatrixRecordTable.IdMatrixColumn).In(matrixIds)).Execute();
+                     MatrixResultValuesTable.IdMatrixRecordColumn).
+                     In(new SubSonic.Query.Select(provider, MatrixRecordsTable.IdColumn).From<MatrixRecord>().Where(
+                          MatrixRecordsTable.IdMatrixColumn).In(matrixIds)).Execute();
 
-                new SubSonic.Query.Delete<MatrixRecord>(provider).Where(MatrixRecordTable.IdMatrixColumn).In(
+                new SubSonic.Query.Delete<MatrixRecord>(provider).Where(MatrixRecordsTable.IdMatrixColumn).In(
                      matrixIds).Execute();
 
                 // The threshold ids are read now because they can only be reached through clause
                 // columns. Once those columns are deleted, they cannot be found.
-                var idPositiveThreasholdValue = new SubSonic.Query.Select(provider, MatrixClauseColumnTable.IdPositiveThreasholdValueColumn).From<MatrixClauseColumn>().Where(
-                  MatrixClauseColumnTable.IdMatrixSourceColumn).In(
-                  new SubSonic.Query.Select(provider, MatrixSourceTable.IdColumn).From<MatrixSource>().Where(MatrixSourceTable.IdMatrixColumn).In(matrixIds))
+                var idPositiveThreasholdValue = new SubSonic.Query.Select(provider, MatrixClauseColumnsTable.IdPositiveThreasholdValueColumn).From<MatrixClauseColumn>().Where(
+                  MatrixClauseColumnsTable.IdMatrixSourceColumn).In(
+                  new SubSonic.Query.Select(provider, MatrixSourcesTable.IdColumn).From<MatrixSource>().Where(MatrixSourcesTable.IdMatrixColumn).In(matrixIds))
                   .ToList<MatrixClauseColumn>().Select(o=>o.IdPositiveThreasholdValue).ToList();
 
-                var idNegativeThreasholdValue = new SubSonic.Query.Select(provider, MatrixClauseColumnTable.IdNegativeThreasholdValueColumn).From<MatrixClauseColumn>().Where(
-                  MatrixClauseColumnTable.IdMatrixSourceColumn).In(
-                  new SubSonic.Query.Select(provider, MatrixSourceTable.IdColumn).From<MatrixSource>().Where(MatrixSourceTable.IdMatrixColumn).In(matrixIds))
+                var idNegativeThreasholdValue = new SubSonic.Query.Select(provider, MatrixClauseColumnsTable.IdNegativeThreasholdValueColumn).From<MatrixClauseColumn>().Where(
+                  MatrixClauseColumnsTable.IdMatrixSourceColumn).In(
+                  new SubSonic.Query.Select(provider, MatrixSourcesTable.IdColumn).From<MatrixSource>().Where(MatrixSourcesTable.IdMatrixColumn).In(matrixIds))
                   .ToList<MatrixClauseColumn>().Select(o => o.IdNegativeThreasholdValue).ToList();
 
                  // Clause columns are deleted only after both threshold id lists have been read.
                  new SubSonic.Query.Delete<MatrixClauseColumn>(provider).Where(
-                    MatrixClauseColumnTable.IdMatrixSourceColumn).In(
-                    new SubSonic.Query.Select(provider, MatrixSourceTable.IdColumn).From<MatrixSource>().Where(MatrixSourceTable.IdMatrixColumn).In(matrixIds)).Execute();
+                    MatrixClauseColumnsTable.IdMatrixSourceColumn).In(
+                    new SubSonic.Query.Select(provider, MatrixSourcesTable.IdColumn).From<MatrixSource>().Where(MatrixSourcesTable.IdMatrixColumn).In(matrixIds)).Execute();
 
                  new SubSonic.Query.Delete<MatrixClauseColumnThreasholdValue>(provider).Where(
-                    MatrixClauseColumnThreasholdValueTable.IdColumn).In(
-                    new SubSonic.Query.Select(provider, MatrixSourceTable.IdColumn).From<MatrixSource>().Where(MatrixSourceTable.IdMatrixColumn).In(matrixIds)).Execute();
+                    MatrixClauseColumnThreasholdValuesTable.IdColumn).In(
+                    new SubSonic.Query.Select(provider, MatrixSourcesTable.IdColumn).From<MatrixSource>().Where(MatrixSourcesTable.IdMatrixColumn).In(matrixIds)).Execute();
 
                 // The guard skips the delete when no columns were found, which avoids an empty IN
                 // list. Duplicate ids in the list only repeat the match.
                 if(idPositiveThreasholdValue.Count > 0)
                     new SubSonic.Query.Delete<MatrixClauseColumnThreasholdValue>(provider).Where(
-                        MatrixClauseColumnThreasholdValueTable.IdColumn).In(idPositiveThreasholdValue).Execute();
+                        MatrixClauseColumnThreasholdValuesTable.IdColumn).In(idPositiveThreasholdValue).Execute();
 
                 if (idNegativeThreasholdValue.Count > 0)
                     new SubSonic.Query.Delete<MatrixClauseColumnThreasholdValue>(provider).Where(
-                        MatrixClauseColumnThreasholdValueTable.IdColumn).In(idNegativeThreasholdValue).Execute();
+                        MatrixClauseColumnThreasholdValuesTable.IdColumn).In(idNegativeThreasholdValue).Execute();
                
-                new SubSonic.Query.Delete<MatrixResultColumn>(provider).Where(MatrixResultColumnTable.IdMatrixColumn).In(matrixIds).Execute();
+                new SubSonic.Query.Delete<MatrixResultColumn>(provider).Where(MatrixResultColumnsTable.IdMatrixColumn).In(matrixIds).Execute();
 
                 // Sources go after clause columns, because the column and threshold steps locate
                 // their rows through sources of these matrices.
-                new SubSonic.Query.Delete<MatrixSource>(provider).Where(MatrixSourceTable.IdMatrixColumn).In(matrixIds).Execute();
+                new SubSonic.Query.Delete<MatrixSource>(provider).Where(MatrixSourcesTable.IdMatrixColumn).In(matrixIds).Execute();
 
-                new SubSonic.Query.Delete<MatrixBiomaterial>(provider).Where(MatrixBiomaterialTable.IdMatrixColumn).In(matrixIds).Execute();
+                new SubSonic.Query.Delete<MatrixBiomaterial>(provider).Where(MatrixBiomaterialsTable.IdMatrixColumn).In(matrixIds).Execute();
 
                 // The matrix rows themselves are deleted last, after all rows that refer to them.
-                new SubSonic.Query.Delete<ResultInterpretationMatrix>(provider).Where(ResultInterpretationMatrixTable.IdColumn).In(
+                new SubSonic.Query.Delete<ResultInterpretationMatrix>(provider).Where(ResultInterpretationMatricesTable.IdColumn).In(
                   matrixIds).Execute();
             }
             catch (Exception e)
@@ -113,15 +113,15 @@ namespace DataAccess.Managers
         /// </summary>
         public static void Clear(long idMatrix)
         {
-            var provider = new MethodicConstructorDB().Provider;
+            var provider = new ROTOR_DB_dboDB().Provider;
 
             // Values hang off records, so they are deleted while the records still exist.
-            new SubSonic.Query.Delete<MatrixClauseValue>(provider).Where(MatrixClauseValueTable.IdMatrixRecordColumn).
-                 In(new SubSonic.Query.Select(provider, MatrixRecordTable.IdColumn).From<MatrixRecord>().Where<MatrixRecord>(
+            new SubSonic.Query.Delete<MatrixClauseValue>(provider).Where(MatrixClauseValuesTable.IdMatrixRecordColumn).
+                 In(new SubSonic.Query.Select(provider, MatrixRecordsTable.IdColumn).From<MatrixRecord>().Where<MatrixRecord>(
                    o => o.IdMatrix == idMatrix)).Execute();
             new SubSonic.Query.Delete<MatrixResultValue>(provider).Where(
-                 MatrixResultValueTable.IdMatrixRecordColumn).
-                 In(new SubSonic.Query.Select(provider, MatrixRecordTable.IdColumn).From<MatrixRecord>().Where<MatrixRecord>(
+                 MatrixResultValuesTable.IdMatrixRecordColumn).
+                 In(new SubSonic.Query.Select(provider, MatrixRecordsTable.IdColumn).From<MatrixRecord>().Where<MatrixRecord>(
                    o => o.IdMatrix == idMatrix)).Execute();
 
             new SubSonic.Query.Delete<MatrixRecord>(provider).Where<MatrixRecord>(o => o.IdMatrix == idMatrix).Execute();
@@ -129,32 +129,32 @@ namespace DataAccess.Managers
 
             // Threshold ids are read before clause columns are deleted. Afterwards they would no
             // longer be reachable.
-            var idPositiveThreasholdValue = new SubSonic.Query.Select(provider, MatrixClauseColumnTable.IdPositiveThreasholdValueColumn).From<MatrixClauseColumn>().Where(
-                MatrixClauseColumnTable.IdMatrixSourceColumn).In(
-                new SubSonic.Query.Select(provider, MatrixSourceTable.IdColumn).From<MatrixSource>().Where<MatrixSource>(o => o.IdMatrix == idMatrix))
+            var idPositiveThreasholdValue = new SubSonic.Query.Select(provider, MatrixClauseColumnsTable.IdPositiveThreasholdValueColumn).From<MatrixClauseColumn>().Where(
+                MatrixClauseColumnsTable.IdMatrixSourceColumn).In(
+                new SubSonic.Query.Select(provider, MatrixSourcesTable.IdColumn).From<MatrixSource>().Where<MatrixSource>(o => o.IdMatrix == idMatrix))
                 .ToList<MatrixClauseColumn>().Select(o => o.IdPositiveThreasholdValue).ToList();
 
-            var idNegativeThreasholdValue = new SubSonic.Query.Select(provider, MatrixClauseColumnTable.IdNegativeThreasholdValueColumn).From<MatrixClauseColumn>().Where(
-                MatrixClauseColumnTable.IdMatrixSourceColumn).In(
-                new SubSonic.Query.Select(provider, MatrixSourceTable.IdColumn).From<MatrixSource>().Where<MatrixSource>(o => o.IdMatrix == idMatrix))
+            var idNegativeThreasholdValue = new SubSonic.Query.Select(provider, MatrixClauseColumnsTable.IdNegativeThreasholdValueColumn).From<MatrixClauseColumn>().Where(
+                MatrixClauseColumnsTable.IdMatrixSourceColumn).In(
+                new SubSonic.Query.Select(provider, MatrixSourcesTable.IdColumn).From<MatrixSource>().Where<MatrixSource>(o => o.IdMatrix == idMatrix))
                 .ToList<MatrixClauseColumn>().Select(o => o.IdNegativeThreasholdValue).ToList();
 
             new SubSonic.Query.Delete<MatrixClauseColumn>(provider).Where(
-                   MatrixClauseColumnTable.IdMatrixSourceColumn).In(
-                   new SubSonic.Query.Select(provider, MatrixSourceTable.IdColumn).From<MatrixSource>().Where<MatrixSource>(o => o.IdMatrix == idMatrix)).Execute();
+                   MatrixClauseColumnsTable.IdMatrixSourceColumn).In(
+                   new SubSonic.Query.Select(provider, MatrixSourcesTable.IdColumn).From<MatrixSource>().Where<MatrixSource>(o => o.IdMatrix == idMatrix)).Execute();
 
             new SubSonic.Query.Delete<MatrixClauseColumnThreasholdValue>(provider).Where(
-                    MatrixClauseColumnThreasholdValueTable.IdColumn).In(
-                    new SubSonic.Query.Select(provider, MatrixSourceTable.IdColumn).From<MatrixSource>().Where<MatrixSource>(o => o.IdMatrix == idMatrix)).Execute();
+                    MatrixClauseColumnThreasholdValuesTable.IdColumn).In(
+                    new SubSonic.Query.Select(provider, MatrixSourcesTable.IdColumn).From<MatrixSource>().Where<MatrixSource>(o => o.IdMatrix == idMatrix)).Execute();
 
             // An empty id list is skipped rather than sent as an empty IN clause.
             if (idPositiveThreasholdValue.Count > 0)
                 new SubSonic.Query.Delete<MatrixClauseColumnThreasholdValue>(provider).Where(
-                    MatrixClauseColumnThreasholdValueTable.IdColumn).In(idPositiveThreasholdValue).Execute();
+                    MatrixClauseColumnThreasholdValuesTable.IdColumn).In(idPositiveThreasholdValue).Execute();
 
             if (idNegativeThreasholdValue.Count > 0)
                 new SubSonic.Query.Delete<MatrixClauseColumnThreasholdValue>(provider).Where(
-                    MatrixClauseColumnThreasholdValueTable.IdColumn).In(idNegativeThreasholdValue).Execute();
+                    MatrixClauseColumnThreasholdValuesTable.IdColumn).In(idNegativeThreasholdValue).Execute();
            
             new SubSonic.Query.Delete<MatrixResultColumn>(provider).Where<MatrixResultColumn>(o => o.IdMatrix == idMatrix).Execute();
 

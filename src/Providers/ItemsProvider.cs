@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Collections.Generic;
-using ControlLibrary.DataGridExtensions.DataGridFilters.CollectionFilters;
 using ControlLibrary.DataGridExtensions.DataGridFilters.Filters;
 using ControlLibrary.DataGridExtensions.DataGridFilters.Filters.DateTimeFilter;
 using ControlLibrary.DataGridExtensions.DataGridFilters.Filters.EnumFilter;

@@ -4,8 +4,6 @@ using SubSonic;
 using SubSonic.Extensions;
 using System.Linq.Expressions;
 using SubSonic.Query;
-using IsNull = SubSonic.Query.IsNull;
-using Aggregate = SubSonic.Query.Aggregate;
 
 namespace DataAccess.Providers
 {

@@ -3,7 +3,6 @@ using SubSonic.Extensions;
 using SubSonic.Query;
 using SubSonic;
 using DataAccess.Entities;
-using SubSonic.Sugar;
 using SubSonic.Schema;
 
 namespace DataAccess.Providers

@@ -1,7 +1,5 @@
 using System;
-using Utilities;
 using CommonLib;
-using ControlLibrary;
 using SubSonic;
 using DataAccess.Entities;
 using SubSonic.Schema;

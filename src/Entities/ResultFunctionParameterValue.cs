@@ -1,0 +1,1050 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq.Expressions;
+using System.Reflection;
+using SubSonic.DataProviders;
+using SubSonic.Extensions;
+using SubSonic.Query;
+using SubSonic.Schema;
+using SubSonic.SqlGeneration.Schema;
+using System.Data.Common;
+using SubSonic.Repository;
+using System.Data;
+namespace DataAccess.Entities
+{
+	/// <summary>
+	/// Table: ResultFunctionParameterValues
+	/// Primary Key: Id
+	/// </summary>
+
+    public class ResultFunctionParameterValue : IBasicRecord, IActiveRecord, ILogRecord, INotifyPropertyChanged
+    {
+		#region INotifyPropertyChanged Members
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected virtual void OnPropertyChanged(string propertyName)
+		{
+			var eh = PropertyChanged;
+			if (eh != null)
+			{
+				eh(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+
+
+		#endregion
+
+		bool isNew;
+		public bool IsNew()
+		{
+			return isNew;
+		}
+
+		[SubSonicIgnore]
+		public bool IsNewProperty
+		{
+			get { return isNew; }
+		}
+
+		public void SetIsNew(bool state)
+		{
+			isNew = state;
+		}
+
+		bool isLoaded;
+		public bool IsLoaded()
+		{
+			return isLoaded;
+		}
+
+		public void SetIsLoaded(bool state)
+		{
+			isLoaded = state;
+		}
+
+		List<IColumn> dirtyColumns;
+		public bool IsDirty()
+		{
+			return (dirtyColumns.Count > 0);
+		}
+
+		public List<IColumn> GetDirtyColumns()
+		{
+			return dirtyColumns;
+		}
+
+		protected readonly ROTOR_DB_dboDB db;
+		private ITable tbl;
+		public IList<IColumn> Columns
+		{
+			get
+			{
+				return tbl.Columns;
+			}
+		}
+
+		private DeviceTaskMethodic deviceTaskMethodicDbColumn;
+		private ReactionMix reactionMixDbColumn;
+		private ReagentRepeat reagentRepeatDbColumn;
+		private Sample sampleDbColumn;
+		private long idDbColumn;
+		private long idDeviceTaskMethodicDbColumn;
+		private string channelNameDbColumn;
+		private long? idReactionMixDbColumn;
+		private long? idSampleDbColumn;
+		private string valueDbColumn = "";
+		private DateTime createdOnDbColumn;
+		private DateTime modifiedOnDbColumn;
+		private string createdByDbColumn = "";
+		private string modifiedByDbColumn = "";
+		private int? positionNumDbColumn;
+		private string resultFunctionParameterNameDbColumn = "";
+		private long? idReagentRepeatDbColumn;
+		IRepository<ResultFunctionParameterValue> repo;
+
+		//re-usable init function
+		private void Init()
+		{
+			dirtyColumns = new List<IColumn>();
+			tbl = repo.GetTable();
+			SetIsNew(true);
+		}
+
+		#region Ctors
+		public ResultFunctionParameterValue(string connectionString, string providerName)
+		{
+			db = new ROTOR_DB_dboDB(connectionString, providerName);
+			repo = new SubSonicRepository<ResultFunctionParameterValue>(db);
+			Init();
+		}
+
+		public ResultFunctionParameterValue()
+		{
+			db = new ROTOR_DB_dboDB();
+			repo = new SubSonicRepository<ResultFunctionParameterValue>(db);
+			Init();
+		}
+
+		public ResultFunctionParameterValue(Expression<Func<ResultFunctionParameterValue, bool>> expression) : this()
+		{
+			SetIsLoaded(repo.Load(this, expression));
+			if (isLoaded)
+			{
+				
+			}
+		}
+		#endregion
+		#region Load by param
+		
+		internal static IRepository<ResultFunctionParameterValue> GetRepo(string connectionString, string providerName)
+		{
+			ROTOR_DB_dboDB _db;
+			// An empty connection string means the default database, and the provider name is then
+			// ignored.
+			if (String.IsNullOrEmpty(connectionString))
+			{
+				_db = new ROTOR_DB_dboDB();
+			}
+			else
+			{
+				_db = new ROTOR_DB_dboDB(connectionString, providerName);
+			}
+			IRepository<ResultFunctionParameterValue> _repo = new SubSonicRepository<ResultFunctionParameterValue>(_db);
+			return _repo;
+		}
+		internal static IRepository<ResultFunctionParameterValue> GetRepo()
+		{
+			return GetRepo("", "");
+		}
+
+		private static ResultFunctionParameterValue SingleOrDefault(IRepository<ResultFunctionParameterValue> repo, Expression<Func<ResultFunctionParameterValue, bool>> expression)
+		{
+			var results = repo.Find(expression).FirstOrDefault();
+			if (results != null)
+			{
+				// Records found here are marked loaded and not new, so Save will update them
+				// rather than insert.
+				results.SetIsLoaded(true);
+				results.SetIsNew(false);
+				return results;
+			}
+			return null;
+			
+		}
+				
+		public static ResultFunctionParameterValue SingleOrDefault(Expression<Func<ResultFunctionParameterValue, bool>> expression)
+		{
+			var repo = GetRepo();
+			return SingleOrDefault(repo, expression);
+		}
+		
+		public static ResultFunctionParameterValue SingleOrDefault(Expression<Func<ResultFunctionParameterValue, bool>> expression, string connectionString, string providerName)
+		{
+			var repo = GetRepo(connectionString, providerName);
+			return SingleOrDefault(repo, expression);
+		}
+
+
+		private static ResultFunctionParameterValue SingleOrNew(IRepository<ResultFunctionParameterValue> repo, Expression<Func<ResultFunctionParameterValue, bool>> expression)
+		{
+			var results = repo.Find(expression).FirstOrDefault();
+			if (results != null)
+			{
+				results.SetIsLoaded(true);
+				results.SetIsNew(false);
+				return results;
+			}
+			else
+				{
+				// The fresh record comes from the parameterless constructor, so it is bound to the
+				// default database even when a connection string was given.
+				results = new ResultFunctionParameterValue();
+				}
+            return results;
+		}
+
+
+		   public static ResultFunctionParameterValue SingleOrNew(Expression<Func<ResultFunctionParameterValue, bool>> expression)
+			{
+				var repo = GetRepo();
+				return SingleOrNew(repo, expression);
+			}
+
+
+		   public static ResultFunctionParameterValue SingleOrNew(Expression<Func<ResultFunctionParameterValue, bool>> expression, string connectionString, string providerName)
+			{
+				var repo = GetRepo(connectionString, providerName);
+				return SingleOrNew(repo, expression);
+			}
+
+				
+		public static bool Exists(Expression<Func<ResultFunctionParameterValue, bool>> expression, string connectionString, string providerName)
+		{
+			return (All(connectionString, providerName).Where(expression).Any());
+		}
+
+
+		public static bool Exists(Expression<Func<ResultFunctionParameterValue, bool>> expression)
+		{
+			return (All().Where(expression).Any());
+		}
+		
+
+        public static IList<ResultFunctionParameterValue> Find(Expression<Func<ResultFunctionParameterValue, bool>> expression)
+		{
+			var repo = GetRepo();
+			// Unlike SingleOrDefault, these results are returned without setting the loaded and
+			// new flags.
+			return repo.Find(expression).ToList();
+		}
+		
+		public static IList<ResultFunctionParameterValue> Find(Expression<Func<ResultFunctionParameterValue, bool>> expression, string connectionString, string providerName)
+		{
+			var repo = GetRepo(connectionString, providerName);
+			return repo.Find(expression).ToList();
+		}
+
+
+        public static IQueryable<ResultFunctionParameterValue> All(string connectionString, string providerName)
+		{
+			return GetRepo(connectionString, providerName).GetAll();
+		}
+
+
+        public static IQueryable<ResultFunctionParameterValue> All()
+		{
+			return GetRepo().GetAll();
+		}
+
+		public static PagedList<ResultFunctionParameterValue> GetPaged(string sortBy, int pageIndex, int pageSize, string connectionString, string providerName)
+		{
+			return GetRepo(connectionString, providerName).GetPaged(sortBy, pageIndex, pageSize);
+		}
+
+		public static PagedList<ResultFunctionParameterValue> GetPaged(string sortBy, int pageIndex, int pageSize)
+		{
+			return GetRepo().GetPaged(sortBy, pageIndex, pageSize);
+		}
+		
+		public static PagedList<ResultFunctionParameterValue> GetPaged(int pageIndex, int pageSize, string connectionString, string providerName)
+		{
+			return GetRepo(connectionString, providerName).GetPaged(pageIndex, pageSize);
+		}
+
+		public static PagedList<ResultFunctionParameterValue> GetPaged(int pageIndex, int pageSize)
+		{
+			return GetRepo().GetPaged(pageIndex, pageSize);
+		}
+
+
+        #endregion
+        #region Equality & Descriptor
+
+        public static bool operator ==(ResultFunctionParameterValue a, ResultFunctionParameterValue b)
+		{
+			if (ReferenceEquals(a, b))
+			{
+				return true;
+			}
+
+			if (((object)a == null) || ((object)b == null))
+			{
+				return false;
+			}
+
+			return a.Equals(b);
+		}
+
+		public static bool operator !=(ResultFunctionParameterValue a, ResultFunctionParameterValue b)
+		{
+			return !(a == b);
+		}
+
+		public string KeyName() { return "Id"; }
+		public object KeyValue() { return Id; }
+
+		public void SetKeyValue(object value)
+		{
+			if (value != null && value != DBNull.Value)
+			{
+				// Converts whatever key type the insert returns to long. Goes through the Id
+				// setter, so Id is marked dirty and a change notice is raised. Null or DBNull
+				// leaves Id unchanged.
+				var settable = value.ChangeTypeTo<long>();
+				this.GetType().GetProperty(KeyName()).SetValue(this, settable, null);
+			}
+		}
+		public override string ToString()
+		{
+			if (this.ResultFunctionParameterName != null)
+				return this.ResultFunctionParameterName.ToString();
+
+			return base.ToString();
+		}
+		public override bool Equals(object obj)
+		{
+			// A new record compares by reference only; once saved or loaded it compares by Id.
+			// Because Add flips the new flag, the hash code changes at that point, so a record
+			// held in a hash-based collection before Add will not be found there afterwards.
+			if (obj is ResultFunctionParameterValue && this.KeyValue() != null && !this.isNew)
+			{
+				return this.KeyValue().Equals(((ResultFunctionParameterValue)obj).KeyValue());
+			}
+
+			return base.Equals(obj);
+		}
+
+		public override int GetHashCode()
+		{
+			if (!this.isNew && this.KeyValue() != null)
+			{
+				return this.KeyValue().GetHashCode();
+			}
+
+			return base.GetHashCode();
+		}
+		
+		public string DescriptorValue()
+		{
+			if (this.ResultFunctionParameterName != null)
+				return this.ResultFunctionParameterName.ToString();
+			else
+				return string.Empty;
+		}
+
+		public string DescriptorColumn()
+		{
+			return "ResultFunctionParameterName";
+		}
+
+		public static string GetKeyColumn()
+		{
+			return "Id";
+		}
+        
+		public static string GetDescriptorColumn()
+		{
+			return "ResultFunctionParameterName";
+		}
+
+		#endregion
+		#region One To Many
+
+		#endregion
+		#region Foreign one to one lookups
+
+		public DeviceTaskMethodic DeviceTaskMethodic
+		{
+			get
+			{
+				// Refetches when IdDeviceTaskMethodic was changed directly, so the cached object never
+				// refers to another id. A miss returns null, and the next access queries again.
+				if (deviceTaskMethodicDbColumn == null || deviceTaskMethodicDbColumn.Id != idDeviceTaskMethodicDbColumn)
+				{
+					deviceTaskMethodicDbColumn = DataAccess.Entities.DeviceTaskMethodic.SingleOrDefault(x => x.Id == idDeviceTaskMethodicDbColumn);
+				}
+				return deviceTaskMethodicDbColumn;
+			}
+			set
+			{
+				if (value == null)
+				{
+					// Clearing the link stores -1, not zero.
+					IdDeviceTaskMethodic = -1;
+					deviceTaskMethodicDbColumn = null;
+				}
+				else
+				{
+					IdDeviceTaskMethodic = value.Id;
+					deviceTaskMethodicDbColumn = value;
+				}
+			}
+		}
+
+		public ReactionMix ReactionMix
+		{
+			get
+			{
+				// A null key means no linked record and drops the cache. Otherwise the cached
+				// object is refetched when it refers to another id.
+				if (idReactionMixDbColumn.HasValue)
+				{
+					if (reactionMixDbColumn == null || reactionMixDbColumn.Id != idReactionMixDbColumn.Value)
+					{
+						long id = idReactionMixDbColumn.Value;
+						reactionMixDbColumn = DataAccess.Entities.ReactionMix.SingleOrDefault(x => x.Id == id);
+					}
+				}
+				else
+				{
+					reactionMixDbColumn = null;
+				}
+				return reactionMixDbColumn;
+			}
+			set
+			{
+				if (value == null)
+				{
+					// The link is optional, so clearing it stores null.
+					IdReactionMix = null;
+					reactionMixDbColumn = null;
+				}
+				else
+				{
+					IdReactionMix = value.Id;
+					reactionMixDbColumn = value;
+				}
+			}
+		}
+
+		public ReagentRepeat ReagentRepeat
+		{
+			get
+			{
+				// A null key means no linked record and drops the cache. Otherwise the cached
+				// object is refetched when it refers to another id.
+				if (idReagentRepeatDbColumn.HasValue)
+				{
+					if (reagentRepeatDbColumn == null || reagentRepeatDbColumn.Id != idReagentRepeatDbColumn.Value)
+					{
+						long id = idReagentRepeatDbColumn.Value;
+						reagentRepeatDbColumn = DataAccess.Entities.ReagentRepeat.SingleOrDefault(x => x.Id == id);
+					}
+				}
+				else
+				{
+					reagentRepeatDbColumn = null;
+				}
+				return reagentRepeatDbColumn;
+			}
+			set
+			{
+				if (value == null)
+				{
+					// The link is optional, so clearing it stores null.
+					IdReagentRepeat = null;
+					reagentRepeatDbColumn = null;
+				}
+				else
+				{
+					IdReagentRepeat = value.Id;
+					reagentRepeatDbColumn = value;
+				}
+			}
+		}
+
+		public Sample Sample
+		{
+			get
+			{
+				// A null key means no linked record and drops the cache. Otherwise the cached
+				// object is refetched when it refers to another id.
+				if (idSampleDbColumn.HasValue)
+				{
+					if (sampleDbColumn == null || sampleDbColumn.Id != idSampleDbColumn.Value)
+					{
+						long id = idSampleDbColumn.Value;
+						sampleDbColumn = DataAccess.Entities.Sample.SingleOrDefault(x => x.Id == id);
+					}
+				}
+				else
+				{
+					sampleDbColumn = null;
+				}
+				return sampleDbColumn;
+			}
+			set
+			{
+				if (value == null)
+				{
+					// The link is optional, so clearing it stores null.
+					IdSample = null;
+					sampleDbColumn = null;
+				}
+				else
+				{
+					IdSample = value.Id;
+					sampleDbColumn = value;
+				}
+			}
+		}
+
+		#endregion
+		#region Props
+
+		[SubSonicPrimaryKey]
+		public long Id
+		{
+			get
+			{
+				return idDbColumn;
+			}
+			set
+			{
+				// Each setter acts only on a real change. The column is added to the dirty list at
+				// most once. If the table has no column of that name, the value is still stored
+				// and announced but not marked dirty.
+				if (idDbColumn != value)
+				{
+				    var col = tbl.Columns.SingleOrDefault(x => x.Name == "Id");
+					idDbColumn = value;
+				    if(null != col)
+                    {
+                        var dirty = GetDirtyColumns();
+                        if (!dirty.Any(x => x.Name == col.Name))
+                        {
+                            GetDirtyColumns().Add(col);
+                        }
+                    }
+					OnPropertyChanged("Id");
+				}
+			}
+		}
+
+		public long IdDeviceTaskMethodic
+		{
+			get
+			{
+				return idDeviceTaskMethodicDbColumn;
+			}
+			set
+			{
+				if (idDeviceTaskMethodicDbColumn != value)
+				{
+				    var col = tbl.Columns.SingleOrDefault(x => x.Name == "IdDeviceTaskMethodic");
+					idDeviceTaskMethodicDbColumn = value;
+				    if(null != col)
+                    {
+                        var dirty = GetDirtyColumns();
+                        if (!dirty.Any(x => x.Name == col.Name))
+                        {
+                            GetDirtyColumns().Add(col);
+                        }
+                    }
+					OnPropertyChanged("IdDeviceTaskMethodic");
+				}
+			}
+		}
+
+		[SubSonicNullString]
+		[SubSonicStringLength(255)]
+		public string ChannelName
+		{
+			get
+			{
+				return channelNameDbColumn;
+			}
+			set
+			{
+				if (channelNameDbColumn != value)
+				{
+				    var col = tbl.Columns.SingleOrDefault(x => x.Name == "ChannelName");
+					channelNameDbColumn = value;
+				    if(null != col)
+                    {
+                        var dirty = GetDirtyColumns();
+                        if (!dirty.Any(x => x.Name == col.Name))
+                        {
+                            GetDirtyColumns().Add(col);
+                        }
+                    }
+					OnPropertyChanged("ChannelName");
+				}
+			}
+		}
+
+		public long? IdReactionMix
+		{
+			get
+			{
+				return idReactionMixDbColumn;
+			}
+			set
+			{
+				if (idReactionMixDbColumn != value)
+				{
+				    var col = tbl.Columns.SingleOrDefault(x => x.Name == "IdReactionMix");
+					idReactionMixDbColumn = value;
+				    if(null != col)
+                    {
+                        var dirty = GetDirtyColumns();
+                        if (!dirty.Any(x => x.Name == col.Name))
+                        {
+                            GetDirtyColumns().Add(col);
+                        }
+                    }
+					OnPropertyChanged("IdReactionMix");
+				}
+			}
+		}
+
+		public long? IdSample
+		{
+			get
+			{
+				return idSampleDbColumn;
+			}
+			set
+			{
+				if (idSampleDbColumn != value)
+				{
+				    var col = tbl.Columns.SingleOrDefault(x => x.Name == "IdSample");
+					idSampleDbColumn = value;
+				    if(null != col)
+                    {
+                        var dirty = GetDirtyColumns();
+                        if (!dirty.Any(x => x.Name == col.Name))
+                        {
+                            GetDirtyColumns().Add(col);
+                        }
+                    }
+					OnPropertyChanged("IdSample");
+				}
+			}
+		}
+
+		[SubSonicLongString]
+		public string Value
+		{
+			get
+			{
+				return valueDbColumn;
+			}
+			set
+			{
+				if (valueDbColumn != value)
+				{
+				    var col = tbl.Columns.SingleOrDefault(x => x.Name == "Value");
+					valueDbColumn = value;
+				    if(null != col)
+                    {
+                        var dirty = GetDirtyColumns();
+                        if (!dirty.Any(x => x.Name == col.Name))
+                        {
+                            GetDirtyColumns().Add(col);
+                        }
+                    }
+					OnPropertyChanged("Value");
+				}
+			}
+		}
+
+		public DateTime CreatedOn
+		{
+			get
+			{
+				return createdOnDbColumn;
+			}
+			set
+			{
+				if (createdOnDbColumn != value)
+				{
+				    var col = tbl.Columns.SingleOrDefault(x => x.Name == "CreatedOn");
+					createdOnDbColumn = value;
+				    if(null != col)
+                    {
+                        var dirty = GetDirtyColumns();
+                        if (!dirty.Any(x => x.Name == col.Name))
+                        {
+                            GetDirtyColumns().Add(col);
+                        }
+                    }
+					OnPropertyChanged("CreatedOn");
+				}
+			}
+		}
+
+		public DateTime ModifiedOn
+		{
+			get
+			{
+				return modifiedOnDbColumn;
+			}
+			set
+			{
+				if (modifiedOnDbColumn != value)
+				{
+				    var col = tbl.Columns.SingleOrDefault(x => x.Name == "ModifiedOn");
+					modifiedOnDbColumn = value;
+				    if(null != col)
+                    {
+                        var dirty = GetDirtyColumns();
+                        if (!dirty.Any(x => x.Name == col.Name))
+                        {
+                            GetDirtyColumns().Add(col);
+                        }
+                    }
+					OnPropertyChanged("ModifiedOn");
+				}
+			}
+		}
+
+		[SubSonicStringLength(255)]
+		public string CreatedBy
+		{
+			get
+			{
+				return createdByDbColumn;
+			}
+			set
+			{
+				if (createdByDbColumn != value)
+				{
+				    var col = tbl.Columns.SingleOrDefault(x => x.Name == "CreatedBy");
+					createdByDbColumn = value;
+				    if(null != col)
+                    {
+                        var dirty = GetDirtyColumns();
+                        if (!dirty.Any(x => x.Name == col.Name))
+                        {
+                            GetDirtyColumns().Add(col);
+                        }
+                    }
+					OnPropertyChanged("CreatedBy");
+				}
+			}
+		}
+
+		[SubSonicStringLength(255)]
+		public string ModifiedBy
+		{
+			get
+			{
+				return modifiedByDbColumn;
+			}
+			set
+			{
+				if (modifiedByDbColumn != value)
+				{
+				    var col = tbl.Columns.SingleOrDefault(x => x.Name == "ModifiedBy");
+					modifiedByDbColumn = value;
+				    if(null != col)
+                    {
+                        var dirty = GetDirtyColumns();
+                        if (!dirty.Any(x => x.Name == col.Name))
+                        {
+                            GetDirtyColumns().Add(col);
+                        }
+                    }
+					OnPropertyChanged("ModifiedBy");
+				}
+			}
+		}
+
+		public int? PositionNum
+		{
+			get
+			{
+				return positionNumDbColumn;
+			}
+			set
+			{
+				if (positionNumDbColumn != value)
+				{
+				    var col = tbl.Columns.SingleOrDefault(x => x.Name == "PositionNum");
+					positionNumDbColumn = value;
+				    if(null != col)
+                    {
+                        var dirty = GetDirtyColumns();
+                        if (!dirty.Any(x => x.Name == col.Name))
+                        {
+                            GetDirtyColumns().Add(col);
+                        }
+                    }
+					OnPropertyChanged("PositionNum");
+				}
+			}
+		}
+
+		[SubSonicStringLength(255)]
+		public string ResultFunctionParameterName
+		{
+			get
+			{
+				return resultFunctionParameterNameDbColumn;
+			}
+			set
+			{
+				if (resultFunctionParameterNameDbColumn != value)
+				{
+				    var col = tbl.Columns.SingleOrDefault(x => x.Name == "ResultFunctionParameterName");
+					resultFunctionParameterNameDbColumn = value;
+				    if(null != col)
+                    {
+                        var dirty = GetDirtyColumns();
+                        if (!dirty.Any(x => x.Name == col.Name))
+                        {
+                            GetDirtyColumns().Add(col);
+                        }
+                    }
+					OnPropertyChanged("ResultFunctionParameterName");
+				}
+			}
+		}
+
+		public long? IdReagentRepeat
+		{
+			get
+			{
+				return idReagentRepeatDbColumn;
+			}
+			set
+			{
+				if (idReagentRepeatDbColumn != value)
+				{
+				    var col = tbl.Columns.SingleOrDefault(x => x.Name == "IdReagentRepeat");
+					idReagentRepeatDbColumn = value;
+				    if(null != col)
+                    {
+                        var dirty = GetDirtyColumns();
+                        if (!dirty.Any(x => x.Name == col.Name))
+                        {
+                            GetDirtyColumns().Add(col);
+                        }
+                    }
+					OnPropertyChanged("IdReagentRepeat");
+				}
+			}
+		}
+
+		#endregion
+		#region Update PK Collections
+
+		#endregion
+		#region Deep Save
+
+		#endregion
+        #region Database Execution
+        public DbCommand GetUpdateCommand()
+        {
+            // A ModifiedOn the caller already set is kept; otherwise the update is stamped with
+            // the current time.
+            if (!dirtyColumns.Any(x => x.Name.ToLower() == "modifiedon"))
+            {
+                ModifiedOn = DateTime.Now;
+            }
+			QueryCommand result = SubSonic.Extensions.Database.ToUpdateQuery<ResultFunctionParameterValue>(this, db.Provider).GetCommand();
+			return result.ToDbCommand();
+		}
+
+		public DbCommand GetInsertCommand()
+		{
+			QueryCommand result = SubSonic.Extensions.Database.ToInsertQuery<ResultFunctionParameterValue>(this, db.Provider).GetCommand();
+			return result.ToDbCommand();
+		}
+
+		public DbCommand GetDeleteCommand()
+		{
+			QueryCommand result = SubSonic.Extensions.Database.ToDeleteQuery<ResultFunctionParameterValue>(this, db.Provider).GetCommand();
+			return result.ToDbCommand();
+		}
+
+		public void Update()
+		{
+			Update(db.DataProvider);
+		}
+
+		public static void Update(IEnumerable<ResultFunctionParameterValue> collection)
+		{
+			GetRepo().Update(collection);
+		}
+
+		public void Update(IDataProvider provider)
+        {
+			// Update(username) sets ModifiedBy before this point, so a given name wins. A null or
+			// empty name falls back to Environment.UserInfo.
+			if (string.IsNullOrEmpty(this.ModifiedBy))
+				this.ModifiedBy = Environment.UserInfo;
+			// Setting ModifiedOn first adds it to the dirty list when the table has that column,
+			// so the count below is then nonzero even if nothing else changed.
+			this.ModifiedOn = DateTime.Now;
+            if (this.dirtyColumns.Count > 0)
+			{
+				repo.Update(this, provider);
+			}
+		}
+
+		public void Add()
+		{
+			Add(db.DataProvider);
+		}
+
+		public void Update(string username)
+		{
+			ModifiedBy = username;
+			this.Update();
+		}
+
+		public void Update(string username, IDataProvider provider)
+		{
+			ModifiedBy = username;
+			this.Update(provider);
+		}
+
+		public void Add(IDataProvider provider)
+		{
+		    // DateTime.MinValue is the default for an unset DateTime, so a CreatedOn set by the
+		    // caller is kept.
+		    if (this.CreatedOn == DateTime.MinValue) CreatedOn = DateTime.Now;
+			if (string.IsNullOrEmpty(this.CreatedBy))
+					this.CreatedBy = Environment.UserInfo;
+			this.ModifiedOn = DateTime.Now;
+			if (string.IsNullOrEmpty(this.ModifiedBy))
+				this.ModifiedBy = Environment.UserInfo;
+			// The flags change only after repo.Add returns. If the insert throws, the record stays
+			// new and a later Save tries the insert again.
+			this.SetKeyValue(repo.Add(this, provider));
+			isNew = false;
+			isLoaded = true;
+		}
+
+		public void Add(string username)
+		{
+			CreatedBy = username;
+			Add();
+		}
+
+		public void Add(string username, IDataProvider provider)
+		{
+			CreatedBy = username;
+			Add(provider);
+		}
+
+		public void Save()
+		{
+			Save(db.DataProvider);
+		}
+
+		public void Save(IDataProvider provider)
+		{
+			if (this.isNew)
+			{
+				this.Add(provider);
+			}
+			else
+			{
+				this.Update(provider);
+			}
+		}
+
+		public void Save(string username)
+		{
+			if (this.isNew)
+			{
+				this.Add(username);
+			}
+			else
+			{
+				this.Update(username);
+			}
+		}
+
+		public void Save(string username, IDataProvider provider)
+		{
+			if (this.isNew)
+			{
+				this.Add(username, provider);
+			}
+			else
+			{
+				this.Update(username, provider);
+			}
+		}
+
+		public int Delete(IDataProvider provider)
+		{
+			// Deletes by key value alone; the new and loaded flags are left as they were.
+			var result = repo.Delete(this.KeyValue());
+			return result;
+		}
+
+		public void Delete()
+		{
+			Delete(db.DataProvider);
+		}
+		
+		public static int Delete(Expression<Func<ResultFunctionParameterValue, bool>> expression)
+		{
+			var repo = GetRepo();
+			return repo.DeleteMany(expression);
+		}
+
+		public void Load(IDataReader rdr)
+		{
+			Load(rdr, true);
+		}
+		
+		public void Load(IDataReader rdr, bool closeReader)
+		{
+			// Only the first row of the reader is read into this record.
+			if (rdr.Read())
+			{
+				try
+				{
+					rdr.Load(this);
+					isNew = false;
+					isLoaded = true;
+				}
+				catch
+				{
+					isLoaded = false;
+					// On failure the exception propagates before the dispose below, so the reader
+					// is not closed even when closeReader is true.
+					throw;
+				}
+			}
+			else
+			{
+				isLoaded = false;
+			}
+
+			// The reader is disposed even when it held no row.
+			if (closeReader)
+				rdr.Dispose();
+        }
+        #endregion
+    }
+}
