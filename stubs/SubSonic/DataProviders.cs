@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Data.Common;
-using System.Linq;
 using MySql.Data.MySqlClient;
 using SubSonic.Schema;
 
@@ -148,7 +147,10 @@ namespace SubSonic.DataProviders
 		{
 			if (provider == null)
 				throw new InvalidOperationException("The query has no data provider");
-			var command = new MySqlCommand(text, new MySqlConnection(provider.ConnectionString));
+			// A test provider's connection string ("test") is no connection string: its commands
+			// get a connection that is never opened.
+			var connection = IsTest(provider) ? new MySqlConnection() : new MySqlConnection(provider.ConnectionString);
+			var command = new MySqlCommand(text, connection);
 			if (parameters != null)
 			{
 				foreach (KeyValuePair<string, object> p in parameters.Items)

@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Text;
@@ -39,11 +38,6 @@ namespace SubSonic.DataProviders
 		{
 			parts.AddRange(other.parts);
 			return this;
-		}
-
-		public bool IsEmpty
-		{
-			get { return parts.Count == 0; }
 		}
 
 		public void Render(StringBuilder sb, SqlParameters parameters)
@@ -102,8 +96,9 @@ namespace SubSonic.DataProviders
 			{
 				return new ExprTranslator(parameter, columnOf).Predicate(predicate);
 			}
-			catch (UnsupportedException)
+			catch (Exception)
 			{
+				// Not expressible, or a value that cannot be computed here (the rows then decide).
 				return null;
 			}
 		}

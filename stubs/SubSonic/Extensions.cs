@@ -28,7 +28,12 @@ namespace SubSonic.Extensions
 			query.State.FromTable = table;
 			query.State.FromName = table.Name;
 			query.State.Values.AddRange(EntityCommands.UpdateValues(item, table));
-			EntityCommands.WhereKey(query, item, table);
+			IColumn key = EntityCommands.KeyColumn(item, table);
+			object keyValue = EntityInfo.For(item.GetType()).GetValue(item, key.Name);
+			// Nothing dirty: the key is set to itself, so the command stays valid and changes nothing.
+			if (query.State.Values.Count == 0)
+				query.State.Values.Add(new KeyValuePair<IColumn, object>(key, keyValue));
+			query.Where(key).IsEqualTo(keyValue);
 			return query;
 		}
 

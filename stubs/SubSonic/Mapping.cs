@@ -1,7 +1,6 @@
 // Stand-in for the SubSonic ORM, written for this project from its callers.
 // Mapping between rows and objects: type conversion, entity bookkeeping, row readers.
 using System;
-using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
@@ -143,7 +142,6 @@ namespace SubSonic.DataProviders
 
 		private EntityInfo(Type type)
 		{
-			Type = type;
 			foreach (PropertyInfo p in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
 			{
 				if (p.GetIndexParameters().Length > 0)
@@ -182,21 +180,18 @@ namespace SubSonic.DataProviders
 			}
 		}
 
-		public Type Type { get; private set; }
-
 		public PropertyInfo PrimaryKeyProperty { get; private set; }
 
-		/// <summary>The column property of that name (ignoring case), or null.</summary>
+		/// <summary>
+		/// The column property of that name (ignoring case), or null. A column name with spaces
+		/// (ReportBySamples' "IdPatient A") maps to the property named without them.
+		/// </summary>
 		public PropertyInfo FindProperty(string name)
 		{
 			PropertyInfo p;
-			return name != null && properties.TryGetValue(name, out p) ? p : null;
-		}
-
-		public bool IsColumnProperty(MemberInfo member)
-		{
-			var p = member as PropertyInfo;
-			return p != null && FindProperty(p.Name) == p;
+			if (name == null)
+				return null;
+			return properties.TryGetValue(name, out p) || properties.TryGetValue(name.Replace(" ", ""), out p) ? p : null;
 		}
 
 		public void SetValue(object item, PropertyInfo property, object value)

@@ -70,8 +70,8 @@ namespace SubSonic.Query
 			AggregateType = aggregateType;
 		}
 
-		public string ColumnName { get; private set; }
-		public AggregateFunction AggregateType { get; private set; }
+		internal string ColumnName { get; private set; }
+		internal AggregateFunction AggregateType { get; private set; }
 
 		internal string ToSql(SqlQuery query)
 		{
@@ -130,12 +130,12 @@ namespace SubSonic.Query
 			Fragment = fragment;
 		}
 
-		public ConstraintType Condition { get; set; }
-		public string ColumnName { get; set; }
-		public string QualifiedColumnName { get; set; }
-		public string ConstructionFragment { get; set; }
+		internal ConstraintType Condition { get; set; }
+		internal string ColumnName { get; set; }
+		internal string QualifiedColumnName { get; set; }
+		internal string ConstructionFragment { get; set; }
 		public Comparison Comparison { get; set; }
-		public object ParameterValue { get; set; }
+		internal object ParameterValue { get; set; }
 
 		internal IEnumerable InValues { get; set; }
 		internal SqlQuery InSelect { get; set; }
@@ -306,7 +306,8 @@ namespace SubSonic.Query
 		public string FromName;
 		public readonly List<JoinSpec> Joins = new List<JoinSpec>();
 		public readonly List<Constraint> Constraints = new List<Constraint>();
-		public readonly List<string> Orders = new List<string>();
+		/// <summary>Column names (resolved when rendered) with their direction.</summary>
+		public readonly List<KeyValuePair<string, bool>> Orders = new List<KeyValuePair<string, bool>>();
 		public int PageIndex;
 		public int PageSize;
 		/// <summary>Predicates that SQL cannot express; applied to the fetched rows.</summary>
@@ -413,18 +414,24 @@ namespace SubSonic.Query
 				SplitAlias(item, out expression, out alias);
 				if (alias != null && string.Equals(Unquote(alias), columnName, StringComparison.OrdinalIgnoreCase))
 				{
-					IColumn aliased = ColumnByQualifiedName(expression);
+					IColumn aliased = IsSqlText(expression) ? ColumnByQualifiedName(expression) : TableColumn(expression);
 					if (aliased != null)
 						return aliased;
 				}
 			}
+			return TableColumn(columnName) ?? ColumnByQualifiedName(columnName);
+		}
+
+		/// <summary>A column of that name in the FROM table, else in the joined tables.</summary>
+		private IColumn TableColumn(string columnName)
+		{
 			foreach (ITable table in Tables())
 			{
 				IColumn column = table.GetColumn(columnName);
 				if (column != null)
 					return column;
 			}
-			return ColumnByQualifiedName(columnName);
+			return null;
 		}
 
 		private IColumn ColumnByQualifiedName(string text)
@@ -487,15 +494,10 @@ namespace SubSonic.Query
 				throw new InvalidOperationException("The constraint names no column");
 			if (IsSqlText(name))
 				return name;
-			// A plain column name is looked up in the tables (not among the aliases: WHERE cannot
-			// use them).
-			foreach (ITable table in Tables())
-			{
-				IColumn column = table.GetColumn(name);
-				if (column != null)
-					return column.QualifiedName;
-			}
-			return Sql.Quote(name);
+			// A plain column name is looked up in the tables first (WHERE cannot use the aliases),
+			// then among the aliases of the select list.
+			IColumn found = TableColumn(name) ?? FindColumn(name);
+			return found != null ? found.QualifiedName : Sql.Quote(name);
 		}
 
 		/// <summary>Columns of the lambda's parameter type: its own table, else the query's tables.</summary>
@@ -512,13 +514,10 @@ namespace SubSonic.Query
 					IColumn column = table.GetColumn(member.Name);
 					return column == null ? null : column.QualifiedName;
 				}
-				foreach (ITable t in Tables())
-				{
-					IColumn column = t.GetColumn(member.Name);
-					if (column != null)
-						return column.QualifiedName;
-				}
-				return Sql.Quote(member.Name);
+				// A class that is no table (a row of a joined select): its properties are the
+				// columns or aliases of the select; others are filtered on the fetched rows.
+				IColumn found = FindColumn(member.Name);
+				return found == null ? null : found.QualifiedName;
 			};
 		}
 
@@ -614,13 +613,13 @@ namespace SubSonic.Query
 
 		public SqlQuery OrderAsc(string columnName)
 		{
-			State.Orders.Add(OrderColumn(columnName) + " ASC");
+			State.Orders.Add(new KeyValuePair<string, bool>(columnName, false));
 			return this;
 		}
 
 		public SqlQuery OrderDesc(string columnName)
 		{
-			State.Orders.Add(OrderColumn(columnName) + " DESC");
+			State.Orders.Add(new KeyValuePair<string, bool>(columnName, true));
 			return this;
 		}
 
@@ -738,7 +737,7 @@ namespace SubSonic.Query
 			if (withOrder)
 			{
 				if (State.Orders.Count > 0)
-					sql.Text(" ORDER BY " + string.Join(", ", State.Orders));
+					sql.Text(" ORDER BY " + string.Join(", ", State.Orders.Select(o => OrderColumn(o.Key) + (o.Value ? " DESC" : " ASC"))));
 			}
 			if (withPaging && State.PageSize > 0)
 			{
@@ -824,8 +823,10 @@ namespace SubSonic.Query
 				Type parameterType = filter.Parameters[0].Type;
 				if (!parameterType.IsAssignableFrom(typeof(T)))
 					throw new NotSupportedException("The expression cannot be turned into SQL: " + filter);
-				Delegate compiled = filter.Compile();
-				rows = rows.Where(row => (bool)compiled.DynamicInvoke(row)).ToList();
+				ParameterExpression row = Expression.Parameter(typeof(T), "row");
+				Func<T, bool> compiled = Expression.Lambda<Func<T, bool>>(
+					Expression.Invoke(filter, Expression.Convert(row, parameterType)), row).Compile();
+				rows = rows.Where(compiled).ToList();
 			}
 			return rows;
 		}

@@ -137,7 +137,7 @@ namespace SubSonic.Repository
 				{
 					dbCommand.CommandText = "SELECT LAST_INSERT_ID()";
 					dbCommand.Parameters.Clear();
-					result = dbCommand.ExecuteScalar();
+					result = Convert.ToInt64(dbCommand.ExecuteScalar());
 				}
 				else
 					result = info.GetKeyValue(item, table);
@@ -150,10 +150,9 @@ namespace SubSonic.Repository
 		public int Update(T item, IDataProvider provider)
 		{
 			provider = provider ?? Provider;
-			Update query = item.ToUpdateQuery(provider);
-			if (query.State.Values.Count == 0)
+			if (!EntityCommands.UpdateValues(item, Table(provider)).Any())
 				return 0;
-			int result = query.Execute();
+			int result = item.ToUpdateQuery(provider).Execute();
 			EntityInfo.For(item.GetType()).ClearDirty(item);
 			return result;
 		}

@@ -61,10 +61,10 @@ namespace SubSonic.Schema
 			Provider = provider;
 		}
 
-		public string Name { get; set; }
+		public string Name { get; private set; }
 		public string ClassName { get; set; }
 		public string SchemaName { get; set; }
-		public IDataProvider Provider { get; set; }
+		public IDataProvider Provider { get; private set; }
 
 		public IList<IColumn> Columns
 		{
@@ -112,8 +112,8 @@ namespace SubSonic.Schema
 			Table = table;
 		}
 
-		public string Name { get; set; }
-		public ITable Table { get; set; }
+		public string Name { get; private set; }
+		public ITable Table { get; private set; }
 		public DbType DataType { get; set; }
 		public bool IsPrimaryKey { get; set; }
 		public bool AutoIncrement { get; set; }
