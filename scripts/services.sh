@@ -3,7 +3,8 @@
 #  - MariaDB on port 3306 with an empty database ROTOR_DB_dbo (db/schema.sql loaded),
 #    user rotor / password rotor;
 #  - an FTP server (pyftpdlib) on port 2121 with a temporary root folder, user rotor / rotor.
-# Safe to run again: the database is dropped and created anew, running servers are kept.
+# Safe to run again: the database is dropped and created anew, MariaDB is kept running, the FTP
+# server is started anew.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 
@@ -31,13 +32,15 @@ SQL
 mysql ROTOR_DB_dbo < db/schema.sql
 echo "MariaDB: 127.0.0.1:3306, database ROTOR_DB_dbo, user rotor/rotor"
 
-# FTP
+# FTP: the file names are Resources ids, which start anew with the database, so the server is
+# started anew too, with an empty temporary root.
 ftp_up() { /usr/bin/python3 -c 'import socket; socket.create_connection(("127.0.0.1", 2121), 1).close()' 2>/dev/null; }
-if ! ftp_up; then
-	root=$(mktemp -d)
-	chmod 777 "$root"
-	log=$(mktemp /tmp/ftpd.XXXXXX.log)
-	nohup /usr/bin/python3 - "$root" >"$log" 2>&1 <<'PY' &
+pkill -f "rotor-ftpd" 2>/dev/null || true
+for i in $(seq 10); do ftp_up || break; sleep 1; done
+root=$(mktemp -d)
+chmod 777 "$root"
+log=$(mktemp /tmp/ftpd.XXXXXX.log)
+nohup /usr/bin/python3 - "$root" rotor-ftpd >"$log" 2>&1 <<'PY' &
 import sys
 from pyftpdlib.authorizers import DummyAuthorizer
 from pyftpdlib.handlers import FTPHandler
@@ -49,9 +52,6 @@ handler.authorizer = auth
 handler.passive_ports = range(60000, 60100)
 FTPServer(("127.0.0.1", 2121), handler).serve_forever()
 PY
-	for i in $(seq 30); do ftp_up && break; sleep 1; done
-	ftp_up
-	echo "FTP: 127.0.0.1:2121, user rotor/rotor, root $root, log $log"
-else
-	echo "FTP: already running on 127.0.0.1:2121"
-fi
+for i in $(seq 30); do ftp_up && break; sleep 1; done
+ftp_up
+echo "FTP: 127.0.0.1:2121, user rotor/rotor, root $root, log $log"

@@ -75,10 +75,6 @@ namespace DataAccess.Managers
                     MatrixClauseColumnsTable.IdMatrixSourceColumn).In(
                     new SubSonic.Query.Select(provider, MatrixSourcesTable.IdColumn).From<MatrixSource>().Where(MatrixSourcesTable.IdMatrixColumn).In(matrixIds)).Execute();
 
-                 new SubSonic.Query.Delete<MatrixClauseColumnThreasholdValue>(provider).Where(
-                    MatrixClauseColumnThreasholdValuesTable.IdColumn).In(
-                    new SubSonic.Query.Select(provider, MatrixSourcesTable.IdColumn).From<MatrixSource>().Where(MatrixSourcesTable.IdMatrixColumn).In(matrixIds)).Execute();
-
                 // The guard skips the delete when no columns were found, which avoids an empty IN
                 // list. Duplicate ids in the list only repeat the match.
                 if(idPositiveThreasholdValue.Count > 0)
@@ -91,8 +87,8 @@ namespace DataAccess.Managers
                
                 new SubSonic.Query.Delete<MatrixResultColumn>(provider).Where(MatrixResultColumnsTable.IdMatrixColumn).In(matrixIds).Execute();
 
-                // Sources go after clause columns, because the column and threshold steps locate
-                // their rows through sources of these matrices.
+                // Sources go after clause columns, because the column step and the threshold id
+                // reads locate their rows through sources of these matrices.
                 new SubSonic.Query.Delete<MatrixSource>(provider).Where(MatrixSourcesTable.IdMatrixColumn).In(matrixIds).Execute();
 
                 new SubSonic.Query.Delete<MatrixBiomaterial>(provider).Where(MatrixBiomaterialsTable.IdMatrixColumn).In(matrixIds).Execute();
@@ -142,10 +138,6 @@ namespace DataAccess.Managers
             new SubSonic.Query.Delete<MatrixClauseColumn>(provider).Where(
                    MatrixClauseColumnsTable.IdMatrixSourceColumn).In(
                    new SubSonic.Query.Select(provider, MatrixSourcesTable.IdColumn).From<MatrixSource>().Where<MatrixSource>(o => o.IdMatrix == idMatrix)).Execute();
-
-            new SubSonic.Query.Delete<MatrixClauseColumnThreasholdValue>(provider).Where(
-                    MatrixClauseColumnThreasholdValuesTable.IdColumn).In(
-                    new SubSonic.Query.Select(provider, MatrixSourcesTable.IdColumn).From<MatrixSource>().Where<MatrixSource>(o => o.IdMatrix == idMatrix)).Execute();
 
             // An empty id list is skipped rather than sent as an empty IN clause.
             if (idPositiveThreasholdValue.Count > 0)
