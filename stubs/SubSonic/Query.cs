@@ -494,9 +494,10 @@ namespace SubSonic.Query
 				throw new InvalidOperationException("The constraint names no column");
 			if (IsSqlText(name))
 				return name;
-			// A plain column name is looked up in the tables first (WHERE cannot use the aliases),
-			// then among the aliases of the select list.
-			IColumn found = TableColumn(name) ?? FindColumn(name);
+			// A plain column name means the same column as FindColumn gives for it: an alias of the
+			// select list stands for its source column (WHERE cannot use the alias itself), else the
+			// column of the tables.
+			IColumn found = FindColumn(name);
 			return found != null ? found.QualifiedName : Sql.Quote(name);
 		}
 

@@ -107,6 +107,11 @@ namespace DataAccess.Tests
 			Assert.Equal(task.IdTask, row.IdTask);
 			provider.IdTask = null;
 			Assert.Equal(new[] { mine.Id, inOtherTask.Id }, provider.FetchAll().Select(o => o.IdResult).OrderBy(id => id));
+
+			// PlusItems — идентификаторы строк (образцов), как и MinusItems.
+			var byPlus = new SampleTaskProvider { SearchExpression = o => o.IdTask == otherTask.IdTask };
+			byPlus.PlusItems.Add(otherOrder.IdSample);
+			Assert.Equal(new[] { others.Id, inOtherTask.Id }, byPlus.FetchAll().Select(o => o.IdResult).OrderBy(id => id));
 		}
 
 		[Fact]
