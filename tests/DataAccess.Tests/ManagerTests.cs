@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using DataAccess.Entities;
 using DataAccess.Managers;
 using Xunit;
@@ -13,24 +12,14 @@ namespace DataAccess.Tests
 	/// </summary>
 	public class ManagerTests
 	{
-		private static long lastId = DateTime.UtcNow.Ticks;
-
-		/// <summary>
-		/// Ключ для таблиц, где его задаёт вызывающий.
-		/// </summary>
-		private static long NewId()
-		{
-			return Interlocked.Increment(ref lastId);
-		}
-
 		[Fact]
 		public void GraphManagerRemovesGraphWithComponents()
 		{
 			Func<long[]> graph = () =>
 			{
-				var g = new Graph { Id = NewId(), Name = Rows.Unique("Г"), Designation = "g" };
+				var g = new Graph { Id = Rows.NewId(), Name = Rows.Unique("Г"), Designation = "g" };
 				g.Save();
-				var c = new GraphComponent { Id = NewId(), IdGraph = g.Id, Name = "c", Designation = "c", Color = "#000000" };
+				var c = new GraphComponent { Id = Rows.NewId(), IdGraph = g.Id, Name = "c", Designation = "c", Color = "#000000" };
 				c.Save();
 				return new[] { g.Id, c.Id };
 			};
@@ -50,7 +39,7 @@ namespace DataAccess.Tests
 		{
 			Func<long[]> test = () =>
 			{
-				var t = new Test { Id = NewId(), Name = Rows.Unique("Т"), Designation = "t" };
+				var t = new Test { Id = Rows.NewId(), Name = Rows.Unique("Т"), Designation = "t" };
 				t.Save();
 				var v = new TestAvailableValue { IdTest = t.Id, IdEnumerableValue = 1 };
 				v.Save();
@@ -72,9 +61,9 @@ namespace DataAccess.Tests
 		{
 			Func<long[]> mix = () =>
 			{
-				var m = new ReactionMix { Id = NewId(), Name = Rows.Unique("С"), Designation = "m" };
+				var m = new ReactionMix { Id = Rows.NewId(), Name = Rows.Unique("С"), Designation = "m" };
 				m.Save();
-				var c = new Channel { Id = NewId(), IdReactionMix = m.Id, Name = "FAM" };
+				var c = new Channel { Id = Rows.NewId(), IdReactionMix = m.Id, Name = "FAM" };
 				c.Save();
 				return new[] { m.Id, c.Id };
 			};
@@ -94,11 +83,11 @@ namespace DataAccess.Tests
 		{
 			Func<long[]> record = () =>
 			{
-				var r = new MatrixRecord { Id = NewId(), IdMatrix = 1 };
+				var r = new MatrixRecord { Id = Rows.NewId(), IdMatrix = 1 };
 				r.Save();
-				var rv = new MatrixResultValue { Id = NewId(), IdMatrixRecord = r.Id, IdMatrixResultColumn = 1 };
+				var rv = new MatrixResultValue { Id = Rows.NewId(), IdMatrixRecord = r.Id, IdMatrixResultColumn = 1 };
 				rv.Save();
-				var cv = new MatrixClauseValue { Id = NewId(), IdMatrixRecord = r.Id, IdMatrixClauseColumn = 1 };
+				var cv = new MatrixClauseValue { Id = Rows.NewId(), IdMatrixRecord = r.Id, IdMatrixClauseColumn = 1 };
 				cv.Save();
 				return new[] { r.Id, rv.Id, cv.Id };
 			};
@@ -120,11 +109,11 @@ namespace DataAccess.Tests
 		{
 			Func<long[]> column = () =>
 			{
-				var positive = new MatrixClauseColumnThreasholdValue { Id = NewId(), ThreasholdValue = 30 };
+				var positive = new MatrixClauseColumnThreasholdValue { Id = Rows.NewId(), ThreasholdValue = 30 };
 				positive.Save();
-				var negative = new MatrixClauseColumnThreasholdValue { Id = NewId(), ThreasholdValue = 35 };
+				var negative = new MatrixClauseColumnThreasholdValue { Id = Rows.NewId(), ThreasholdValue = 35 };
 				negative.Save();
-				var c = new MatrixClauseColumn { Id = NewId(), IdMatrixSource = 1, IdPositiveThreasholdValue = positive.Id, IdNegativeThreasholdValue = negative.Id };
+				var c = new MatrixClauseColumn { Id = Rows.NewId(), IdMatrixSource = 1, IdPositiveThreasholdValue = positive.Id, IdNegativeThreasholdValue = negative.Id };
 				c.Save();
 				return new[] { c.Id, positive.Id, negative.Id };
 			};
@@ -147,23 +136,23 @@ namespace DataAccess.Tests
 		/// </summary>
 		private static long[] Matrix(long positiveId = 0)
 		{
-			var matrix = new ResultInterpretationMatrix { Id = NewId(), IdMethodic = 1, Name = "RIM" };
+			var matrix = new ResultInterpretationMatrix { Id = Rows.NewId(), IdMethodic = 1, Name = "RIM" };
 			matrix.Save();
-			var record = new MatrixRecord { Id = NewId(), IdMatrix = matrix.Id };
+			var record = new MatrixRecord { Id = Rows.NewId(), IdMatrix = matrix.Id };
 			record.Save();
-			var resultValue = new MatrixResultValue { Id = NewId(), IdMatrixRecord = record.Id, IdMatrixResultColumn = 1 };
+			var resultValue = new MatrixResultValue { Id = Rows.NewId(), IdMatrixRecord = record.Id, IdMatrixResultColumn = 1 };
 			resultValue.Save();
-			var clauseValue = new MatrixClauseValue { Id = NewId(), IdMatrixRecord = record.Id, IdMatrixClauseColumn = 1 };
+			var clauseValue = new MatrixClauseValue { Id = Rows.NewId(), IdMatrixRecord = record.Id, IdMatrixClauseColumn = 1 };
 			clauseValue.Save();
-			var source = new MatrixSource { Id = NewId(), IdMatrix = matrix.Id, DeviceResultName = "Ct" };
+			var source = new MatrixSource { Id = Rows.NewId(), IdMatrix = matrix.Id, DeviceResultName = "Ct" };
 			source.Save();
-			var positive = new MatrixClauseColumnThreasholdValue { Id = positiveId == 0 ? NewId() : positiveId, ThreasholdValue = 30 };
+			var positive = new MatrixClauseColumnThreasholdValue { Id = positiveId == 0 ? Rows.NewId() : positiveId, ThreasholdValue = 30 };
 			positive.Save();
-			var negative = new MatrixClauseColumnThreasholdValue { Id = NewId(), ThreasholdValue = 35 };
+			var negative = new MatrixClauseColumnThreasholdValue { Id = Rows.NewId(), ThreasholdValue = 35 };
 			negative.Save();
-			var column = new MatrixClauseColumn { Id = NewId(), IdMatrixSource = source.Id, IdPositiveThreasholdValue = positive.Id, IdNegativeThreasholdValue = negative.Id };
+			var column = new MatrixClauseColumn { Id = Rows.NewId(), IdMatrixSource = source.Id, IdPositiveThreasholdValue = positive.Id, IdNegativeThreasholdValue = negative.Id };
 			column.Save();
-			var resultColumn = new MatrixResultColumn { Id = NewId(), IdMatrix = matrix.Id, IdTest = 1 };
+			var resultColumn = new MatrixResultColumn { Id = Rows.NewId(), IdMatrix = matrix.Id, IdTest = 1 };
 			resultColumn.Save();
 			var biomaterial = new MatrixBiomaterial { IdMatrix = matrix.Id, IdTest = 1 };
 			biomaterial.Save();

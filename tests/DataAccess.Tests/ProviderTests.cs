@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Threading;
 using ControlLibrary.DataGridExtensions.DataGridFilters.Filters;
 using ControlLibrary.DataGridExtensions.DataGridFilters.Filters.EnumFilter;
 using ControlLibrary.DataGridExtensions.DataGridFilters.Filters.ItemsSourceFilter;
@@ -27,17 +26,9 @@ namespace DataAccess.Tests
 			return patient;
 		}
 
-		// Ключи таблиц без автоинкремента.
-		private static long nextId = DateTime.Now.Ticks / 10000 % 1000000000000;
-
-		internal static long NextId()
-		{
-			return Interlocked.Increment(ref nextId);
-		}
-
 		private static long Biomaterial()
 		{
-			var biomaterial = new Biomaterial { Id = NextId(), Name = Rows.Unique("B"), Designation = "Кровь" };
+			var biomaterial = new Biomaterial { Id = Rows.NewId(), Name = Rows.Unique("B"), Designation = "Кровь" };
 			biomaterial.Save();
 			return biomaterial.Id;
 		}

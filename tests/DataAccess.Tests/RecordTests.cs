@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using System.Threading;
 using DataAccess.Entities;
 using Xunit;
 
@@ -14,14 +13,11 @@ namespace DataAccess.Tests
 	/// </summary>
 	public class RecordTests
 	{
-		// Ключ таблицы Tests не автоинкрементный: номера выдаются здесь, начиная от времени.
-		private static long nextTestId = DateTime.UtcNow.Ticks / 1000 % 1000000000000L;
-
 		private static Test NewTest(long idMethodic)
 		{
 			return new Test
 			{
-				Id = Interlocked.Increment(ref nextTestId), Name = Rows.Unique("T"), Designation = "D", IdMethodic = idMethodic,
+				Id = Rows.NewId(), Name = Rows.Unique("T"), Designation = "D", IdMethodic = idMethodic,
 				CreatedOn = DateTime.Now, ModifiedOn = DateTime.Now, CreatedBy = "tester", ModifiedBy = "tester"
 			};
 		}

@@ -169,7 +169,7 @@ namespace DataAccess.Tests
 			string model = Rows.Unique("Модель"), otherModel = Rows.Unique("Модель");
 			Func<string, AnalisysTemplate> template = name =>
 			{
-				var t = new AnalisysTemplate { Id = ProviderTests.NextId(), Name = Rows.Unique("Шаблон"), DeviceModelName = name, FileName = "template.xml" };
+				var t = new AnalisysTemplate { Id = Rows.NewId(), Name = Rows.Unique("Шаблон"), DeviceModelName = name, FileName = "template.xml" };
 				t.Save();
 				return t;
 			};

@@ -11,6 +11,14 @@ namespace DataAccess.Tests
 	{
 		private static int counter;
 
+		// Ключи таблиц, где их задаёт вызывающий: один счётчик на все тесты, от времени запуска.
+		private static long lastId = DateTime.UtcNow.Ticks / 10000 % 1000000000000L;
+
+		internal static long NewId()
+		{
+			return Interlocked.Increment(ref lastId);
+		}
+
 		internal static string Unique(string prefix)
 		{
 			return prefix + DateTime.Now.Ticks % 1000000 + "-" + Interlocked.Increment(ref counter);

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Threading;
 using DataAccess.Entities;
 using Xunit;
 
@@ -11,19 +10,9 @@ namespace DataAccess.Tests
 	/// </summary>
 	public class ViewTests
 	{
-		private static long lastId = DateTime.UtcNow.Ticks;
-
-		/// <summary>
-		/// Ключ для таблиц, где его задаёт вызывающий.
-		/// </summary>
-		private static long NewId()
-		{
-			return Interlocked.Increment(ref lastId);
-		}
-
 		private static Biomaterial Biomaterial()
 		{
-			var biomaterial = new Biomaterial { Id = NewId(), Name = Rows.Unique("Кровь"), Designation = "b" };
+			var biomaterial = new Biomaterial { Id = Rows.NewId(), Name = Rows.Unique("Кровь"), Designation = "b" };
 			biomaterial.Save();
 			return biomaterial;
 		}
@@ -110,7 +99,7 @@ namespace DataAccess.Tests
 			var waiting = Rows.Order(sample, Methodic());
 			var result = new SampleResult { IdOrder = placed.Id, IdTaskMethodic = dtm.Id, IdTask = dtm.IdTask, ResultStatus = 1, PrintsCount = 2 };
 			result.Save();
-			var test = new Test { Id = NewId(), Name = Rows.Unique("Тест"), Designation = "t", IdMethodic = methodic.Id };
+			var test = new Test { Id = Rows.NewId(), Name = Rows.Unique("Тест"), Designation = "t", IdMethodic = methodic.Id };
 			test.Save();
 			new SampleResultSet { IdResult = result.Id, ResultValue = "положительно", IdTest = test.Id }.Save();
 			// Результат другого статуса в представления «с результатом» не попадает.
@@ -150,13 +139,13 @@ namespace DataAccess.Tests
 		{
 			var methodic = Methodic();
 			var dtm = TaskMethodic(methodic);
-			new ReactionMix { Id = NewId(), Name = "Смесь", Designation = "m", IdMethodic = methodic.Id }.Save();
+			new ReactionMix { Id = Rows.NewId(), Name = "Смесь", Designation = "m", IdMethodic = methodic.Id }.Save();
 			var sample = Rows.Sample(Rows.Patient());
 			var order = Rows.Order(sample, methodic);
 			order.IdTaskMethodic = dtm.Id;
 			order.Save();
 			new SampleResult { IdOrder = order.Id, IdTaskMethodic = dtm.Id, IdTask = dtm.IdTask, ResultStatus = 1 }.Save();
-			var reagent = new Reagent { Id = NewId(), Name = Rows.Unique("К+"), Designation = "K", IdMethodic = methodic.Id };
+			var reagent = new Reagent { Id = Rows.NewId(), Name = Rows.Unique("К+"), Designation = "K", IdMethodic = methodic.Id };
 			reagent.Save();
 			var repeat = new ReagentRepeat { IdReagent = reagent.Id };
 			repeat.Save();
