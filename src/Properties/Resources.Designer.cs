@@ -243,7 +243,7 @@ namespace DataAccess.Properties {
         }
 
         /// <summary>
-        ///   Выполнена
+        ///   Сгорела
         /// </summary>
         internal static string OrderStatus_Burned {
             get {
