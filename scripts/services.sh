@@ -35,7 +35,8 @@ echo "MariaDB: 127.0.0.1:3306, database ROTOR_DB_dbo, user rotor/rotor"
 # FTP: the file names are Resources ids, which start anew with the database, so the server is
 # started anew too, with an empty temporary root.
 ftp_up() { /usr/bin/python3 -c 'import socket; socket.create_connection(("127.0.0.1", 2121), 1).close()' 2>/dev/null; }
-pkill -f "rotor-ftpd" 2>/dev/null || true
+pidfile=/tmp/rotor-ftpd.pid
+if [ -f "$pidfile" ] && grep -qs rotor-ftpd "/proc/$(cat "$pidfile")/cmdline"; then kill "$(cat "$pidfile")"; fi
 for i in $(seq 10); do ftp_up || break; sleep 1; done
 root=$(mktemp -d)
 chmod 777 "$root"
@@ -52,6 +53,7 @@ handler.authorizer = auth
 handler.passive_ports = range(60000, 60100)
 FTPServer(("127.0.0.1", 2121), handler).serve_forever()
 PY
+echo $! >"$pidfile"
 for i in $(seq 30); do ftp_up && break; sleep 1; done
 ftp_up
 echo "FTP: 127.0.0.1:2121, user rotor/rotor, root $root, log $log"
