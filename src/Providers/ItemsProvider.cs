@@ -43,7 +43,7 @@ namespace DataAccess.Providers
             return query;
         }
 
-        protected SqlQuery AddFilterCondition(SqlQuery query)
+        protected virtual SqlQuery AddFilterCondition(SqlQuery query)
         {
             if (FilterData != null)
             {

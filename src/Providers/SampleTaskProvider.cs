@@ -52,9 +52,9 @@ namespace DataAccess.Providers
 		/// <summary>
 		/// A null IdTask or IdPatient adds no condition for that column.
 		/// </summary>
-		protected override SqlQuery ConstructQuery()
+		protected override SqlQuery AddFilterCondition(SqlQuery q)
 		{
-			SqlQuery q = base.ConstructQuery();
+			q = base.AddFilterCondition(q);
 			if ( IdTask.HasValue )
 			{
 				q.And( DatabaseInfo.cschema.SampleResultsDef.IdTask ).IsEqualTo( IdTask.Value );

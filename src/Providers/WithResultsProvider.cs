@@ -18,9 +18,9 @@ namespace DataAccess.Providers
         /// Each filter is added only when it is set. With none set, the base query is returned
         /// unchanged.
         /// </summary>
-        protected override SubSonic.Query.SqlQuery ConstructQuery()
+        protected override SubSonic.Query.SqlQuery AddFilterCondition(SubSonic.Query.SqlQuery query)
         {
-            var query = base.ConstructQuery();
+            query = base.AddFilterCondition(query);
             if (!String.IsNullOrEmpty(CreatedBy))
                 query.And(DatabaseInfo.cschema.SampleResultsDef.CreatedBy).IsEqualTo(CreatedBy);
             // Both bounds are inclusive, so a ResultsTo at midnight leaves out results created

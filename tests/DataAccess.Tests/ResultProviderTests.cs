@@ -115,6 +115,23 @@ namespace DataAccess.Tests
 		}
 
 		[Fact]
+		public void SampleTaskConditionsBindBeforePlusItems()
+		{
+			Methodic methodic = Rows.Methodic();
+			DeviceTaskMethodic task = ProviderTests.TaskMethodic(methodic), otherTask = ProviderTests.TaskMethodic(methodic);
+			Sample sample = Rows.Sample(null), plus = Rows.Sample(null);
+			SampleOrder order = Rows.Order(sample, methodic);
+			SampleResult mine = Result(order, task, 1);
+			Result(order, otherTask, 1);
+			SampleResult plusResult = Result(Rows.Order(plus, methodic), otherTask, 1);
+			var provider = new SampleTaskProvider { IdTask = task.IdTask, SearchExpression = o => o.IdMethodic == methodic.Id };
+			provider.PlusItems.Add(plus.Id);
+
+			// (поиск и IdTask) OR PlusItems: результат другого задания вне PlusItems не показывается.
+			Assert.Equal(new[] { mine.Id, plusResult.Id }, provider.FetchAll().Select(o => o.IdResult).OrderBy(id => id));
+		}
+
+		[Fact]
 		public void WithResultsFiltersByAuthorDatesAndPrints()
 		{
 			Methodic methodic = Rows.Methodic();
