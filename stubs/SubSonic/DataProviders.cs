@@ -161,8 +161,6 @@ namespace SubSonic.DataProviders
 
 		public static int ExecuteNonQuery(IDataProvider provider, string text, SqlParameters parameters)
 		{
-			if (IsTest(provider))
-				return 0;
 			using (DbCommand command = CreateCommand(provider, text, parameters))
 			using (DbConnection connection = command.Connection)
 			{
@@ -173,8 +171,6 @@ namespace SubSonic.DataProviders
 
 		public static object ExecuteScalar(IDataProvider provider, string text, SqlParameters parameters)
 		{
-			if (IsTest(provider))
-				return null;
 			using (DbCommand command = CreateCommand(provider, text, parameters))
 			using (DbConnection connection = command.Connection)
 			{
@@ -204,8 +200,6 @@ namespace SubSonic.DataProviders
 		public static List<T> ReadList<T>(IDataProvider provider, string text, SqlParameters parameters)
 		{
 			var result = new List<T>();
-			if (IsTest(provider))
-				return result;
 			using (IDataReader reader = ExecuteReader(provider, text, parameters))
 			{
 				RowMapper mapper = RowMapper.For(typeof(T), reader);

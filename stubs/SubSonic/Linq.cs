@@ -236,12 +236,11 @@ namespace SubSonic.Linq.Structure
 		private IList Fetch(int? limit)
 		{
 			var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(elementType));
-			if (Sql.IsTest(Data))
-				return list;
-			var parameters = new SqlParameters();
-			string text = SelectSql().Render(parameters);
+			SqlFragment sql = SelectSql();
 			if (limit.HasValue)
-				text += " LIMIT " + limit.Value;
+				sql.Text(" LIMIT ").Param(limit.Value);
+			var parameters = new SqlParameters();
+			string text = sql.Render(parameters);
 			using (IDataReader reader = Sql.ExecuteReader(Data, text, parameters))
 			{
 				RowMapper mapper = RowMapper.For(elementType, reader);
@@ -253,8 +252,6 @@ namespace SubSonic.Linq.Structure
 
 		private object Scalar(SqlFragment sql)
 		{
-			if (Sql.IsTest(Data))
-				return 0;
 			var parameters = new SqlParameters();
 			return Sql.ExecuteScalar(Data, sql.Render(parameters), parameters);
 		}

@@ -743,7 +743,7 @@ namespace SubSonic.Query
 			if (withPaging && State.PageSize > 0)
 			{
 				int page = Math.Max(State.PageIndex, 1);
-				sql.Text(" LIMIT " + State.PageSize + " OFFSET " + ((long)(page - 1) * State.PageSize));
+				sql.Text(" LIMIT ").Param(State.PageSize).Text(" OFFSET ").Param((long)(page - 1) * State.PageSize);
 			}
 			return sql;
 		}

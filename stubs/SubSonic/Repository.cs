@@ -101,11 +101,10 @@ namespace SubSonic.Repository
 		{
 			ITable table = Table(Provider);
 			var query = new Select(Provider).From(table.Name);
-			int total = query.GetRecordCount();
 			if (!string.IsNullOrEmpty(sortBy))
 				query.OrderAsc(sortBy);
 			List<T> items = query.Paged(pageIndex + 1, pageSize).ExecuteTypedList<T>();
-			return new PagedList<T>(items, pageIndex, pageSize, total);
+			return new PagedList<T>(items);
 		}
 
 		public PagedList<T> GetPaged(int pageIndex, int pageSize)
@@ -125,8 +124,6 @@ namespace SubSonic.Repository
 			EntityInfo info = EntityInfo.For(item.GetType());
 			QueryCommand command = item.ToInsertQuery(provider).GetCommand();
 			IColumn key = table.PrimaryKey;
-			if (Sql.IsTest(provider))
-				return null;
 			object result;
 			using (DbCommand dbCommand = command.ToDbCommand())
 			using (DbConnection connection = dbCommand.Connection)

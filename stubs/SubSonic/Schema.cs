@@ -140,20 +140,13 @@ namespace SubSonic.Schema
 	}
 
 	/// <summary>
-	/// One page of rows, with the size of the whole set.
+	/// One page of rows.
 	/// </summary>
 	public class PagedList<T> : List<T>
 	{
-		public PagedList(IEnumerable<T> items, int pageIndex, int pageSize, int totalCount)
+		public PagedList(IEnumerable<T> items)
 			: base(items)
 		{
-			PageIndex = pageIndex;
-			PageSize = pageSize;
-			TotalCount = totalCount;
 		}
-
-		public int PageIndex { get; private set; }
-		public int PageSize { get; private set; }
-		public int TotalCount { get; private set; }
 	}
 }

@@ -64,7 +64,6 @@ namespace DataAccess.Tests
 			Assert.True(first[0].Id < first[1].Id);
 			Assert.NotEmpty(second);
 			Assert.True(second[0].Id > first[1].Id);
-			Assert.True(first.TotalCount >= 3);
 		}
 
 		[Fact]

@@ -10,9 +10,7 @@ namespace ControlLibrary.DataGridExtensions.DataGridFilters.Filters.TextFilter
 		/// <summary>Заканчивается текстом.</summary>
 		EndsWith,
 		/// <summary>Содержит текст.</summary>
-		Contains,
-		/// <summary>Текст — готовый шаблон LIKE (% и _ как есть).</summary>
-		Like
+		Contains
 	}
 
 	/// <summary>
