@@ -86,6 +86,7 @@ namespace DataAccess.Entities{
 	    : this()
         {
             SetIsLoaded(repo.Load(this, expression));
+            if (isLoaded) SetIsNew(false);
 
             if (isLoaded){
             
@@ -674,6 +675,7 @@ namespace DataAccess.Entities{
             // An update with no changed columns sends nothing to the database.
             if (dirtyColumns.Count > 0) {
                 repo.Update(this, provider);
+                dirtyColumns.Clear();
             }
         }
 
