@@ -10,7 +10,7 @@ namespace DataAccess.Entities
     /// Binds screens to one archived task-method record. Edits stay on this wrapper until Update or
     /// UpdateLite copies them back onto Entity.
     /// </summary>
-    public class ArchivedDeviceTaskMethodicWS
+    public class ArchivedDeviceTaskMethodicWS : INotifyPropertyChanged
     {
     #region PropertyChanged Event
         public event PropertyChangedEventHandler PropertyChanged;
