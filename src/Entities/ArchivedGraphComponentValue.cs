@@ -577,6 +577,7 @@ namespace DataAccess.Entities{
             if (_dirtyColumns.Count > 0)
             {
                 repo.Update(this, provider);
+                _dirtyColumns.Clear();
             }
         }
 
