@@ -105,6 +105,8 @@ namespace DataAccess.Entities{
 		public ArchivedReagentRepeat(Expression<Func<ArchivedReagentRepeat, bool>> expression) : this()
 		{
 		    SetIsLoaded(repo.Load(this, expression));
+		    if (IsLoaded())
+		        SetIsNew(false);
 		}
 		#endregion
 		
@@ -516,7 +518,7 @@ namespace DataAccess.Entities{
 	    
 	    public int Delete(IDataProvider provider)
 	    {
-	        int deleted = repo.Delete(KeyValue());
+	        int deleted = repo.Delete(KeyValue(), provider);
 	        return deleted;
 	    }
 	    

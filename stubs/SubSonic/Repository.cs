@@ -27,6 +27,7 @@ namespace SubSonic.Repository
 		int Update(T item, IDataProvider provider);
 		int Update(IEnumerable<T> items);
 		int Delete(object key);
+		int Delete(object key, IDataProvider provider);
 		int DeleteMany(Expression<Func<T, bool>> expression);
 	}
 
@@ -164,11 +165,17 @@ namespace SubSonic.Repository
 
 		public int Delete(object key)
 		{
-			ITable table = Table(Provider);
+			return Delete(key, Provider);
+		}
+
+		public int Delete(object key, IDataProvider provider)
+		{
+			provider = provider ?? Provider;
+			ITable table = Table(provider);
 			IColumn keyColumn = table.PrimaryKey ?? table.GetColumn(EntityInfo.For(typeof(T)).GetKeyName(null, table));
 			if (keyColumn == null)
 				throw new InvalidOperationException("The table " + table.Name + " has no key column");
-			return new Delete<T>(Provider).Where(keyColumn).IsEqualTo(key).Execute();
+			return new Delete<T>(provider).Where(keyColumn).IsEqualTo(key).Execute();
 		}
 
 		/// <summary>DELETE ... WHERE the predicate (rows it cannot express in SQL are found first).</summary>
