@@ -12,7 +12,7 @@ namespace DataAccess.Entities
 	/// channel. It links to an ArchivedDeviceTaskMethodic and optionally to a reaction mix, a
 	/// sample and a reagent repeat.
 	/// </summary>
-	public class ArchivedResultFunctionParameterValueWS  {
+	public class ArchivedResultFunctionParameterValueWS : INotifyPropertyChanged {
 
 		public event PropertyChangedEventHandler PropertyChanged;
 
