@@ -136,6 +136,7 @@ namespace DataAccess.Entities
                     // IsLoaded reflects whether the repository found a row. Init has already run
                     // through this(), so the setters used while loading have their columns list.
                     SetIsLoaded(repo.Load<ArchivedRunResult>(this, expression));
+                    SetIsNew(!IsLoaded());
         }
 
 
