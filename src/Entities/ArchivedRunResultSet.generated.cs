@@ -474,6 +474,7 @@ namespace DataAccess.Entities
         {
             if(dirtyColumns.Count > 0){
                 repo.Update(this, provider);
+                dirtyColumns.Clear();
             }
         }
 
