@@ -702,6 +702,7 @@ namespace DataAccess.Entities {
             // no-op.
             if (dirtyColumns.Count > 0) {
                 repo.Update(this, provider);
+                dirtyColumns.Clear();
             }
         }
 		/// <summary>
