@@ -117,11 +117,12 @@ namespace DataAccess.Entities
         }
 
         /// <summary>
-        /// Only IsLoaded comes from the load result. This constructor leaves IsNew as Init set it.
+        /// IsLoaded comes from the load result. A loaded order is no longer new, so Save updates it.
         /// </summary>
         public ArchivedSampleOrder(Expression<Func<ArchivedSampleOrder, bool>> expression) : this()
         {
             SetIsLoaded(repo.Load(this, expression));
+            SetIsNew(!isLoaded);
         }
         
         internal static IRepository<ArchivedSampleOrder> GetRepo(string connectionString, string providerName)
