@@ -919,6 +919,7 @@ namespace DataAccess.Entities
 			// With no dirty columns, nothing is sent to the database.
 			if (dirtyColumns.Count > 0) {
 				repo.Update(this, provider);
+				dirtyColumns.Clear();
 			}
 		}
 
