@@ -218,7 +218,7 @@ namespace DataAccess.Entities
                 // The object is cached after the first read. Setting IdBiomaterial directly leaves
                 // this cache as it is, so the object and the key can disagree until this property
                 // is set.
-                if (biomaterialValue == null)
+                if (biomaterialValue == null && IdBiomaterial != -1)
                 {
                     biomaterialValue = Entity.Biomaterial;
                 }
@@ -229,7 +229,7 @@ namespace DataAccess.Entities
                if (value == null)
                {
                    // IdBiomaterial is not nullable, so -1 stands for no link. The cache is
-                   // cleared, so the next get reloads Entity.Biomaterial.
+                   // cleared, and the get returns null while IdBiomaterial stays -1.
                    IdBiomaterial = -1;
                    biomaterialValue = null;
                }
@@ -248,7 +248,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (patientValue == null)
+                if (patientValue == null && IdPatient != null)
                 {
                     patientValue = Entity.Patient;
                 }
