@@ -814,6 +814,7 @@ namespace DataAccess.Entities
             if (dirtyColumns.Any())
             {
                 repo.Update(this, provider);
+                dirtyColumns.Clear();
             }
         }
         #endregion
