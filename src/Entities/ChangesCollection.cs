@@ -90,8 +90,8 @@ namespace DataAccess.Entities
         }
 
         /// <summary>
-        /// Checks only the source minus removals, not AddedList, so the same item can be queued
-        /// twice; the comparer argument is never used, and Contains runs with default equality.
+        /// Checks the source minus removals and AddedList, using the comparer when one is given;
+        /// with a comparer the source is compared in memory.
         /// </summary>
         public bool AddUnique(T item, IEqualityComparer<T> comparer)
         {
@@ -100,7 +100,10 @@ namespace DataAccess.Entities
             {
                 collection = collection.Except(RemovedList);
             }
-            if (collection.Contains(item) == false)
+            bool present = comparer == null
+                ? collection.Contains(item)
+                : collection.AsEnumerable().Contains(item, comparer);
+            if (present == false && AddedList.Contains(item, comparer) == false)
             {
                 AddedList.Add(item);
                 return true;
@@ -147,8 +150,12 @@ namespace DataAccess.Entities
 
         public bool Remove(T item)
         {
-            // Always records the removal and returns true, even when the item is absent or still
-            // pending in AddedList.
+            // A pending addition is dropped first; otherwise the removal is recorded only when the
+            // item is present in the source minus removals.
+            if (AddedList.Remove(item))
+                return true;
+            if (Contains(item) == false)
+                return false;
             RemovedList.Add(item);
             return true;
         }
