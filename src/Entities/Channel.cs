@@ -733,6 +733,7 @@ this.Update(db.DataProvider);
 ModifiedOn = DateTime.Now;
             if (dirtyColumns.Count > 0) {
                 repo.Update(this, provider);
+                dirtyColumns.Clear();
             }
         }
 
