@@ -177,7 +177,10 @@ namespace DataAccess.Entities
 		public static ChannelSetting SingleOrNew(Expression<Func<ChannelSetting, bool>> expression, string connectionString, string providerName)
 		{
 			var repo = GetRepo(connectionString, providerName);
-			return SingleOrNew(repo, expression);
+			var single = SingleOrNew(repo, expression);
+			if (single.IsNew() && !string.IsNullOrEmpty(connectionString))
+				single = new ChannelSetting(connectionString, providerName);
+			return single;
 		}
 
 		public static bool Exists(Expression<Func<ChannelSetting, bool>> expression, string connectionString, string providerName)
@@ -625,7 +628,7 @@ namespace DataAccess.Entities
 
 		public int Delete(IDataProvider provider)
 		{
-			int result = repo.Delete(KeyValue());
+			int result = repo.Delete(KeyValue(), provider);
 			return result;
 		}
 
