@@ -13,7 +13,7 @@ namespace DataAccess.Entities{
 /// Editable copy of a Channel record. Fields are copied in on construction and written back by
 /// Update or UpdateLite. Update also applies changes to the related MatrixClauseColumn rows.
 /// </summary>
-public class ChannelWS  {
+public class ChannelWS : INotifyPropertyChanged {
 	#region Constructors
 
 	public ChannelWS(Channel entity){
