@@ -68,7 +68,7 @@ namespace DataAccess.Entities{
 
         public ConfigurableParameter(Expression<Func<ConfigurableParameter,bool>> expression):this() {
             SetIsLoaded(repo.Load<ConfigurableParameter>(this,expression));
-            if(isLoaded) { }
+            if(isLoaded) { SetIsNew(false); }
         }
         internal static IRepository<ConfigurableParameter> GetRepo(string connectionString,string providerName) {
             ROTOR_DB_dboDB db;
