@@ -13,7 +13,7 @@ namespace DataAccess.Entities{
 /// Editable copy of a ConfigurableParameter record. It has tracked lists of threshold values and
 /// serie values, which Update applies after saving the record.
 /// </summary>
-public class ConfigurableParameterWS  {
+public class ConfigurableParameterWS : INotifyPropertyChanged {
 	#region Constructors
 
 	public ConfigurableParameterWS(ConfigurableParameter entity){
