@@ -144,6 +144,7 @@ namespace DataAccess.Entities
             // IsLoaded tells whether a row matched. When nothing matched, the fields keep their
             // defaults.
             SetIsLoaded(repo.Load(this, expression));
+            SetIsNew(!IsLoaded());
         }
         
         internal static IRepository<Device> GetRepo(string connectionString, string providerName)
