@@ -622,6 +622,7 @@ namespace DataAccess.Entities
 		    if(dirtyColumns.Count > 0)
 		    {
 		        repo.Update(this, provider);
+		        dirtyColumns.Clear();
 		    }
 		}
 		
@@ -655,6 +656,7 @@ namespace DataAccess.Entities
  			// The key returned by the insert is applied before isNew is cleared. Only after that
  			// step do equality and hashing switch to the Id.
  			SetKeyValue(repo.Add(this, provider));
+		    dirtyColumns.Clear();
 		    isNew = false;
 		    isLoaded = true;
 		}
