@@ -109,8 +109,9 @@ namespace DataAccess.Entities
 		
 		public DeviceTask(Expression<Func<DeviceTask, bool>> expression) : this()
 		{
-            // Only the loaded flag is set here. isNew keeps the value given by Init.
+            // isNew is cleared only when a matching row was loaded.
             SetIsLoaded(repo.Load(this, expression));
+            SetIsNew(!IsLoaded());
 		}
 		
 		internal static IRepository<DeviceTask> GetRepo(string connectionString, string providerName)
