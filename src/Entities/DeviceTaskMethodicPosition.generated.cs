@@ -121,6 +121,7 @@ namespace DataAccess.Entities
 	    public DeviceTaskMethodicPosition(Expression<Func<DeviceTaskMethodicPosition, bool>> expression) : this()
         {
             SetIsLoaded(repo.Load<DeviceTaskMethodicPosition>(this, expression));
+            SetIsNew(!IsLoaded());
         }
 
         internal static IRepository<DeviceTaskMethodicPosition> GetRepo(string connectionString, string providerName)
@@ -179,7 +180,10 @@ namespace DataAccess.Entities
 
         public static DeviceTaskMethodicPosition SingleOrNew(Expression<Func<DeviceTaskMethodicPosition, bool>> expression, string connectionString, string providerName)
         {
-            return SingleOrNew(GetRepo(connectionString, providerName), expression);
+            DeviceTaskMethodicPosition item = SingleOrNew(GetRepo(connectionString, providerName), expression);
+            if (item.IsNew() && !string.IsNullOrEmpty(connectionString))
+                item = new DeviceTaskMethodicPosition(connectionString, providerName);
+            return item;
         }
 
         public static bool Exists(Expression<Func<DeviceTaskMethodicPosition, bool>> expression, string connectionString, string providerName)
