@@ -103,6 +103,7 @@ namespace DataAccess.Entities {
             // IsLoaded reports whether repo.Load found a row for the expression.
             SetIsLoaded(repo.Load<FilterFunction>(this, expression));
             if (isLoaded) {
+                SetIsNew(false);
             }
         }
         internal static IRepository<FilterFunction> GetRepo(string connectionString, string providerName) {
@@ -151,7 +152,7 @@ namespace DataAccess.Entities {
             	return result;
             }else{
                 // This instance comes from the parameterless constructor and is bound to the
-                // default database, even in the overload that takes a connection string.
+                // default database. The overload that takes a connection string replaces it.
                 result = new FilterFunction();
             	return result;
             }
@@ -162,7 +163,11 @@ namespace DataAccess.Entities {
         }
         public static FilterFunction SingleOrNew(Expression<Func<FilterFunction, bool>> expression, string connectionString, string providerName) {
         	IRepository<FilterFunction> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            var result = SingleOrNew(repo, expression);
+            if (result.IsNew() && !string.IsNullOrEmpty(connectionString)) {
+                result = new FilterFunction(connectionString, providerName);
+            }
+            return result;
         }
         public static bool Exists(Expression<Func<FilterFunction, bool>> expression, string connectionString, string providerName) {
             // The match is tested against the whole table query. Nothing is loaded unless a row
