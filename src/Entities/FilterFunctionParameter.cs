@@ -131,11 +131,12 @@ namespace DataAccess.Entities
 	public FilterFunctionParameter(Expression<Func<FilterFunctionParameter, bool>> expression):
 		this()
         {
-		// The load result only sets isLoaded. This constructor does not clear isNew itself, unlike
-		// SingleOrDefault, so Save decides Add or Update from whatever isNew holds afterwards.
+		// The load result sets isLoaded. Like SingleOrDefault, a successful load clears isNew,
+		// so Save runs an update for a loaded row.
 		SetIsLoaded(repo.Load(this,expression));
             if (isLoaded)
             {
+                SetIsNew(false);
             }
 		
         }
