@@ -84,6 +84,7 @@ namespace DataAccess.Entities
 		    SetIsLoaded(repo.Load<FilterFunctionParameterValue>(this, expression));
 		    if (IsLoaded())
 		    { 
+				SetIsNew(false);
 			}
 		}
 				internal static IRepository<FilterFunctionParameterValue> GetRepo(string connectionString, string providerName)
