@@ -9,7 +9,7 @@ namespace DataAccess.Entities
     /// Editable copy of one FilterFunctionParameterValue record. Edits stay in this object until
     /// Update or UpdateLite writes them back to Entity.
     /// </summary>
-    public class FilterFunctionParameterValueWS
+    public class FilterFunctionParameterValueWS : INotifyPropertyChanged
     {
         #region Notification
 
