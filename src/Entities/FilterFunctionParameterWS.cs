@@ -9,7 +9,7 @@ namespace DataAccess.Entities
     /// Editable copy of one FilterFunctionParameter record, plus a tracked list of its parameter
     /// values.
     /// </summary>
-    public class FilterFunctionParameterWS
+    public class FilterFunctionParameterWS : INotifyPropertyChanged
     {
         #region Notification
 
