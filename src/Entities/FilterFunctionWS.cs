@@ -9,7 +9,7 @@ namespace DataAccess.Entities
     /// Editable copy of one FilterFunction record, plus tracked lists of its parameters and
     /// methodics.
     /// </summary>
-    public class FilterFunctionWS
+    public class FilterFunctionWS : INotifyPropertyChanged
     {
         #region Notification
 
