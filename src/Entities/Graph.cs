@@ -125,6 +125,7 @@ namespace DataAccess.Entities
 			SetIsLoaded(repo.Load(this, expression));
 			if (isLoaded)
 			{
+				SetIsNew(false);
 				
 			}
 		}
