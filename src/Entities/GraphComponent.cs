@@ -144,6 +144,7 @@ namespace DataAccess.Entities{
 			SetIsLoaded(repo.Load<GraphComponent>(this, expression));
 			if (IsLoaded())
 			{
+				SetIsNew(false);
 			}
 		}
 		/// <summary>
@@ -770,7 +771,7 @@ namespace DataAccess.Entities{
 		public int Delete(IDataProvider provider)
 		{
 			// Deletes by the current key and returns the repository's row count.
-			var rc = repo.Delete(this.KeyValue());
+			var rc = repo.Delete(this.KeyValue(), provider);
 			return rc;
 		}
 		public void Delete()
