@@ -106,6 +106,7 @@ namespace DataAccess.Entities
 		{
 			SetIsLoaded(repo.Load<GraphComponentValue>(this, expression));
 			if (isLoaded) {
+				SetIsNew(false);
 			}
 		}
 
@@ -698,6 +699,7 @@ namespace DataAccess.Entities
             if (dirtyColumns.Count > 0)
             {
                 repo.Update(this, provider);
+                dirtyColumns.Clear();
             }
         }
 
@@ -730,6 +732,7 @@ namespace DataAccess.Entities
 			// From here on, Save routes to Update, and Equals and GetHashCode use the key.
 			isNew = false;
             isLoaded = true;
+            dirtyColumns.Clear();
         }
 
 		/// <summary>
