@@ -110,12 +110,13 @@ namespace DataAccess.Entities
         /// <param name="expression">A Linq expression, ie x => x.Name == "something"</param>
         public MatrixAutoFillFunction(System.Linq.Expressions.Expression<Func<MatrixAutoFillFunction, bool>> expression) : this()
         {
-            // repo.Load reports whether a row matched the expression, and only the loaded flag
-            // records that. The isNew value set by Init is left as it is.
+            // repo.Load reports whether a row matched the expression, and the loaded flag
+            // records that. A loaded record is no longer new.
             SetIsLoaded(repo.Load(this, expression));
 
             if (isLoaded)
             {
+                SetIsNew(false);
             }
         }
         
@@ -606,11 +607,12 @@ namespace DataAccess.Entities
         /// </summary>
         public void Update(SubSonic.DataProviders.IDataProvider provider)
         {
-            // When no setter has changed a value since construction, nothing is sent to the
-            // database.
+            // When no setter has changed a value since construction or the last update, nothing
+            // is sent to the database.
             if (dirtyColumns.Count > 0)
             {
                 repo.Update(this, provider);
+                dirtyColumns.Clear();
             }
         }
 
