@@ -8,7 +8,7 @@ namespace DataAccess.Entities
 	/// Editable copy of a MatrixAutoFillFunction row. MatrixAutoFillValues is its tracked child
 	/// collection.
 	/// </summary>
-	public class MatrixAutoFillFunctionWS
+	public class MatrixAutoFillFunctionWS : INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 
