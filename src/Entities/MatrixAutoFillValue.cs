@@ -90,6 +90,7 @@ namespace DataAccess.Entities
 		{
 		   SetIsLoaded(repo.Load<MatrixAutoFillValue>(this, expression));
 		   if (isLoaded){
+		      SetIsNew(false);
 		   }				
 		  
 		}
