@@ -114,6 +114,7 @@ namespace DataAccess.Entities
 			SetIsLoaded(repo.Load<MatrixClauseColumn>(this,expression));
 			if(isLoaded)
 			{ 
+				SetIsNew(false);
 			}
 		}
 		internal static IRepository<MatrixClauseColumn> GetRepo(string connectionString, string providerName)
