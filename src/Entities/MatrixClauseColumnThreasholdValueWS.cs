@@ -94,6 +94,7 @@ namespace DataAccess.Entities
             #endregion
 
             Entity.Save();
+            Init();
             UpdateFK();
         }
 
