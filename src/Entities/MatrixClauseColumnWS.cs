@@ -11,7 +11,7 @@ namespace DataAccess.Entities
     /// positive and negative thresholds and its clause values. Edits stay here until Update or
     /// UpdateLite copies them to Entity.
     /// </summary>
-    public class MatrixClauseColumnWS
+    public class MatrixClauseColumnWS : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
         protected virtual void OnPropertyChanged(string propertyName)
@@ -102,6 +102,7 @@ namespace DataAccess.Entities
             #endregion
 
             Entity.Save();
+            Init();
             UpdateFK();
         }
 
