@@ -10,7 +10,7 @@ namespace DataAccess.Entities
     /// Editable copy of one clause value: its text, its chosen available value, its column and its
     /// matrix record. It has no child lists, so Update only saves this one record.
     /// </summary>
-    public class MatrixClauseValueWS
+    public class MatrixClauseValueWS : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
         protected virtual void OnPropertyChanged(string propertyName)
