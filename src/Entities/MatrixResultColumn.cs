@@ -137,12 +137,13 @@ namespace DataAccess.Entities
 		public MatrixResultColumn(Expression<Func<MatrixResultColumn, bool>> expression): this()
         {
             // The repository fills this instance in place. IsLoaded is true only when a row
-            // matched. IsNew is left as Init set it, which is true.
+            // matched. IsNew is cleared only when a row matched.
             SetIsLoaded(this.repo.Load(this, expression));
 
             //Check to see if any rows were returned. If they were, populate. If not, do nothing. Note that the object will be IsLoaded = true if any records were returned
             if (isLoaded)
             {
+                SetIsNew(false);
             }
         }
 		
@@ -888,9 +889,9 @@ namespace DataAccess.Entities
 
         public int Delete(IDataProvider provider)
         {
-            // Deletes by the current key through this instance's own repository and returns the
-            // count the repository reports.
-            return repo.Delete(KeyValue());
+            // Deletes by the current key through this instance's repository on the given provider
+            // and returns the count the repository reports.
+            return repo.Delete(KeyValue(), provider);
         }
 
         public void Delete()
