@@ -140,6 +140,7 @@ namespace DataAccess.Entities{
             SetIsLoaded(repo.Load<MatrixResultValue>(this, expression));
             if (isLoaded)
             {
+                SetIsNew(false);
 				
             }
         }
@@ -1070,7 +1071,7 @@ namespace DataAccess.Entities{
         public int Delete(IDataProvider provider)
         {
             // The row is deleted by its current Id.
-            int rowsAffected = repo.Delete(KeyValue());
+            int rowsAffected = repo.Delete(KeyValue(), provider);
         	
             return rowsAffected;
         }
