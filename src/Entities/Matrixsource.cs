@@ -118,6 +118,7 @@ namespace DataAccess.Entities
         public MatrixSource(Expression<Func<MatrixSource, bool>> expression) : this()
         {
             SetIsLoaded(repo.Load<MatrixSource>(this, expression));
+            SetIsNew(!isLoaded);
         }
 
         internal static IRepository<MatrixSource> GetRepo(string connectionString, string providerName)
