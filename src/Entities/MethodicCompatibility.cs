@@ -592,6 +592,7 @@ namespace DataAccess.Entities{
             this.ModifiedOn = DateTime.Now;
             if (this.dirtyColumns.Count > 0) {
                 this.repo.Update(this,provider);
+                this.dirtyColumns.Clear();
 			}
         }
         
