@@ -35,7 +35,7 @@ namespace DataAccess.Entities
 
                  schemaName = ConnString.Database;
 
-                 Regex passwordRegex = new Regex("Pwd\\s*=\\s*\\S*;");
+                 Regex passwordRegex = new Regex("\\b(?:Pwd|Password)\\s*=\\s*[^;]*(?:;|$)", RegexOptions.IgnoreCase);
                  Regex valueRegex = new Regex("=\\s*\\S*[^;]");
                  Match passwordMatch = passwordRegex.Match(ConnectionString);
                  if (passwordMatch.Success)
@@ -49,7 +49,7 @@ namespace DataAccess.Entities
                  }
                  else
                  {
-                     ConnectionString += "Pwd=1";
+                     ConnectionString += (ConnectionString.TrimEnd().EndsWith(";") ? "" : ";") + "Pwd=1";
                  }
 
                 AnalisysTemplateTable.TableSchemaName = schemaName;
