@@ -9,7 +9,7 @@ namespace DataAccess.Entities
     /// Editable copy of a Methodic. Fields are copied out on construction and written back on
     /// Update or UpdateLite. Child collections record adds and removes until Update applies them.
     /// </summary>
-    public class MethodicWS
+    public class MethodicWS : INotifyPropertyChanged
     {
         #region Notification
         public event PropertyChangedEventHandler PropertyChanged;
