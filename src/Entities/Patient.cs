@@ -44,11 +44,11 @@ namespace DataAccess.Entities
 
 		public Patient(Expression<Func<Patient, bool>> expression) : this() 
 		{
-			  // The result of the load becomes isLoaded; this constructor does not change isNew.
+			  // The result of the load becomes isLoaded; a loaded row is marked not new.
 			  SetIsLoaded(repo.Load(this,expression));
                 if (isLoaded)
                 {
-
+                    SetIsNew(false);
                 }
 
 		}
@@ -107,7 +107,7 @@ namespace DataAccess.Entities
 
         /// <summary>
         /// The fallback instance comes from the parameterless constructor, so it uses the default
-        /// database even when a connection string was passed.
+        /// database.
         /// </summary>
         private static Patient SingleOrNew(IRepository<Patient> repo, Expression<Func<Patient, bool>> expression) {
             Patient single = repo.Find(expression).FirstOrDefault();
@@ -125,7 +125,11 @@ namespace DataAccess.Entities
         }
         public static Patient SingleOrNew(Expression<Func<Patient, bool>> expression, string connectionString, string providerName) {
             var repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            Patient single = SingleOrDefault(repo, expression);
+            if (single != null) {
+                return single;
+            }
+            return String.IsNullOrEmpty(connectionString) ? new Patient() : new Patient(connectionString, providerName);
         }
 
 		public static bool Exists(Expression<Func<Patient, bool>> expression, string connectionString, string providerName) {
