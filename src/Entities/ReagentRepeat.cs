@@ -132,6 +132,7 @@ namespace DataAccess.Entities{
 			SetIsLoaded(repo.Load(this, expression));
 			if (isLoaded)
 			{
+				SetIsNew(false);
 				
 			}
         }
