@@ -111,6 +111,7 @@ namespace DataAccess.Entities {
         public Resource(System.Linq.Expressions.Expression<Func<Resource, bool>>expression):this(){
             SetIsLoaded(repo.Load<Resource>(this,expression));
             if(isLoaded) {
+                SetIsNew(false);
                 
             }
         }
