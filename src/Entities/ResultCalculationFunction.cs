@@ -1102,7 +1102,7 @@ namespace DataAccess.Entities
         {
             // Deletes by the current key value, so for a record never added this targets Id 0.
             // Returns the row count from the repository.
-            var rowsAffected = repo.Delete(this.KeyValue());
+            var rowsAffected = repo.Delete(this.KeyValue(), provider);
             return rowsAffected;
         }
 
