@@ -116,6 +116,7 @@ namespace DataAccess.Entities
         {
             // The loaded flag reflects whether a row matched the expression.
             SetIsLoaded(repo.Load<ResultFunctionParameter>(this, expression));
+            SetIsNew(!IsLoaded());
         }
 
         internal static IRepository<ResultFunctionParameter> GetRepo(string connectionString, string providerName)
