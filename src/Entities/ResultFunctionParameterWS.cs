@@ -8,7 +8,7 @@ namespace DataAccess.Entities
     /// Update or UpdateLite copies them onto Entity. Child rows added or removed through the
     /// collection properties are written only by Update.
     /// </summary>
-    public  class ResultFunctionParameterWS 
+    public  class ResultFunctionParameterWS : INotifyPropertyChanged
     {
 		#region INotifyPropertyChanged Members
 		public event PropertyChangedEventHandler PropertyChanged;
