@@ -153,6 +153,7 @@ namespace DataAccess.Entities
 		public ResultInterpretationMatrix(Expression<Func<ResultInterpretationMatrix, bool>> expression) : this()
         {
         	SetIsLoaded(repo.Load(this, expression));
+        	SetIsNew(!IsLoaded());
         }
 
 		internal static IRepository<ResultInterpretationMatrix> GetRepo(string connectionString, string providerName)
