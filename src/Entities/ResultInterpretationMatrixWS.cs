@@ -7,7 +7,7 @@ namespace DataAccess.Entities
     /// Editable copy of one ResultInterpretationMatrix row with four tracked child collections.
     /// Edits reach the database only through Update; UpdateLite only copies fields onto Entity.
     /// </summary>
-    public  class ResultInterpretationMatrixWS 
+    public  class ResultInterpretationMatrixWS : INotifyPropertyChanged
     {
 		#region INotifyPropertyChanged Members
 		public event PropertyChangedEventHandler PropertyChanged;
