@@ -104,6 +104,7 @@ namespace DataAccess.Entities
             // The loaded flag reflects whether the expression matched a row.
             SetIsLoaded(repo.Load<RunResultSet>(this, expression));
             if (isLoaded) {
+                SetIsNew(false);
                 
             }
 		}
@@ -612,6 +613,7 @@ namespace DataAccess.Entities
             if (dirtyColumns.Count > 0)
             {
                 repo.Update(this, provider);
+                dirtyColumns.Clear();
             }
         }
         public void Add()
