@@ -129,6 +129,7 @@ namespace DataAccess.Entities{
             SetIsLoaded(repo.Load(this,expression));
             if(isLoaded)
             {
+                SetIsNew(false);
             }
         }
         
@@ -905,6 +906,7 @@ namespace DataAccess.Entities{
             if(dirtyColumns.Count>0)
             {
                 repo.Update(this,provider);
+                dirtyColumns.Clear();
             }
         }
 
@@ -939,6 +941,7 @@ namespace DataAccess.Entities{
             // From here on Save takes the update path for this instance.
             this.isNew=false;
             this.isLoaded=true;
+            dirtyColumns.Clear();
         }
         
         /// <summary>
