@@ -71,7 +71,7 @@ namespace DataAccess.Entities
 		public SampleOrder Order {
 			get { 
 			
-				if (orderValue == null)
+				if (orderValue == null && idOrderValue != -1)
 				{
 					orderValue = Entity.Order;
 				}			
@@ -96,7 +96,7 @@ namespace DataAccess.Entities
 		public DeviceTask Task {
 			get { 
 			
-				if (taskValue == null)
+				if (taskValue == null && idTaskValue != -1)
 				{
 					taskValue = Entity.Task;
 				}			
@@ -120,7 +120,7 @@ namespace DataAccess.Entities
 		public DeviceTaskMethodic TaskMethodic {
 			get { 
 			
-				if (taskMethodicValue == null)
+				if (taskMethodicValue == null && idTaskMethodicValue != -1)
 				{
 					taskMethodicValue = Entity.TaskMethodic;
 				}			
