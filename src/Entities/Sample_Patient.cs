@@ -118,7 +118,12 @@ namespace DataAccess.Entities
         public static Sample_Patient SingleOrNew(Expression<Func<Sample_Patient, bool>> expression, string connectionString, string providerName)
         {
             IRepository<Sample_Patient> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            if (String.IsNullOrEmpty(connectionString))
+            {
+                return SingleOrNew(repo, expression);
+            }
+            // With no match, the new unsaved instance is bound to the given database.
+            return SingleOrDefault(repo, expression) ?? new Sample_Patient(connectionString, providerName);
         }
 
         public static bool Exists(Expression<Func<Sample_Patient, bool>> expression, string connectionString, string providerName)
