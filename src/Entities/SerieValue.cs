@@ -108,10 +108,11 @@ namespace DataAccess.Entities
 
         public SerieValue(Expression<Func<SerieValue, bool>> expression)
             : this() {
-            // Only isLoaded is taken from the load result. This constructor does not call
-            // SetIsNew(false).
+            // isLoaded is taken from the load result, and a successful load marks the record not
+            // new.
             SetIsLoaded(repo.Load(this, expression));
             if (isLoaded) {
+                SetIsNew(false);
             };
         }
         #endregion
@@ -691,7 +692,7 @@ namespace DataAccess.Entities
 
 
         public int Delete(IDataProvider provider) {
-            int result = this.repo.Delete(KeyValue());
+            int result = this.repo.Delete(KeyValue(), provider);
             return result;
 		}
 
