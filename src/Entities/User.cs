@@ -189,12 +189,11 @@ namespace DataAccess.Entities
 		/// <param name="expression">A lambda expression</param>
 		public User(Expression<Func<User, bool>> expression) : this()
 		{
-			// This constructor sets only isLoaded; isNew stays true even when a row was found, so
-			// Save on this instance takes the Add path.
+			// When a row was found, isNew is cleared so Save on this instance takes the Update path.
 			SetIsLoaded(repo.Load<User>(this, expression));
 			if (isLoaded)
 			{
-
+				SetIsNew(false);
 			}
 		}
 
@@ -274,7 +273,7 @@ namespace DataAccess.Entities
 			else
 			{
 				// The new instance comes from the parameterless constructor, so it uses the
-				// default database even when the search used a given connection string.
+				// default database; the overload taking a connection string rebinds it.
 				single = new User();
 				return single;
 			}
@@ -297,7 +296,12 @@ namespace DataAccess.Entities
 		public static User SingleOrNew(Expression<Func<User, bool>> expression, string connectionString, string providerName)
 		{
 			IRepository<User> repo = GetRepo(connectionString, providerName);
-			return SingleOrNew(repo, expression);
+			User single = SingleOrNew(repo, expression);
+			if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+			{
+				single = new User(connectionString, providerName);
+			}
+			return single;
 		}
 
 		/// <summary>
