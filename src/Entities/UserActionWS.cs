@@ -14,7 +14,7 @@ namespace DataAccess.Entities{
 /// Wraps a UserAction record in properties that raise PropertyChanged. Edits stay on the wrapper
 /// until Update or UpdateLite copies them back to Entity.
 /// </summary>
-public class UserActionWS {
+public class UserActionWS : INotifyPropertyChanged {
 			public event PropertyChangedEventHandler PropertyChanged;
 
 		     protected virtual void OnPropertyChanged(string propertyName) {
