@@ -28,8 +28,8 @@ namespace DataAccess.Enums
     public class E_UserRightsTypeConverter : TypeConverter
     {
         /// <summary>
-        /// Strings are compared case-sensitively with member names. Any other string, including the
-        /// Russian display text from ConvertTo, becomes User, so unknown input gets the lower right
+        /// Strings are compared case-sensitively with member names and with the Russian display text
+        /// from ConvertTo. Any other string becomes User, so unknown input gets the lower right
         /// rather than Admin. Non-string values are cast to int, and null fails there.
         /// </summary>
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
@@ -39,6 +39,8 @@ namespace DataAccess.Enums
                 if ((string)value == E_UserRights.User.ToString())
                     return E_UserRights.User;
                 if ((string)value == E_UserRights.Admin.ToString())
+                    return E_UserRights.Admin;
+                if ((string)value == "Администратор")
                     return E_UserRights.Admin;
                 return E_UserRights.User;
             }
