@@ -29,7 +29,7 @@ namespace DataAccess.Managers
             }
             catch (Exception ex)
             {
-                new UnknownException(ex);
+                throw new UnknownException(ex);
             }
         }
 
@@ -123,7 +123,7 @@ namespace DataAccess.Managers
             }
             catch (Exception ex)
             {
-                new UnknownException(ex);
+                throw new UnknownException(ex);
             }
         }
     }
