@@ -28,7 +28,7 @@ namespace DataAccess.Managers
             }
             catch (Exception e)
             {
-                new UnknownException(e);
+                throw new UnknownException(e);
             }
         }
 
