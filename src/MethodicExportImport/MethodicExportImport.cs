@@ -1604,7 +1604,7 @@ namespace DataAccess.MethodicExportImport
             {
                 // An existing link row is left as it is. Only links with no matching row are
                 // inserted, and the new id is written back to the description.
-                MatrixBiomaterial matrixBiomaterial = MatrixBiomaterial.SingleOrDefault(o => o.Id == mbtd.Id);
+                MatrixBiomaterial matrixBiomaterial = isSaveAsNew ? null : MatrixBiomaterial.SingleOrDefault(o => o.Id == mbtd.Id);
                 if (matrixBiomaterial == null)
                 {
                     matrixBiomaterial = new MatrixBiomaterial
@@ -1687,7 +1687,7 @@ namespace DataAccess.MethodicExportImport
                                               new MatrixClauseValue();
 
                 mcv.IdMatrixRecord = matrixRecordId;
-                if (clauseValue.AvailableValue != null) mcv.IdAvailableValue = clauseValue.AvailableValue.Id;
+                mcv.IdAvailableValue = clauseValue.AvailableValue != null ? clauseValue.AvailableValue.Id : (long?)null;
                 mcv.ClauseValue = clauseValue.ClauseValue;
                 // MatrixClauseColumn must be set. Its id has to be a saved id, which is why clause
                 // columns are saved before records.
@@ -1710,7 +1710,7 @@ namespace DataAccess.MethodicExportImport
                                              new MatrixResultValue();
 
                 mr.IdMatrixRecord = matrixRecordId;
-                if (resultValue.AvailableValue != null) mr.IdAvailableValue = resultValue.AvailableValue.Id;
+                mr.IdAvailableValue = resultValue.AvailableValue != null ? resultValue.AvailableValue.Id : (long?)null;
                 mr.TestValue1 = resultValue.TestValue1;
                 mr.TestValue2 = resultValue.TestValue2;
                 // MatrixResultColumn must be set and already saved.
@@ -1737,7 +1737,7 @@ namespace DataAccess.MethodicExportImport
                                                new MatrixResultColumn();
 
                 mrc.IdMatrix = matrixId;
-                if (resultColumn.Reagent != null) mrc.IdReagent = resultColumn.Reagent.Id;
+                mrc.IdReagent = resultColumn.Reagent != null ? resultColumn.Reagent.Id : (long?)null;
                 // Test must be set, or this line throws.
                 mrc.IdTest = resultColumn.Test.Id;
                 mrc.IdMatrixAutoFill = resultColumn.IdMatrixAutoFill;
@@ -1767,7 +1767,7 @@ namespace DataAccess.MethodicExportImport
                                              : MatrixClauseColumn.SingleOrDefault(o => o.Id == clauseColumn.Id) ??
                                                new MatrixClauseColumn();
 
-                if (clauseColumn.Channel != null) mcc.IdChannel = clauseColumn.Channel.Id;
+                mcc.IdChannel = clauseColumn.Channel != null ? clauseColumn.Channel.Id : (long?)null;
                 // The source must already be saved so its id is real.
                 mcc.IdMatrixSource = clauseColumn.MatrixSource.Id;
                 long? idOldNegativeThreasholdValue = null, idOldPositiveThreasholdValue = null;
@@ -1837,8 +1837,8 @@ namespace DataAccess.MethodicExportImport
                                                                  o => o.Id == threasholdValue.Id) ??
                                                                new MatrixClauseColumnThreasholdValue();
 
-                if (threasholdValue.ConfigurableParameter != null) mctv.IdConfigurableParameter = threasholdValue.ConfigurableParameter.Id;
-                if (threasholdValue.ResultFunctionParameter != null) mctv.IdResultFunctionParameter = threasholdValue.ResultFunctionParameter.Id;
+                mctv.IdConfigurableParameter = threasholdValue.ConfigurableParameter != null ? threasholdValue.ConfigurableParameter.Id : (long?)null;
+                mctv.IdResultFunctionParameter = threasholdValue.ResultFunctionParameter != null ? threasholdValue.ResultFunctionParameter.Id : (long?)null;
                 mctv.ThreasholdValue = threasholdValue.ThreasholdValue;
 
                 mctv.Save();
@@ -1858,8 +1858,8 @@ namespace DataAccess.MethodicExportImport
 
                 ms.IdMatrix = matrixId;
                 ms.DeviceResultName = sourceData.DeviceResultName;
-                if (sourceData.ResultFunctionParameter != null) ms.IdResultFunctionParameter = sourceData.ResultFunctionParameter.Id;
-                if (sourceData.Test != null) ms.IdTest = sourceData.Test.Id;
+                ms.IdResultFunctionParameter = sourceData.ResultFunctionParameter != null ? sourceData.ResultFunctionParameter.Id : (long?)null;
+                ms.IdTest = sourceData.Test != null ? sourceData.Test.Id : (long?)null;
 
                 ms.Save();
 
