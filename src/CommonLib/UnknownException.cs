@@ -4,8 +4,7 @@ using System.Diagnostics;
 namespace CommonLib
 {
 	/// <summary>
-	/// Непредвиденная ошибка. Создание записывает её в трассировку;
-	/// бросать не обязательно.
+	/// Непредвиденная ошибка. Создание записывает её в трассировку.
 	/// </summary>
 	public class UnknownException : Exception
 	{

@@ -24,7 +24,7 @@ namespace DataAccess.Managers
             }
             catch (Exception e)
             {
-                new UnknownException(e);
+                throw new UnknownException(e);
             }
         }
 

@@ -30,7 +30,7 @@ namespace DataAccess.Managers
             }
             catch (Exception e)
             {
-                new UnknownException(e);
+                throw new UnknownException(e);
             }
         }
     }

@@ -24,9 +24,7 @@ namespace DataAccess.Managers
             }
             catch (Exception e)
             {
-                // The exception is wrapped but never rethrown, so callers get no failure signal
-                // from Remove.
-                var ex = new UnknownException(e);
+                throw new UnknownException(e);
             }
         }
 
@@ -99,13 +97,13 @@ namespace DataAccess.Managers
             }
             catch (Exception e)
             {
-                var ex = new UnknownException(e);
+                throw new UnknownException(e);
             }
         }
 
         /// <summary>
         /// Removes everything attached to one matrix but keeps the matrix row. Unlike Remove, it
-        /// does not catch exceptions, so failures reach the caller.
+        /// does not wrap exceptions, so failures reach the caller as they are.
         /// </summary>
         public static void Clear(long idMatrix)
         {
