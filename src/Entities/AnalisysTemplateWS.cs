@@ -12,7 +12,7 @@ namespace DataAccess.Entities
     /// the object is built. Update writes them back, saves them, then syncs the changed methodic
     /// compatibilities.
     /// </summary>
-    public class AnalisysTemplateWS
+    public class AnalisysTemplateWS : INotifyPropertyChanged
     {
         #region Private Members
 

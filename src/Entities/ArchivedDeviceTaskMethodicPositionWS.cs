@@ -9,7 +9,7 @@ namespace DataAccess.Entities
     /// Editable copy of an ArchivedDeviceTaskMethodicPosition record. Columns are copied in on
     /// construction and written back by Update. The related objects are cached on first read.
     /// </summary>
-    public class ArchivedDeviceTaskMethodicPositionWS
+    public class ArchivedDeviceTaskMethodicPositionWS : INotifyPropertyChanged
     {
         #region Private Members
 

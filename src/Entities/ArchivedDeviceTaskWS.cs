@@ -12,7 +12,7 @@ namespace DataAccess.Entities
 	/// Editable copy of an ArchivedDeviceTask. Edits stay on this wrapper until UpdateLite or
 	/// Update copies them onto Entity.
 	/// </summary>
-	public class ArchivedDeviceTaskWS  {
+	public class ArchivedDeviceTaskWS : INotifyPropertyChanged {
 
 		public event PropertyChangedEventHandler PropertyChanged;
 

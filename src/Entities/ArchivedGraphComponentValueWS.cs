@@ -11,7 +11,7 @@ namespace DataAccess.Entities
 	/// Editable copy of an ArchivedGraphComponentValue holding one X/Y point. It has no child
 	/// lists, so Update only saves this record.
 	/// </summary>
-	public class ArchivedGraphComponentValueWS  {
+	public class ArchivedGraphComponentValueWS : INotifyPropertyChanged {
 
 		public event PropertyChangedEventHandler PropertyChanged;
 

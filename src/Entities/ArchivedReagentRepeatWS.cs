@@ -11,7 +11,7 @@ namespace DataAccess.Entities
 	/// Editable copy of an ArchivedReagentRepeat. It owns three child lists: method positions,
 	/// parameter values and run results.
 	/// </summary>
-	public class ArchivedReagentRepeatWS  {
+	public class ArchivedReagentRepeatWS : INotifyPropertyChanged {
 
 		public event PropertyChangedEventHandler PropertyChanged;
 

@@ -11,7 +11,7 @@ namespace DataAccess.Entities
 	/// Editable copy of an ArchivedRunResultSet, holding one result value or error message for an
 	/// ArchivedRunResult.
 	/// </summary>
-	public class ArchivedRunResultSetWS  {
+	public class ArchivedRunResultSetWS : INotifyPropertyChanged {
 
 		public event PropertyChangedEventHandler PropertyChanged;
 

@@ -16,7 +16,7 @@ namespace DataAccess.Entities
     /// Table: ArchivedSample
     /// Primary Key: ID_Sample
     /// </summary>
-    public class ArchivedSampleWS
+    public class ArchivedSampleWS : INotifyPropertyChanged
     {
         /// <summary>
         /// Editable copy of one ArchivedSample row. Fields are copied from Entity on construction

@@ -16,7 +16,7 @@ namespace DataAccess.Entities
     /// Table: Biomaterial
     /// Primary Key: ID
     /// </summary>
-    public class BiomaterialWS
+    public class BiomaterialWS : INotifyPropertyChanged
     {
         /// <summary>
         /// Editable copy of one Biomaterial row together with its four child tables. Edits stay on

@@ -15,7 +15,7 @@ namespace DataAccess.Entities
     /// Table: CalibrationTaskMethodic
     /// Primary Key: id
     /// </summary>
-    public class CalibrationTaskMethodicWS
+    public class CalibrationTaskMethodicWS : INotifyPropertyChanged
     {
         /// <summary>
         /// Editable copy of one CalibrationTaskMethodic row with three single links. There are no

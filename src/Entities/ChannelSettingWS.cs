@@ -16,7 +16,7 @@ namespace DataAccess.Entities
     /// Table: ChannelSetting
     /// Primary Key: id
     /// </summary>
-    public class ChannelSettingWS
+    public class ChannelSettingWS : INotifyPropertyChanged
     {
         /// <summary>
         /// Editable copy of one ChannelSetting row with a single link to Methodic. There are no

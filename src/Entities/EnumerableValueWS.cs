@@ -12,7 +12,7 @@ namespace DataAccess.Entities
     /// UpdateLite copies them back to Entity. Only Update also saves the entry and its linked
     /// records.
     /// </summary>
-    public class EnumerableValueWS
+    public class EnumerableValueWS : INotifyPropertyChanged
     {
         public EnumerableValue Entity { get; private set; }
 

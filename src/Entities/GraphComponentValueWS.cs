@@ -9,7 +9,7 @@ namespace DataAccess.Entities
     /// Editable copy of one GraphComponentValue record: a point X, Y tied to a DeviceTaskMethodic
     /// and a GraphComponent.
     /// </summary>
-    public class GraphComponentValueWS
+    public class GraphComponentValueWS : INotifyPropertyChanged
     {
         #region Notification
 

@@ -9,7 +9,7 @@ namespace DataAccess.Entities
 	/// Editable copy of a GraphComponent row. Edits stay in this object until Update or UpdateLite
 	/// copies them into Entity, so Entity is unchanged in between.
 	/// </summary>
-	public class GraphComponentWS
+	public class GraphComponentWS : INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 

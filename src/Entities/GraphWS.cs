@@ -9,7 +9,7 @@ namespace DataAccess.Entities
 	/// Editable copy of a Graph row. It follows the same pattern as the component wrapper, with
 	/// GraphComponents as its tracked child collection.
 	/// </summary>
-	public class GraphWS
+	public class GraphWS : INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 

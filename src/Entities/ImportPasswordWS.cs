@@ -8,7 +8,7 @@ namespace DataAccess.Entities
 	/// Editable copy of an ImportPassword row holding only a key and a password string. It has no
 	/// child collections.
 	/// </summary>
-	public class ImportPasswordWS
+	public class ImportPasswordWS : INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 

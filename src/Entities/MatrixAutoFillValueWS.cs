@@ -8,7 +8,7 @@ namespace DataAccess.Entities
 	/// Editable copy of a MatrixAutoFillValue row. It holds one reference to an enumerable value
 	/// and one to its auto-fill function, and it tracks no child collections.
 	/// </summary>
-	public class MatrixAutoFillValueWS
+	public class MatrixAutoFillValueWS : INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 

@@ -8,7 +8,7 @@ namespace DataAccess.Entities
 	/// Editable copy of a MatrixBiomaterial row linking a matrix, a test and an optional
 	/// biomaterial. No child collections are tracked.
 	/// </summary>
-	public class MatrixBiomaterialWS
+	public class MatrixBiomaterialWS : INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 

@@ -11,7 +11,7 @@ namespace DataAccess.Entities
     /// or UpdateLite copies them to Entity, and PropertyChanged fires only when a field's value
     /// really changes.
     /// </summary>
-    public class MatrixClauseColumnThreasholdValueWS
+    public class MatrixClauseColumnThreasholdValueWS : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
         protected virtual void OnPropertyChanged(string propertyName)

@@ -11,7 +11,7 @@ namespace DataAccess.Entities
     /// the entity only through Update or UpdateLite, so edits stay off the entity until one of
     /// those runs.
     /// </summary>
-    public class MatrixRecordWS
+    public class MatrixRecordWS : INotifyPropertyChanged
     {
 
         #region PropertyChanged

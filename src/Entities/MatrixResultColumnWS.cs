@@ -10,7 +10,7 @@ namespace DataAccess.Entities
     /// Editable copy of a MatrixResultColumn. Fields are copied in on construction and written back
     /// only by Update or UpdateLite. Until then the entity keeps its own values.
     /// </summary>
-    public class MatrixResultColumnWS
+    public class MatrixResultColumnWS : INotifyPropertyChanged
     {
 
         #region PropertyChanged

@@ -11,7 +11,7 @@ namespace DataAccess.Entities
     /// only by Update or UpdateLite. Parent wrappers attach MatrixResultValue entities directly,
     /// not through this type.
     /// </summary>
-    public class MatrixResultValueWS
+    public class MatrixResultValueWS : INotifyPropertyChanged
     {
 
         #region PropertyChanged

@@ -10,7 +10,7 @@ namespace DataAccess.Entities
     /// Editable copy of a MatrixSource. Fields are copied in on construction and written back only
     /// by Update or UpdateLite. Unlike the other wrappers, every link id here is nullable.
     /// </summary>
-    public class MatrixSourceWS
+    public class MatrixSourceWS : INotifyPropertyChanged
     {
 
         #region PropertyChanged

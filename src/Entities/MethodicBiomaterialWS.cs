@@ -11,7 +11,7 @@ namespace DataAccess.Entities
 	/// <summary>
 	/// Wrapper class for MethodicBiomaterial entity.
 	/// </summary>
-	public class MethodicBiomaterialWS
+	public class MethodicBiomaterialWS : INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 		

@@ -12,7 +12,7 @@ namespace DataAccess.Entities
 	/// <summary>
 	/// Wrapper class for MethodicCompatibility entity.
 	/// </summary>
-	public class MethodicCompatibilityWS
+	public class MethodicCompatibilityWS : INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 		

@@ -12,7 +12,7 @@ namespace DataAccess.Entities
 	/// <summary>
 	/// Wrapper class for MethodicGroup entity.
 	/// </summary>
-	public class MethodicGroupWS
+	public class MethodicGroupWS : INotifyPropertyChanged
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 		

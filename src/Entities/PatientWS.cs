@@ -9,7 +9,7 @@ namespace DataAccess.Entities
     /// Editable copy of a Patient, with Samples and ArchivedSamples tracked for adds and removes
     /// until Update.
     /// </summary>
-    public class PatientWS
+    public class PatientWS : INotifyPropertyChanged
     {
         #region Notification
         public event PropertyChangedEventHandler PropertyChanged;

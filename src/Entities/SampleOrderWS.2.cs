@@ -10,7 +10,7 @@ using System.Transactions;
 
 namespace DataAccess.Entities
 {
-    public partial class SampleOrderWS
+    public partial class SampleOrderWS : INotifyPropertyChanged
     {
 		event PropertyChangedEventHandler propertyChangedHandler;
 				

@@ -9,7 +9,7 @@ using System.Transactions;
 
 namespace DataAccess.Entities
 {
-    public partial class SampleResultSetWS
+    public partial class SampleResultSetWS : INotifyPropertyChanged
     {
 		event PropertyChangedEventHandler propertyChangedHandler;
 				

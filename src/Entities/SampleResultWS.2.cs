@@ -10,7 +10,7 @@ using System.Transactions;
 
 namespace DataAccess.Entities
 {
-    public partial class SampleResultWS
+    public partial class SampleResultWS : INotifyPropertyChanged
     {
 		event PropertyChangedEventHandler propertyChangedHandler;
 				

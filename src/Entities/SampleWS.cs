@@ -12,7 +12,7 @@ namespace DataAccess.Entities
 	/// UpdateLite copies them back to Entity. The child collections record additions and removals,
 	/// and Update saves or deletes those only after the sample itself is saved.
 	/// </summary>
-	public class SampleWS
+	public class SampleWS : INotifyPropertyChanged
 	{
 		#region Declarations
 

@@ -11,7 +11,7 @@ namespace DataAccess.Entities
 	/// Editable copy of a SerieValue record. It has no child collections, so Update saves only this
 	/// row and UpdateFK does nothing.
 	/// </summary>
-	public class SerieValueWS
+	public class SerieValueWS : INotifyPropertyChanged
 	{
 		#region Declarations
 

@@ -11,7 +11,7 @@ namespace DataAccess.Entities
 	/// Editable copy of a TestAvailableValue row, which joins a Test to an EnumerableValue. It has
 	/// no child collections, so Update saves only this row.
 	/// </summary>
-	public class TestAvailableValueWS
+	public class TestAvailableValueWS : INotifyPropertyChanged
 	{
 		#region Declarations
 

@@ -12,7 +12,7 @@ namespace DataAccess.Entities
 	/// until Update or UpdateLite. Update saves the test first, then deletes removed children and
 	/// saves added ones.
 	/// </summary>
-	public class TestWS
+	public class TestWS : INotifyPropertyChanged
 	{
 		#region Declarations
 

@@ -14,7 +14,7 @@ namespace DataAccess.Entities{
 /// Wraps a User record in properties that raise PropertyChanged. Changes made through these
 /// properties reach Entity only when Update or UpdateLite runs.
 /// </summary>
-public class UserWS {
+public class UserWS : INotifyPropertyChanged {
 			public event PropertyChangedEventHandler PropertyChanged;
 
 		     protected virtual void OnPropertyChanged(string propertyName) {
