@@ -186,9 +186,9 @@ namespace DataAccess.Entities
         {
             get
             {
-                // A null cache is read again from Entity each time. After null is assigned, the
-                // getter returns whatever Entity.ReactionMix gives, which need not be null.
-                if (reactionMixValue == null)
+                // A null cache is read again from Entity while IdReactionMix is set. After null is
+                // assigned, the getter returns null.
+                if (reactionMixValue == null && IdReactionMix != -1L)
                 {
                     reactionMixValue = Entity.ReactionMix;
                 }
@@ -219,7 +219,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (reagentRepeatValue == null)
+                if (reagentRepeatValue == null && IdReagentRepeat != null)
                 {
                     reagentRepeatValue = Entity.ReagentRepeat;
                 }
@@ -249,7 +249,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (sampleValue == null)
+                if (sampleValue == null && IdSample != null)
                 {
                     sampleValue = Entity.Sample;
                 }
@@ -279,7 +279,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (taskMethodicValue == null)
+                if (taskMethodicValue == null && IdTaskMethodic != -1L)
                 {
                     taskMethodicValue = Entity.TaskMethodic;
                 }

@@ -165,8 +165,8 @@ namespace DataAccess.Entities
             
             // The related object is read from Entity once and then cached. Setting IdMethodic
             // directly does not clear this cache, so the two can disagree until Methodic is set
-            // again. A null cache makes every read go back to Entity.
-            if (methodicValue == null)
+            // again. A null cache makes every read go back to Entity while IdMethodic is set.
+            if (methodicValue == null && IdMethodic != -1)
             {
                 methodicValue = Entity.Methodic;
             }
@@ -196,7 +196,7 @@ namespace DataAccess.Entities
         {
             
             // Cached like Methodic. Setting IdSerie directly does not refresh this value.
-            if (serieValue == null)
+            if (serieValue == null && IdSerie != null)
             {
                 serieValue = Entity.Serie;
             }
@@ -226,7 +226,7 @@ namespace DataAccess.Entities
         {
             
             // Cached like Methodic. Setting IdTask directly does not refresh this value.
-            if (taskValue == null)
+            if (taskValue == null && IdTask != -1)
             {
                 taskValue = Entity.Task;
             }

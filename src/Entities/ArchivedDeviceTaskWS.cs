@@ -134,9 +134,9 @@ namespace DataAccess.Entities
 		
 		public MethodicCompatibility Compatibility {
 			get {
-				// A null cache is refilled from Entity on each get. After the setter clears it,
-				// reads return what Entity still holds until Update copies IdCompatibility back.
-				if (compatibilityValue == null) {
+				// A null cache is refilled from Entity while IdCompatibility is set. After the setter
+				// clears it, reads return null.
+				if (compatibilityValue == null && IdCompatibility != -1) {
 					compatibilityValue = Entity.Compatibility;
 				}
 				
@@ -162,7 +162,7 @@ namespace DataAccess.Entities
 		
 		public Device Device {
 			get {
-				if (deviceValue == null) {
+				if (deviceValue == null && IdDevice != null) {
 					deviceValue = Entity.Device;
 				}
 				
@@ -186,7 +186,7 @@ namespace DataAccess.Entities
 		
 		public DeviceModel DeviceModel {
 			get {
-				if (deviceModelValue == null) {
+				if (deviceModelValue == null && IdDeviceModel != -1) {
 					deviceModelValue = Entity.DeviceModel;
 				}
 				

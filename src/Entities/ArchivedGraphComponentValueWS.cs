@@ -94,9 +94,9 @@ namespace DataAccess.Entities
 		
 		public ArchivedDeviceTaskMethodic DeviceTaskMethodic {
 			get {
-				// A null cache is read again from Entity, so clearing the link and then reading
-				// returns Entity's link until Update copies the id back.
-				if (deviceTaskMethodicValue == null) {
+				// A null cache is read again from Entity while the id is set, so clearing the link
+				// and then reading returns null.
+				if (deviceTaskMethodicValue == null && IdDeviceTaskMethodic != -1) {
 					deviceTaskMethodicValue = Entity.DeviceTaskMethodic;
 				}
 				
@@ -121,7 +121,7 @@ namespace DataAccess.Entities
 		
 		public GraphComponent GraphComponent {
 			get {
-				if (graphComponentValue == null) {
+				if (graphComponentValue == null && IdGraphComponent != -1) {
 					graphComponentValue = Entity.GraphComponent;
 				}
 				

@@ -99,7 +99,7 @@ namespace DataAccess.Entities
 		
 		public Reagent Reagent {
 			get {
-				if (reagentValue == null) {
+				if (reagentValue == null && IdReagent != -1) {
 					reagentValue = Entity.Reagent;
 				}
 				

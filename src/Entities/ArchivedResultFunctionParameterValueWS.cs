@@ -104,9 +104,9 @@ namespace DataAccess.Entities
 		
 		public ArchivedDeviceTaskMethodic DeviceTaskMethodic {
 			get {
-				// A null cache is read again from Entity on each get. Setting null and then
-				// reading returns Entity's link until the ids are copied back.
-				if (deviceTaskMethodicValue == null) {
+				// A null cache is read again from Entity while the id is set. Setting null and
+				// then reading returns null.
+				if (deviceTaskMethodicValue == null && IdDeviceTaskMethodic != -1) {
 					deviceTaskMethodicValue = Entity.DeviceTaskMethodic;
 				}
 				
@@ -132,7 +132,7 @@ namespace DataAccess.Entities
 		
 		public ReactionMix ReactionMix {
 			get {
-				if (reactionMixValue == null) {
+				if (reactionMixValue == null && IdReactionMix != null) {
 					reactionMixValue = Entity.ReactionMix;
 				}
 				
@@ -156,7 +156,7 @@ namespace DataAccess.Entities
 		
 		public ArchivedReagentRepeat ReagentRepeat {
 			get {
-				if (reagentRepeatValue == null) {
+				if (reagentRepeatValue == null && IdReagentRepeat != null) {
 					reagentRepeatValue = Entity.ReagentRepeat;
 				}
 				
@@ -180,7 +180,7 @@ namespace DataAccess.Entities
 		
 		public ArchivedSample Sample {
 			get {
-				if (sampleValue == null) {
+				if (sampleValue == null && IdSample != null) {
 					sampleValue = Entity.Sample;
 				}
 				

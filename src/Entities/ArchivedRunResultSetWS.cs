@@ -91,9 +91,9 @@ namespace DataAccess.Entities
 		
 		public ArchivedRunResult Result {
 			get {
-				// A null cache is refilled from Entity, so after clearing Result the getter
-				// returns Entity's link until Update copies IdResult back.
-				if (resultValue == null) {
+				// A null cache is refilled from Entity while IdResult is set, so after clearing
+				// Result the getter returns null.
+				if (resultValue == null && IdResult != -1) {
 					resultValue = Entity.Result;
 				}
 				

@@ -109,7 +109,7 @@ namespace DataAccess.Entities
             {
                 // Only a non-null result is cached. While the entity returns null, each read asks
                 // the entity again.
-                if (reagentRepeatValue == null)
+                if (reagentRepeatValue == null && IdReagentRepeat != -1)
                 {
                     reagentRepeatValue = Entity.ReagentRepeat; 
                 }
@@ -138,7 +138,7 @@ namespace DataAccess.Entities
         {
             get 
             {
-                if (taskValue == null)
+                if (taskValue == null && IdTask != -1)
                 {
                     taskValue = Entity.Task; 
                 }
@@ -164,7 +164,7 @@ namespace DataAccess.Entities
         {
             get 
             {
-                if (taskMethodicValue == null)
+                if (taskMethodicValue == null && IdTaskMethodic != -1)
                 {
                     taskMethodicValue = Entity.TaskMethodic; 
                 }

@@ -117,7 +117,7 @@ namespace DataAccess.Entities
             {
                 // Only a non-null object is cached. A null from the entity is looked up again on
                 // the next read.
-                if (methodicValue == null)
+                if (methodicValue == null && IdMethodic != -1)
                 {
                     methodicValue = Entity.Methodic; 
                 }
@@ -145,7 +145,7 @@ namespace DataAccess.Entities
         {
             get 
             {
-                if (sampleValue == null)
+                if (sampleValue == null && IdSample != -1)
                 {
                     sampleValue = Entity.Sample; 
                 }
@@ -171,7 +171,7 @@ namespace DataAccess.Entities
         {
             get 
             {
-                if (taskMethodicValue == null)
+                if (taskMethodicValue == null && IdTaskMethodic != null)
                 {
                     taskMethodicValue = Entity.TaskMethodic; 
                 }

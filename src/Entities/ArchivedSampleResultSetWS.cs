@@ -109,7 +109,7 @@ namespace DataAccess.Entities
             {
                 // Only a non-null result is cached. A null from the entity is asked for again on
                 // each read.
-                if (resultValue == null)
+                if (resultValue == null && IdResult != -1)
                 {
                     resultValue = Entity.Result; 
                 }

@@ -129,7 +129,7 @@ namespace DataAccess.Entities
             {
                 // Only a non-null order is cached. A null from the entity is looked up again on
                 // the next read.
-                if (orderValue == null)
+                if (orderValue == null && IdOrder != -1)
                 {
                     orderValue = Entity.Order; 
                 }
@@ -157,7 +157,7 @@ namespace DataAccess.Entities
         {
             get 
             {
-                if (taskValue == null)
+                if (taskValue == null && IdTask != -1)
                 {
                     taskValue = Entity.Task; 
                 }
@@ -183,7 +183,7 @@ namespace DataAccess.Entities
         {
             get 
             {
-                if (taskMethodicValue == null)
+                if (taskMethodicValue == null && IdTaskMethodic != -1)
                 {
                     taskMethodicValue = Entity.TaskMethodic; 
                 }

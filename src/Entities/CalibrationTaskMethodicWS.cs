@@ -148,7 +148,7 @@ namespace DataAccess.Entities
             {
                 // The object is cached after the first read. Setting IdDevice directly does not
                 // refresh this cache, so the object and the key can differ until Device is set.
-                if (deviceValue == null)
+                if (deviceValue == null && IdDevice != -1)
                 {
                     deviceValue = Entity.Device;
                 }
@@ -180,7 +180,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (serieValue == null)
+                if (serieValue == null && IdSerie != -1)
                 {
                     serieValue = Entity.Serie;
                 }
@@ -209,7 +209,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (taskMethodicValue == null)
+                if (taskMethodicValue == null && IdTaskMethodic != -1)
                 {
                     taskMethodicValue = Entity.TaskMethodic;
                 }

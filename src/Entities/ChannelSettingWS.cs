@@ -159,7 +159,7 @@ namespace DataAccess.Entities
             {
                 // The object is cached after the first read. Setting IdMethodic directly does not
                 // refresh it, so the object and the key can disagree until Methodic is set.
-                if (methodicValue == null)
+                if (methodicValue == null && IdMethodic != -1)
                 {
                     methodicValue = Entity.Methodic;
                 }

@@ -114,7 +114,7 @@ public class ChannelWS : INotifyPropertyChanged {
 		get { 
 			// Cached after the first non-null load. A null result is looked up again on every
 			// read. Setting IdReactionMix directly does not replace the cached object.
-			if(reactionMixValue == null) {
+			if(reactionMixValue == null && IdReactionMix != -1) {
 				reactionMixValue = Entity.ReactionMix;
 			}
 			return reactionMixValue; 

@@ -107,7 +107,7 @@ public class ConfigurableParameterWS : INotifyPropertyChanged {
 		get { 
 			// Loaded from Entity once and then cached. Changing IdMethodic directly leaves this
 			// cached object as it was.
-			if(methodicValue == null) {
+			if(methodicValue == null && IdMethodic != -1) {
 				methodicValue = Entity.Methodic;
 			}
 			return methodicValue; 

@@ -113,7 +113,7 @@ public partial class DeviceTaskMethodicPositionWS : System.ComponentModel.INotif
         {
             get
             {
-			if(reactionMixValue == null)
+			if(reactionMixValue == null && IdReactionMix != null)
 			{
 			reactionMixValue = Entity.ReactionMix;
 			}
@@ -138,7 +138,7 @@ public partial class DeviceTaskMethodicPositionWS : System.ComponentModel.INotif
         {
             get
             {
-			if(reagentRepeatValue == null)
+			if(reagentRepeatValue == null && IdReagentRepeat != null)
 			{
 			reagentRepeatValue = Entity.ReagentRepeat;
 			}
@@ -163,7 +163,7 @@ public partial class DeviceTaskMethodicPositionWS : System.ComponentModel.INotif
         {
             get
             {
-			if(sampleValue == null)
+			if(sampleValue == null && IdSample != null)
 			{
 			sampleValue = Entity.Sample;
 			}
@@ -188,7 +188,7 @@ public partial class DeviceTaskMethodicPositionWS : System.ComponentModel.INotif
         {
             get
             {
-			if(taskMethodicValue == null)
+			if(taskMethodicValue == null && IdTaskMethodic != -1)
 			{
 			taskMethodicValue = Entity.TaskMethodic;
 			}

@@ -137,7 +137,7 @@ public partial class DeviceTaskMethodicWS : System.ComponentModel.INotifyPropert
         {
             get
             {
-			if(methodicValue == null)
+			if(methodicValue == null && IdMethodic != -1)
 			{
 			methodicValue = Entity.Methodic;
 			}
@@ -162,7 +162,7 @@ public partial class DeviceTaskMethodicWS : System.ComponentModel.INotifyPropert
         {
             get
             {
-			if(serieValue == null)
+			if(serieValue == null && IdSerie != null)
 			{
 			serieValue = Entity.Serie;
 			}
@@ -187,7 +187,7 @@ public partial class DeviceTaskMethodicWS : System.ComponentModel.INotifyPropert
         {
             get
             {
-			if(taskValue == null)
+			if(taskValue == null && IdTask != -1)
 			{
 			taskValue = Entity.Task;
 			}

@@ -159,7 +159,7 @@ public MethodicCompatibility Compatibility
 {
     get
     {
-        if(compatibilityValue == null)
+        if(compatibilityValue == null && IdCompatibility != -1)
         {
             compatibilityValue = Entity.Compatibility;
         }
@@ -187,7 +187,7 @@ public Device Device
 {
     get
     {
-        if(deviceValue == null)
+        if(deviceValue == null && IdDevice != null)
         {
             deviceValue = Entity.Device;
         }
@@ -215,7 +215,7 @@ public DeviceModel DeviceModel
 {
     get
     {
-        if(deviceModelValue == null)
+        if(deviceModelValue == null && IdDeviceModel != -1)
         {
             deviceModelValue = Entity.DeviceModel;
         }

@@ -127,7 +127,7 @@ public DeviceModel Model
 {
     get
     {
-        if(modelValue == null)
+        if(modelValue == null && IdModel != -1)
         {
             modelValue = Entity.Model;
         }

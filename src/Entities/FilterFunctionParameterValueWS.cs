@@ -135,7 +135,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (filterFunctionParameterValue == null)
+                if (filterFunctionParameterValue == null && IdFilterFunctionParameter != -1)
                 {
                     filterFunctionParameterValue = Entity.FilterFunctionParameter;
                 }
@@ -162,7 +162,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (methodicValue == null)
+                if (methodicValue == null && IdMethodic != -1)
                 {
                     methodicValue = Entity.Methodic;
                 }

@@ -133,7 +133,7 @@ namespace DataAccess.Entities
             // again.
             get
             {
-                if (filterFunctionValue == null)
+                if (filterFunctionValue == null && IdFilterFunction != -1)
                 {
                     filterFunctionValue = Entity.FilterFunction;
                 }

@@ -135,7 +135,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (deviceTaskMethodicValue == null)
+                if (deviceTaskMethodicValue == null && IdDeviceTaskMethodic != -1)
                 {
                     deviceTaskMethodicValue = Entity.DeviceTaskMethodic;
                 }
@@ -162,7 +162,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (graphComponentValue == null)
+                if (graphComponentValue == null && IdGraphComponent != -1)
                 {
                     graphComponentValue = Entity.GraphComponent;
                 }

@@ -156,8 +156,8 @@ namespace DataAccess.Entities
 			get
 			{
 				// The cache is filled from Entity.Graph on first read and again whenever it is
-				// null.
-				if (graphValue == null)
+				// null while IdGraph is set.
+				if (graphValue == null && IdGraph != -1)
 				{
 					graphValue = Entity.Graph;
 				}

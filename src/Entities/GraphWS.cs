@@ -138,7 +138,7 @@ namespace DataAccess.Entities
 		{
 			get
 			{
-				if (methodicValue == null)
+				if (methodicValue == null && IdMethodic != -1)
 				{
 					methodicValue = Entity.Methodic;
 				}

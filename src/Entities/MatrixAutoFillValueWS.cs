@@ -107,9 +107,9 @@ namespace DataAccess.Entities
 		{
 			get
 			{
-				// Refilled from Entity.EnumerableValue whenever the cache is null, including right
-				// after the property was set to null.
-				if (enumerableValueValue == null)
+				// Refilled from Entity.EnumerableValue whenever the cache is null and
+				// IdEnumerableValue is set; after the property was set to null it stays null.
+				if (enumerableValueValue == null && IdEnumerableValue != -1)
 				{
 					enumerableValueValue = Entity.EnumerableValue;
 				}
@@ -140,7 +140,7 @@ namespace DataAccess.Entities
 		{
 			get
 			{
-				if (matrixAutoFillFunctionValue == null)
+				if (matrixAutoFillFunctionValue == null && IdMatrixAutoFillFunction != -1)
 				{
 					matrixAutoFillFunctionValue = Entity.MatrixAutoFillFunction;
 				}

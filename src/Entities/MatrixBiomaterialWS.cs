@@ -107,7 +107,7 @@ namespace DataAccess.Entities
 		{
 			get
 			{
-				if (biomaterialValue == null)
+				if (biomaterialValue == null && IdBiomaterial != null)
 				{
 					biomaterialValue = Entity.Biomaterial;
 				}
@@ -138,7 +138,7 @@ namespace DataAccess.Entities
 		{
 			get
 			{
-				if (matrixValue == null)
+				if (matrixValue == null && IdMatrix != -1)
 				{
 					matrixValue = Entity.Matrix;
 				}
@@ -169,7 +169,7 @@ namespace DataAccess.Entities
 		{
 			get
 			{
-				if (testValue == null)
+				if (testValue == null && IdTest != -1)
 				{
 					testValue = Entity.Test;
 				}

@@ -180,7 +180,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (configurableParameterValue == null)
+                if (configurableParameterValue == null && IdConfigurableParameter != null)
                 {
                     configurableParameterValue = Entity.ConfigurableParameter;
                 }
@@ -208,7 +208,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (resultFunctionParameterValue == null)
+                if (resultFunctionParameterValue == null && IdResultFunctionParameter != null)
                 {
                     resultFunctionParameterValue = Entity.ResultFunctionParameter;
                 }

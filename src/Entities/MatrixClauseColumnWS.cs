@@ -167,7 +167,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (channelValue == null)
+                if (channelValue == null && IdChannel != null)
                 {
                     channelValue = Entity.Channel;
                 }
@@ -196,7 +196,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (matrixSourceValue == null)
+                if (matrixSourceValue == null && IdMatrixSource != -1)
                 {
                     matrixSourceValue = Entity.MatrixSource;
                 }
@@ -225,7 +225,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (negativeThreasholdValueValue == null)
+                if (negativeThreasholdValueValue == null && IdNegativeThreasholdValue != null)
                 {
                     negativeThreasholdValueValue = Entity.NegativeThreasholdValue;
                 }
@@ -253,7 +253,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (positiveThreasholdValueValue == null)
+                if (positiveThreasholdValueValue == null && IdPositiveThreasholdValue != null)
                 {
                     positiveThreasholdValueValue = Entity.PositiveThreasholdValue;
                 }
@@ -281,7 +281,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (reactionMixValue == null)
+                if (reactionMixValue == null && IdReactionMix != null)
                 {
                     reactionMixValue = Entity.ReactionMix;
                 }

@@ -148,7 +148,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (availableValueValue == null)
+                if (availableValueValue == null && IdAvailableValue != null)
                 {
                     availableValueValue = Entity.AvailableValue;
                 }
@@ -177,7 +177,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (matrixClauseColumnValue == null)
+                if (matrixClauseColumnValue == null && IdMatrixClauseColumn != -1)
                 {
                     matrixClauseColumnValue = Entity.MatrixClauseColumn;
                 }
@@ -205,7 +205,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (matrixRecordValue == null)
+                if (matrixRecordValue == null && IdMatrixRecord != -1)
                 {
                     matrixRecordValue = Entity.MatrixRecord;
                 }

@@ -217,7 +217,7 @@ namespace DataAccess.Entities
         {
            get
             {
-                if (matrixValue == null)
+                if (matrixValue == null && IdMatrix != -1)
                 {
                     matrixValue = Entity.Matrix;
                 }

@@ -281,7 +281,7 @@ namespace DataAccess.Entities
             {
                 // Only a non-null load is cached. While the entity returns null, every read asks
                 // it again.
-                if (matrixValue == null)
+                if (matrixValue == null && IdMatrix != -1)
                 {
                     matrixValue = Entity.Matrix;
                 }
@@ -309,7 +309,7 @@ namespace DataAccess.Entities
         {
            get
             {
-                if (reagentValue == null)
+                if (reagentValue == null && IdReagent != null)
                 {
                     reagentValue = Entity.Reagent;
                 }
@@ -335,7 +335,7 @@ namespace DataAccess.Entities
         {
            get
             {
-                if (testValue == null)
+                if (testValue == null && IdTest != -1)
                 {
                     testValue = Entity.Test;
                 }

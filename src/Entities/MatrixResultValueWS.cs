@@ -299,7 +299,7 @@ namespace DataAccess.Entities
             {
                 // Only a non-null load is cached. While the entity returns null, each read asks it
                 // again. A value set through the setter is returned as is without a load.
-                if (availableValueValue == null)
+                if (availableValueValue == null && IdAvailableValue != null)
                 {
                     availableValueValue = Entity.AvailableValue;
                 }
@@ -325,7 +325,7 @@ namespace DataAccess.Entities
         {
            get
             {
-                if (matrixRecordValue == null)
+                if (matrixRecordValue == null && IdMatrixRecord != -1)
                 {
                     matrixRecordValue = Entity.MatrixRecord;
                 }
@@ -352,7 +352,7 @@ namespace DataAccess.Entities
         {
            get
             {
-                if (matrixResultColumnValue == null)
+                if (matrixResultColumnValue == null && IdMatrixResultColumn != -1)
                 {
                     matrixResultColumnValue = Entity.MatrixResultColumn;
                 }

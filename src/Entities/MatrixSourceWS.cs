@@ -276,7 +276,7 @@ namespace DataAccess.Entities
             {
                 // Only a non-null load is cached. While the entity returns null, every read asks
                 // it again.
-                if (matrixValue == null)
+                if (matrixValue == null && IdMatrix != null)
                 {
                     matrixValue = Entity.Matrix;
                 }
@@ -304,7 +304,7 @@ namespace DataAccess.Entities
         {
            get
             {
-                if (resultFunctionParameterValue == null)
+                if (resultFunctionParameterValue == null && IdResultFunctionParameter != null)
                 {
                     resultFunctionParameterValue = Entity.ResultFunctionParameter;
                 }
@@ -331,7 +331,7 @@ namespace DataAccess.Entities
         {
            get
             {
-                if (testValue == null)
+                if (testValue == null && IdTest != null)
                 {
                     testValue = Entity.Test;
                 }

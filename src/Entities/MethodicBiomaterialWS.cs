@@ -96,7 +96,7 @@ namespace DataAccess.Entities
 		    {
 		    	// Only a non-null result is cached, so a null link is looked up again on every
 		    	// read.
-		    	if (biomaterialValue == null) 
+		    	if (biomaterialValue == null && IdBiomaterial != -1)
 		    	{
                     biomaterialValue = Entity.Biomaterial;
 		    	}
@@ -126,7 +126,7 @@ namespace DataAccess.Entities
 		{
 		    get
 		    {
-		    	if (methodicValue == null) 
+		    	if (methodicValue == null && IdMethodic != -1)
 		    	{
                     methodicValue = Entity.Methodic;
 		    	}

@@ -137,7 +137,7 @@ namespace DataAccess.Entities
 		{
 		    get
 		    {
-		    	if (analisysTemplateValue == null) 
+		    	if (analisysTemplateValue == null && IdAnalisysTemplate != -1)
 		    	{
                     analisysTemplateValue = Entity.AnalisysTemplate;
 		    	}

@@ -409,7 +409,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (deviceModelValue == null)
+                if (deviceModelValue == null && IdDeviceModel != -1)
                 {
                     deviceModelValue = Entity.DeviceModel;
                 }
@@ -436,7 +436,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (filterFunctionValue == null)
+                if (filterFunctionValue == null && IdFilterFunction != null)
                 {
                     filterFunctionValue = Entity.FilterFunction;
                 }
@@ -465,7 +465,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (groupValue == null)
+                if (groupValue == null && IdGroup != -1)
                 {
                     groupValue = Entity.Group;
                 }
@@ -492,7 +492,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (lastUsedSerieValue == null)
+                if (lastUsedSerieValue == null && IdLastUsedSerie != null)
                 {
                     lastUsedSerieValue = Entity.LastUsedSerie;
                 }
@@ -521,7 +521,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (resultCalculationFunctionValue == null)
+                if (resultCalculationFunctionValue == null && IdResultCalculationFunction != null)
                 {
                     resultCalculationFunctionValue = Entity.ResultCalculationFunction;
                 }

@@ -104,7 +104,7 @@ namespace DataAccess.Entities
         {
             get
 			{
-				if(reagentValue == null)
+				if(reagentValue == null && IdReagent != -1)
 				{
 					reagentValue = Entity.Reagent;
 				}

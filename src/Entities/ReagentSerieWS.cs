@@ -177,7 +177,7 @@ namespace DataAccess.Entities
         {
             get
 			{
-				if(methodicValue == null)
+				if(methodicValue == null && IdMethodic != -1)
 				{
 					methodicValue = Entity.Methodic;
 				}

@@ -175,7 +175,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (deviceTaskMethodicValue == null)
+                if (deviceTaskMethodicValue == null && IdDeviceTaskMethodic != -1)
                 {
                     deviceTaskMethodicValue = Entity.DeviceTaskMethodic;
                 }
@@ -206,7 +206,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (reactionMixValue == null)
+                if (reactionMixValue == null && IdReactionMix != null)
                 {
                     reactionMixValue = Entity.ReactionMix;
                 }
@@ -237,7 +237,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (reagentRepeatValue == null)
+                if (reagentRepeatValue == null && IdReagentRepeat != null)
                 {
                     reagentRepeatValue = Entity.ReagentRepeat;
                 }
@@ -268,7 +268,7 @@ namespace DataAccess.Entities
         {
             get
             {
-                if (sampleValue == null)
+                if (sampleValue == null && IdSample != null)
                 {
                     sampleValue = Entity.Sample;
                 }

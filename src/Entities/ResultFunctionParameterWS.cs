@@ -348,7 +348,7 @@ namespace DataAccess.Entities
 			{
 				// Cached after the first read. If the entity yields null, the cache stays null and
 				// the next read asks the entity again.
-				if (resultCalculationFunctionValue == null)
+				if (resultCalculationFunctionValue == null && IdResultCalculationFunction != -1)
 				{
 					resultCalculationFunctionValue = Entity.ResultCalculationFunction;
 				}

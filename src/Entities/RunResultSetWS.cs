@@ -275,7 +275,7 @@ namespace DataAccess.Entities
 			{
 				// Read from the entity once and cached. A null result is read again on the next
 				// access.
-				if (resultValue == null)
+				if (resultValue == null && IdResult != -1)
 				{
 					resultValue = Entity.Result;
 				}

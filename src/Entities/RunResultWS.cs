@@ -224,7 +224,7 @@ namespace DataAccess.Entities
 		{
 			get
 			{
-				if (reagentRepeatValue == null)
+				if (reagentRepeatValue == null && IdReagentRepeat != null)
 				{
 					reagentRepeatValue = Entity.ReagentRepeat;
 				}
@@ -251,7 +251,7 @@ namespace DataAccess.Entities
 		{
 			get
 			{
-				if (taskValue == null)
+				if (taskValue == null && IdTask != -1)
 				{
 					taskValue = Entity.Task;
 				}
@@ -277,7 +277,7 @@ namespace DataAccess.Entities
 		{
 			get
 			{
-				if (taskMethodicValue == null)
+				if (taskMethodicValue == null && IdTaskMethodic != -1)
 				{
 					taskMethodicValue = Entity.TaskMethodic;
 				}

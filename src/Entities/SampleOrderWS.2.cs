@@ -78,7 +78,7 @@ namespace DataAccess.Entities
 		public Methodic Methodic {
 			get { 
 			
-				if (methodicValue == null)
+				if (methodicValue == null && IdMethodic != -1)
 				{
 					methodicValue = Entity.Methodic;
 				}			
@@ -104,7 +104,7 @@ namespace DataAccess.Entities
 		public Sample Sample {
 			get { 
 			
-				if (sampleValue == null)
+				if (sampleValue == null && IdSample != -1)
 				{
 					sampleValue = Entity.Sample;
 				}			
@@ -128,7 +128,7 @@ namespace DataAccess.Entities
 		public DeviceTaskMethodic TaskMethodic {
 			get { 
 			
-				if (taskMethodicValue == null)
+				if (taskMethodicValue == null && IdTaskMethodic != null)
 				{
 					taskMethodicValue = Entity.TaskMethodic;
 				}			

@@ -71,7 +71,7 @@ namespace DataAccess.Entities
 		public EnumerableValue Enum {
 			get { 
 			
-				if (enumValue == null)
+				if (enumValue == null && IdEnum != null)
 				{
 					enumValue = Entity.Enum;
 				}			
@@ -96,7 +96,7 @@ namespace DataAccess.Entities
 		public SampleResult Result {
 			get { 
 			
-				if (resultValue == null)
+				if (resultValue == null && IdResult != -1)
 				{
 					resultValue = Entity.Result;
 				}			
@@ -121,7 +121,7 @@ namespace DataAccess.Entities
 		public Test Test {
 			get { 
 			
-				if (testValue == null)
+				if (testValue == null && IdTest != -1)
 				{
 					testValue = Entity.Test;
 				}			

@@ -207,7 +207,7 @@ namespace DataAccess.Entities
 				// The related record is read from Entity and cached once it is non-null. Setting
 				// IdBiomaterial directly does not clear this cache, so the two can disagree until
 				// a new Biomaterial is assigned.
-				if (biomaterialValue == null)
+				if (biomaterialValue == null && IdBiomaterial != -1)
 				{
 					biomaterialValue = Entity.Biomaterial;
 				}
@@ -233,7 +233,7 @@ namespace DataAccess.Entities
 		{
 			get
 			{
-				if (patientValue == null)
+				if (patientValue == null && IdPatient != null)
 				{
 					patientValue = Entity.Patient;
 				}

@@ -129,7 +129,7 @@ namespace DataAccess.Entities
 			{
 				// The configurable parameter is cached after its first non-null read. Setting
 				// IdConfParam directly leaves this cache unchanged.
-				if (confParamValue == null)
+				if (confParamValue == null && IdConfParam != -1)
 				{
 					confParamValue = Entity.ConfParam;
 				}
@@ -154,7 +154,7 @@ namespace DataAccess.Entities
 		{
 			get
 			{
-				if (serieValue == null)
+				if (serieValue == null && IdSerie != -1)
 				{
 					serieValue = Entity.Serie;
 				}

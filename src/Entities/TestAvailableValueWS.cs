@@ -105,7 +105,7 @@ namespace DataAccess.Entities
 			{
 				// Cached after the first non-null read. Assigning IdEnumerableValue directly does
 				// not refresh it.
-				if (enumerableValueValue == null)
+				if (enumerableValueValue == null && IdEnumerableValue != -1)
 				{
 					enumerableValueValue = Entity.EnumerableValue;
 				}
@@ -131,7 +131,7 @@ namespace DataAccess.Entities
 		{
 			get
 			{
-				if (testValue == null)
+				if (testValue == null && IdTest != -1)
 				{
 					testValue = Entity.Test;
 				}

@@ -213,7 +213,7 @@ namespace DataAccess.Entities
 			{
 				// Cached after the first non-null read from Entity. Changing IdMethodic directly
 				// leaves the cached Methodic as it was.
-				if (methodicValue == null)
+				if (methodicValue == null && IdMethodic != -1)
 				{
 					methodicValue = Entity.Methodic;
 				}
@@ -240,7 +240,7 @@ namespace DataAccess.Entities
 		{
 			get
 			{
-				if (resultCalculationFunctionValue == null)
+				if (resultCalculationFunctionValue == null && IdResultCalculationFunction != null)
 				{
 					resultCalculationFunctionValue = Entity.ResultCalculationFunction;
 				}
