@@ -796,7 +796,7 @@ namespace DataAccess.Entities
         
         public int Delete(IDataProvider provider)
         {
-            int deleted = repo.Delete(KeyValue());
+            int deleted = repo.Delete(KeyValue(), provider);
             return deleted;
         }
         

@@ -547,7 +547,7 @@ namespace DataAccess.Entities{
         /// <param name="provider">The provider.</param>
         /// <returns>System.Int32.</returns>
         public int Delete(IDataProvider provider) {
-            int result = repo.Delete(KeyValue());
+            int result = repo.Delete(KeyValue(), provider);
             return result;
         }
         /// <summary>

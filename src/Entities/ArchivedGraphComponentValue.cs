@@ -649,7 +649,7 @@ namespace DataAccess.Entities{
         {
         	// Removes the row whose Id equals this record's key and returns the count reported by
         	// the repository.
-        	int result = repo.Delete(KeyValue());           
+        	int result = repo.Delete(KeyValue(), provider);           
 
 		    return result;
 		}

@@ -907,7 +907,7 @@ namespace DataAccess.Entities
         {
             // Deletes by key only, with the instance's repository. The returned count is the
             // number of rows affected, for example 0 when no row has this Id.
-            int rowsAfected = repo.Delete(this.KeyValue());
+            int rowsAfected = repo.Delete(this.KeyValue(), provider);
             return rowsAfected;
         }
 

@@ -653,7 +653,7 @@ namespace DataAccess.Entities
         {
 
 			// Deletes by primary key and returns the repository's result.
-			int result = repo.Delete(this.KeyValue());
+			int result = repo.Delete(this.KeyValue(), provider);
 
             return result;
         }

@@ -510,7 +510,7 @@ namespace DataAccess.Entities
 
         public int Delete(IDataProvider provider)
         {
-            int rowsAffected = repo.Delete(KeyValue());
+            int rowsAffected = repo.Delete(KeyValue(), provider);
             return rowsAffected;
         }
         public void Delete()

@@ -675,7 +675,7 @@ namespace DataAccess.Entities {
 		/// <returns></returns>
 		public int Delete(IDataProvider provider) {
 			// The delete uses this instance's repository and goes by the current Id.
-			int res = repo.Delete(this.KeyValue());
+			int res = repo.Delete(this.KeyValue(), provider);
 			return res;
 		}
 		/// <summary>

@@ -690,7 +690,7 @@ namespace DataAccess.Entities
 
         public int Delete(IDataProvider provider)
         {
-            var rowsAfected = repo.Delete(KeyValue());
+            var rowsAfected = repo.Delete(KeyValue(), provider);
             return rowsAfected;
         }
         public void Delete()

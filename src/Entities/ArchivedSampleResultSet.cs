@@ -567,7 +567,7 @@ namespace DataAccess.Entities
         /// </summary>
         public int Delete(IDataProvider provider)
         {
-			var result = repo.Delete(this.KeyValue());
+			var result = repo.Delete(this.KeyValue(), provider);
             return result;
         }
         

@@ -929,7 +929,7 @@ namespace DataAccess.Entities
         {
             // Deletes by key only. The isNew and isLoaded flags are left unchanged, and the return
             // value is the count from the repository.
-            int ret = repo.Delete(this.KeyValue());
+            int ret = repo.Delete(this.KeyValue(), provider);
             return ret;
         }
         /// <summary>

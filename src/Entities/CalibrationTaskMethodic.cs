@@ -674,7 +674,7 @@ namespace DataAccess.Entities{
         public int Delete(IDataProvider provider)
         {
             // Deletion is by the current key value.
-            var result = repo.Delete(KeyValue());
+            var result = repo.Delete(KeyValue(), provider);
             return result;
         }
 

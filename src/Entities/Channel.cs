@@ -846,7 +846,7 @@ ModifiedOn = DateTime.Now;
         public int Delete(IDataProvider provider) {
             // The delete uses this record's key through repo, which was built with this instance's
             // db.
-            var result = repo.Delete(this.KeyValue());
+            var result = repo.Delete(this.KeyValue(), provider);
             return result;
         }
 

@@ -488,7 +488,7 @@ namespace DataAccess.Entities{
             }
         }
         public int Delete(IDataProvider provider) {
-            int rowsAffected = repo.Delete(this.KeyValue());
+            int rowsAffected = repo.Delete(this.KeyValue(), provider);
             return rowsAffected;
         }
         public void Delete() {

@@ -552,7 +552,7 @@ namespace DataAccess.Entities {
         /// Deletes the record with this object's primary key.
         /// </summary>
         public int Delete(IDataProvider provider) {
-            int result =repo.Delete(this.KeyValue());
+            int result =repo.Delete(this.KeyValue(), provider);
             return result;
     }
 

@@ -845,7 +845,7 @@ namespace DataAccess.Entities
         {
             // Deletes by the current key and returns the number of rows removed, which is 0 when
             // no row has this Id.
-            int rowsAfected = repo.Delete(KeyValue());
+            int rowsAfected = repo.Delete(KeyValue(), provider);
             
             return rowsAfected;
         }        

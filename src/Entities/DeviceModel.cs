@@ -720,7 +720,7 @@ namespace DataAccess.Entities
 		public int Delete(IDataProvider provider)
 		{
 		    // Deletes by key only and returns the count reported by the repository.
-		    int result = repo.Delete(KeyValue());
+		    int result = repo.Delete(KeyValue(), provider);
 		    return result;
 		}
 		public void Delete()

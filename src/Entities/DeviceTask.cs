@@ -991,7 +991,7 @@ namespace DataAccess.Entities
         }
         public int Delete(IDataProvider provider)
 	    {
-		    int deleted = this.repo.Delete(this.KeyValue());
+		    int deleted = this.repo.Delete(this.KeyValue(), provider);
 			// The Delete entry is logged whatever row count comes back, including 0.
 			logthis(DataAccess.Enums.UserAction.Delete);
 			return deleted;

@@ -630,7 +630,7 @@ namespace DataAccess.Entities
         /// Destroys the current instance.
         /// </summary>
         public int Delete(IDataProvider provider) {
-            int rowsAffected = repo.Delete(KeyValue());
+            int rowsAffected = repo.Delete(KeyValue(), provider);
             return rowsAffected;
         }
 

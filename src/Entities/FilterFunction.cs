@@ -718,7 +718,7 @@ namespace DataAccess.Entities {
 		public int Delete(IDataProvider provider){
             // The record is deleted by its key. The return value is whatever count repo.Delete
             // reports.
-            var result = repo.Delete(KeyValue());
+            var result = repo.Delete(KeyValue(), provider);
             return result;
         }		
 		/// <summary>

@@ -688,7 +688,7 @@ namespace DataAccess.Entities
 		/// this <see cref="FilterFunctionParameterValue"/> was loaded with.</param>
 		public int Delete(IDataProvider provider)
 		{
-		    int result = repo.Delete(KeyValue());
+		    int result = repo.Delete(KeyValue(), provider);
             return result;
         }
 		/// <summary>

@@ -624,7 +624,7 @@ namespace DataAccess.Entities
 	    public int Delete(IDataProvider provider)
 	    {
 	        // Deletes the row whose Id equals this key through the instance repository.
-	        int rowsAffected = repo.Delete(this.KeyValue());
+	        int rowsAffected = repo.Delete(this.KeyValue(), provider);
 	        return rowsAffected;
 	    }
 

@@ -503,7 +503,7 @@ namespace DataAccess.Entities
 		#region Destroy
 		public int Delete(IDataProvider provider)
 		{
-			int result=repo.Delete(KeyValue());
+			int result=repo.Delete(KeyValue(), provider);
 			return result;
 		}
 		public void Delete()

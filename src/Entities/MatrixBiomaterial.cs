@@ -531,9 +531,9 @@ namespace DataAccess.Entities{
         /// <param name="provider">The provider.</param>
         public int Delete(IDataProvider provider)
         {
-            // The provider argument is not passed on. The delete runs through the repository
-            // created in the constructor and matches on the current Id.
-            var result=repo.Delete(this.KeyValue());
+            // The delete runs through the repository created in the constructor, on the given
+            // provider, and matches on the current Id.
+            var result=repo.Delete(this.KeyValue(), provider);
             return result;
         }
 

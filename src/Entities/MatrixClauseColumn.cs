@@ -813,7 +813,7 @@ namespace DataAccess.Entities
 		
 		public int Delete(IDataProvider provider)
 		{
-			int ret = repo.Delete(KeyValue());
+			int ret = repo.Delete(KeyValue(), provider);
 			return ret;
 		}
 		

@@ -781,10 +781,10 @@ namespace DataAccess.Entities
         /// <summary>
         /// Destroys the current MatrixClauseColumnThreasholdValue by its key value.
         /// </summary>
-        /// <param name="provider">Not used; the repository's provider is used.</param>
+        /// <param name="provider">The provider the delete runs on.</param>
         public int Delete(IDataProvider provider)
         {
-        	int rowsAffected = repo.Delete(KeyValue());
+        	int rowsAffected = repo.Delete(KeyValue(), provider);
         	
 			return rowsAffected;
         }

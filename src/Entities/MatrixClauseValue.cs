@@ -833,7 +833,7 @@ namespace DataAccess.Entities
         /// <param name="provider">DataProvider: The IDataProvider object.</param>
         public int Delete(IDataProvider provider)
         {
-            int rowCount = repo.Delete(KeyValue());
+            int rowCount = repo.Delete(KeyValue(), provider);
 
 	        return rowCount;
         }

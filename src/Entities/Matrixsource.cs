@@ -705,7 +705,7 @@ namespace DataAccess.Entities
         /// </summary>
         public int Delete(IDataProvider provider)
         {
-            int rowsAffected = repo.Delete(KeyValue());
+            int rowsAffected = repo.Delete(KeyValue(), provider);
             return rowsAffected;
         }
 

@@ -1338,7 +1338,7 @@ namespace DataAccess.Entities
 		{
 			// The record is deleted by its current key value. For a record that was never saved
 			// and never given an Id, that key is 0. Returns the repository's result.
-			var result = repo.Delete(KeyValue());
+			var result = repo.Delete(KeyValue(), provider);
 			return result;
 
 		}

@@ -466,7 +466,7 @@ namespace DataAccess.Entities
         /// Destroys the MethodicBiomaterial record from the database by its key
         /// </summary>
 		public int Delete(IDataProvider provider)  {
-            var item = repo.Delete(this.KeyValue());
+            var item = repo.Delete(this.KeyValue(), provider);
             return item;
         }
         

@@ -684,7 +684,7 @@ namespace DataAccess.Entities{
         
         public int Delete(IDataProvider provider) {
 			// The row is removed by the current Id through this instance's repository.
-			int result = repo.Delete(this.KeyValue());
+			int result = repo.Delete(this.KeyValue(), provider);
             return result;
         }
         

@@ -576,7 +576,7 @@ namespace DataAccess.Entities {
 		/// The row is removed by key through this record's own repository.
 		/// </summary>
 		public int Delete(IDataProvider provider) {
-			int rowsAfected = repo.Delete(this.KeyValue());
+			int rowsAfected = repo.Delete(this.KeyValue(), provider);
 			return rowsAfected;
 		}
 

@@ -853,7 +853,7 @@ namespace DataAccess.Entities
         public int Delete(IDataProvider provider)
 		{
 		    BeforeDeleted();
-            var returnValue = repo.Delete(KeyValue());
+            var returnValue = repo.Delete(KeyValue(), provider);
             logthis(DataAccess.Enums.UserAction.Delete);
 		    return returnValue;
 	    }

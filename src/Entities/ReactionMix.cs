@@ -781,7 +781,7 @@ namespace DataAccess.Entities{
         {
             // Deletes by the current key value and returns the repository's result. The instance
             // keeps its state and values afterwards.
-            int result = repo.Delete(this.KeyValue());
+            int result = repo.Delete(this.KeyValue(), provider);
             
             return result;
         }

@@ -573,7 +573,7 @@ namespace DataAccess.Entities{
 
 		public int Delete(IDataProvider provider) 
 		{
-			int result = repo.Delete(this.KeyValue());
+			int result = repo.Delete(this.KeyValue(), provider);
 			return result;
         }
 

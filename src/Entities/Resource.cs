@@ -592,7 +592,7 @@ namespace DataAccess.Entities {
             /// default Id matches.
             /// </summary>
             public int Delete(IDataProvider provider) {
-                var result=repo.Delete(this.KeyValue());
+                var result=repo.Delete(this.KeyValue(), provider);
                 return result;
             }
             

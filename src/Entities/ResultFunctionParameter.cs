@@ -725,7 +725,7 @@ namespace DataAccess.Entities
 
         public int Delete(IDataProvider provider)
         {
-            var result = repo.Delete(this.KeyValue());
+            var result = repo.Delete(this.KeyValue(), provider);
             return result;
         }
 

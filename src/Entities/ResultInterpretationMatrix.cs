@@ -855,7 +855,7 @@ namespace DataAccess.Entities
 
 		public int Delete(IDataProvider provider)
 		{
-            var result = repo.Delete(KeyValue());
+            var result = repo.Delete(KeyValue(), provider);
 			return result;
 		}
 

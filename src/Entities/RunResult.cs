@@ -704,7 +704,7 @@ namespace DataAccess.Entities
         public int Delete(IDataProvider provider)
         {
             // Deletes by key through this instance's repo.
-            int res = repo.Delete(KeyValue());
+            int res = repo.Delete(KeyValue(), provider);
             return res;
         }
         public void Delete()

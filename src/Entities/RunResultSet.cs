@@ -695,7 +695,7 @@ namespace DataAccess.Entities
 
         public int Delete(IDataProvider provider)
         {
-            return repo.Delete(KeyValue());
+            return repo.Delete(KeyValue(), provider);
         }
         public void Delete()
         {

@@ -719,7 +719,7 @@ namespace DataAccess.Entities{
 		}
         public int Delete(IDataProvider provider)
         {
-            var rowsAffected = repo.Delete(KeyValue());
+            var rowsAffected = repo.Delete(KeyValue(), provider);
             return rowsAffected;
         }
         public void Delete()

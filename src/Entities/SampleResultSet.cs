@@ -1010,7 +1010,7 @@ namespace DataAccess.Entities{
         public int Delete(IDataProvider provider)
         {
             // The row is chosen by key alone, and the repository returns the count it reports.
-            var result=repo.Delete(KeyValue());
+            var result=repo.Delete(KeyValue(), provider);
             return result;
         }
         

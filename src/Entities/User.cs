@@ -1069,7 +1069,7 @@ namespace DataAccess.Entities
 		public int Delete(IDataProvider provider)
 		{
 			// Deletes by the current Id, so Id must hold the stored key.
-			int rowsAffected = this.repo.Delete(this.KeyValue());		
+			int rowsAffected = this.repo.Delete(this.KeyValue(), provider);		
 
 			return rowsAffected;
 		}

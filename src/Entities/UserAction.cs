@@ -611,7 +611,7 @@ namespace DataAccess.Entities
 		public int Delete(IDataProvider provider)
 		{
 			// Deletes by key value alone; the new and loaded flags are left as they were.
-			var result = repo.Delete(this.KeyValue());
+			var result = repo.Delete(this.KeyValue(), provider);
 			return result;
 		}
 
