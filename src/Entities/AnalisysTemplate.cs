@@ -193,6 +193,7 @@ namespace DataAccess.Entities
 				{
 				// The fresh record comes from the parameterless constructor, so it is bound to the
 				// default database even when a connection string was given.
+				// The overload that takes a connection string rebinds it to that database.
 				results = new AnalisysTemplate();
 				}
             return results;
@@ -209,7 +210,10 @@ namespace DataAccess.Entities
 		   public static AnalisysTemplate SingleOrNew(Expression<Func<AnalisysTemplate, bool>> expression, string connectionString, string providerName)
 			{
 				var repo = GetRepo(connectionString, providerName);
-				return SingleOrNew(repo, expression);
+				AnalisysTemplate single = SingleOrNew(repo, expression);
+				if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+					single = new AnalisysTemplate(connectionString, providerName);
+				return single;
 			}
 
 				

@@ -154,7 +154,10 @@ namespace DataAccess.Entities{
 
         public static ArchivedDeviceTask SingleOrNew(Expression<Func<ArchivedDeviceTask, bool>> expression, string connectionString, string providerName) {
             IRepository<ArchivedDeviceTask> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            ArchivedDeviceTask single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new ArchivedDeviceTask(connectionString, providerName);
+            return single;
         }
 
         public static bool Exists(Expression<Func<ArchivedDeviceTask, bool>> expression, string connectionString, string providerName) {

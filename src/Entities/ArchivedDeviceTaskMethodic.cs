@@ -175,7 +175,10 @@ namespace DataAccess.Entities
         
         public static ArchivedDeviceTaskMethodic SingleOrNew(Expression<Func<ArchivedDeviceTaskMethodic, bool>> expression, string connectionString, string providerName)
         {
-            return SingleOrNew(GetRepo(connectionString, providerName), expression);
+            ArchivedDeviceTaskMethodic single = SingleOrNew(GetRepo(connectionString, providerName), expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new ArchivedDeviceTaskMethodic(connectionString, providerName);
+            return single;
         }
         
         public static bool Exists(Expression<Func<ArchivedDeviceTaskMethodic, bool>> expression, string connectionString, string providerName)

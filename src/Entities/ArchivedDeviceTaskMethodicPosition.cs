@@ -841,7 +841,10 @@ namespace DataAccess.Entities{
         /// </summary>
         public static ArchivedDeviceTaskMethodicPosition SingleOrNew(Expression<Func<ArchivedDeviceTaskMethodicPosition, bool>> expression, string connectionString, string providerName) {
             IRepository<ArchivedDeviceTaskMethodicPosition> repo=GetRepo(connectionString, providerName);
-            return SingleOrNew(repo,expression);
+            ArchivedDeviceTaskMethodicPosition single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new ArchivedDeviceTaskMethodicPosition(connectionString, providerName);
+            return single;
         }
         /// <summary>
         /// Exists is part of the Fluent Methods.

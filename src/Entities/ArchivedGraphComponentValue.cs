@@ -174,6 +174,7 @@ namespace DataAccess.Entities{
 			}
 			// When nothing matches, the new record is bound to the default database, whatever
 			// connection the lookup used.
+			// The overload that takes a connection string rebinds it to that database.
 			single = new ArchivedGraphComponentValue();
 			return single;
 		}
@@ -187,7 +188,10 @@ namespace DataAccess.Entities{
 		public static ArchivedGraphComponentValue SingleOrNew(Expression<Func<ArchivedGraphComponentValue, bool>> expression, string connectionString, string providerName)
 		{
 			var repo = GetRepo(connectionString, providerName);
-			return SingleOrNew(repo, expression);
+			ArchivedGraphComponentValue single = SingleOrNew(repo, expression);
+			if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+				single = new ArchivedGraphComponentValue(connectionString, providerName);
+			return single;
 		}
 
 		public static bool Exists(Expression<Func<ArchivedGraphComponentValue, bool>> expression, string connectionString, string providerName)

@@ -175,7 +175,10 @@ namespace DataAccess.Entities{
 		
 		public static ArchivedReagentRepeat SingleOrNew(Expression<Func<ArchivedReagentRepeat, bool>> expression, string connectionString, string providerName)
 		{
-		    return SingleOrNew(GetRepo(connectionString, providerName), expression);
+		    ArchivedReagentRepeat single = SingleOrNew(GetRepo(connectionString, providerName), expression);
+		    if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+		    	single = new ArchivedReagentRepeat(connectionString, providerName);
+		    return single;
 		}
 		
 		public static bool Exists(Expression<Func<ArchivedReagentRepeat, bool>> expression, string connectionString, string providerName)

@@ -234,6 +234,7 @@ namespace DataAccess.Entities
                 // The new record uses the default connection even when repo was built for another
                 // one. The values in the expression are not copied into it, so the caller must set
                 // them before saving.
+                // The overload that takes a connection string rebinds it to that database.
                 single = new ArchivedResultFunctionParameterValue();
                 return single;
             }
@@ -246,7 +247,10 @@ namespace DataAccess.Entities
         public static ArchivedResultFunctionParameterValue SingleOrNew(Expression<Func<ArchivedResultFunctionParameterValue, bool>> expression, string connectionString, string providerName)
         {
             IRepository<ArchivedResultFunctionParameterValue> repo = GetRepo(connectionString,providerName);
-            return SingleOrNew(repo,expression);
+            ArchivedResultFunctionParameterValue single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new ArchivedResultFunctionParameterValue(connectionString, providerName);
+            return single;
         }
 
         /// <summary>

@@ -199,6 +199,7 @@ namespace DataAccess.Entities
                 {
                     // The new record is built with the parameterless constructor, so saving it
                     // uses the default database even when a connection string was passed in.
+                    // The overload that takes a connection string rebinds it to that database.
                     result = new ArchivedRunResult();
                     return result;
                 }
@@ -214,7 +215,10 @@ namespace DataAccess.Entities
 		public static ArchivedRunResult SingleOrNew(Expression<Func<ArchivedRunResult, bool>> expression, string connectionString, string providerName) 
 		{
 		            var repo = GetRepo(connectionString, providerName);
-		            return SingleOrNew(repo, expression);
+		            ArchivedRunResult single = SingleOrNew(repo, expression);
+		            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+		            	single = new ArchivedRunResult(connectionString, providerName);
+		            return single;
 		}
 
 		public static bool Exists(Expression<Func<ArchivedRunResult, bool>> expression, string connectionString, string providerName) 

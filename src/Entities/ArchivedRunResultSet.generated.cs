@@ -164,6 +164,7 @@ namespace DataAccess.Entities
         /// <summary>
         /// When nothing matches, the returned instance is new and unsaved and uses the
         /// parameterless database, whichever overload was called.
+        /// The overload that takes a connection string rebinds it to that database.
         /// </summary>
         private static ArchivedRunResultSet SingleOrNew(IRepository<ArchivedRunResultSet> repo, Expression<Func<ArchivedRunResultSet, bool>> expression)
         {
@@ -184,7 +185,10 @@ namespace DataAccess.Entities
         public static ArchivedRunResultSet SingleOrNew(Expression<Func<ArchivedRunResultSet, bool>> expression, string connectionString, string providerName)
         {
             var repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            ArchivedRunResultSet single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new ArchivedRunResultSet(connectionString, providerName);
+            return single;
         }
             
         /// <summary>

@@ -224,6 +224,7 @@ namespace DataAccess.Entities {
 			}
 			// When nothing matches, the new instance is built on the default connection, even from
 			// the overload that takes a connection string. It stays IsNew, so Save inserts it.
+			// The overload that takes a connection string rebinds it to that database.
 			single = new ArchivedSample();
 			return single;
 		}
@@ -251,7 +252,10 @@ namespace DataAccess.Entities {
 		/// <returns>ArchivedSample</returns>
 		public static ArchivedSample SingleOrNew(Expression<Func<ArchivedSample, bool>> expression, string connectionString, string providerName) {
 			IRepository<ArchivedSample> repo = GetRepo(connectionString, providerName);
-			return SingleOrNew(repo, expression);
+			ArchivedSample single = SingleOrNew(repo, expression);
+			if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+				single = new ArchivedSample(connectionString, providerName);
+			return single;
 		}
 		/// <summary>
 		/// Determines if the underlying table has records or not, using a Linq expression.

@@ -193,7 +193,10 @@ namespace DataAccess.Entities
         public static ArchivedSampleOrder SingleOrNew(Expression<Func<ArchivedSampleOrder, bool>> expression, string connectionString, string providerName)
         {
             IRepository<ArchivedSampleOrder> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            ArchivedSampleOrder single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new ArchivedSampleOrder(connectionString, providerName);
+            return single;
         }
         
         public static bool Exists(Expression<Func<ArchivedSampleOrder, bool>> expression, string connectionString, string providerName)

@@ -253,7 +253,10 @@ namespace DataAccess.Entities
 		public static ArchivedSampleResult SingleOrNew(Expression<Func<ArchivedSampleResult, bool>> expression, string connectionString, string providerName)
 		{
 			var repo = GetRepo(connectionString, providerName);
-			return SingleOrNew(repo, expression);
+			ArchivedSampleResult single = SingleOrNew(repo, expression);
+			if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+				single = new ArchivedSampleResult(connectionString, providerName);
+			return single;
 		}
 		/// <summary>
 		/// Checks to see if any records exist that match the passed expression.

@@ -203,7 +203,10 @@ namespace DataAccess.Entities
         public static ArchivedSampleResultSet SingleOrNew(Expression<Func<ArchivedSampleResultSet, bool>> expression, string connectionString, string providerName)
 	    {
 	        IRepository<ArchivedSampleResultSet> repo = GetRepo(connectionString, providerName);
-		    return SingleOrNew(repo, expression);
+		    ArchivedSampleResultSet single = SingleOrNew(repo, expression);
+		    if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+		    	single = new ArchivedSampleResultSet(connectionString, providerName);
+		    return single;
 	    }
 
 	    public static bool Exists(Expression<Func<ArchivedSampleResultSet, bool>> expression, string connectionString, string providerName)

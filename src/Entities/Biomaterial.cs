@@ -220,6 +220,7 @@ namespace DataAccess.Entities
             
             // The fallback instance always uses the default database, whatever connection the
             // lookup used. It is new and not loaded.
+            // The overload that takes a connection string rebinds it to that database.
             single = new Biomaterial();
             return single;
         }
@@ -233,7 +234,10 @@ namespace DataAccess.Entities
         public static Biomaterial SingleOrNew(Expression<Func<Biomaterial, bool>> expression, string connectionString, string providerName)
         {
             IRepository<Biomaterial> repo = Biomaterial.GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            Biomaterial single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new Biomaterial(connectionString, providerName);
+            return single;
         }
 		
         public static bool Exists(Expression<Func<Biomaterial, bool>> expression, string connectionString, string providerName)

@@ -232,7 +232,10 @@ namespace DataAccess.Entities{
         public static CalibrationTaskMethodic SingleOrNew(Expression<Func<CalibrationTaskMethodic, bool>> expression, string connectionString, string providerName)
         {
             var repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            CalibrationTaskMethodic single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new CalibrationTaskMethodic(connectionString, providerName);
+            return single;
         }
         public static bool Exists(Expression<Func<CalibrationTaskMethodic, bool>> expression, string connectionString, string providerName){
             return All(connectionString, providerName).Any(expression);

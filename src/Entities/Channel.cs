@@ -263,7 +263,10 @@ namespace DataAccess.Entities{
         public static Channel SingleOrNew(Expression<Func<Channel, bool>> expression, string connectionString, string providerName)
         {
             var repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            Channel single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new Channel(connectionString, providerName);
+            return single;
         }
 
         /// <summary>

@@ -181,7 +181,10 @@ namespace DataAccess.Entities {
         }
         public static DBVersion SingleOrNew(Expression<Func<DBVersion, bool>> expression, string connectionString, string providerName) {
             IRepository<DBVersion> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);;
+            DBVersion single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new DBVersion(connectionString, providerName);
+            return single;;
         }
         public static bool Exists(Expression<Func<DBVersion, bool>> expression, string connectionString, string providerName) {
             return All(connectionString, providerName).Any(expression);

@@ -166,7 +166,10 @@ namespace DataAccess.Entities{
         /// </summary>
      	public static DeviceTasksWithResult SingleOrNew(Expression<Func<DeviceTasksWithResult, bool>> expression, string connectionString, string providerName) {
             var repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            DeviceTasksWithResult single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new DeviceTasksWithResult(connectionString, providerName);
+            return single;
         }
 		/// <summary>Returns true if a record is found in the database.
         /// Otherwise, false is returned.

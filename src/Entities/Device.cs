@@ -205,6 +205,7 @@ namespace DataAccess.Entities
             }
             // The fallback record is built with the default connection, not with the connection
             // used for the search.
+            // The overload that takes a connection string rebinds it to that database.
             single = new Device();
             return single;
         }
@@ -218,7 +219,10 @@ namespace DataAccess.Entities
         public static Device SingleOrNew(Expression<Func<Device, bool>> expression, string connectionString, string providerName)
         {
             IRepository<Device> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            Device single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new Device(connectionString, providerName);
+            return single;
         }
         /// <summary>
         /// True when at least one row matches the expression.

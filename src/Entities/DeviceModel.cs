@@ -216,7 +216,10 @@ namespace DataAccess.Entities
         public static DeviceModel SingleOrNew(Expression<Func<DeviceModel, bool>> expression, string connectionString, string providerName)
         {
             IRepository<DeviceModel> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            DeviceModel single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new DeviceModel(connectionString, providerName);
+            return single;
         }
         
         public static bool Exists(Expression<Func<DeviceModel, bool>> expression, string connectionString, string providerName)

@@ -177,6 +177,7 @@ namespace DataAccess.Entities
             {
                 // The fallback instance always uses the default connection, even when the caller
                 // passed a connection string.
+                // The overload that takes a connection string rebinds it to that database.
                 single = new DeviceTask();
 				
                 return single;
@@ -191,7 +192,10 @@ namespace DataAccess.Entities
         public static DeviceTask SingleOrNew(Expression<Func<DeviceTask, bool>> expression, string connectionString, string providerName)
         {
             IRepository<DeviceTask> repo = GetRepo(connectionString, providerName);
-		    return SingleOrNew(repo, expression);
+		    DeviceTask single = SingleOrNew(repo, expression);
+		    if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+		    	single = new DeviceTask(connectionString, providerName);
+		    return single;
         }
 
         public static bool Exists(Expression<Func<DeviceTask, bool>> expression, string connectionString, string providerName)

@@ -200,6 +200,7 @@ namespace DataAccess.Entities
 				{
 				// The fresh record comes from the parameterless constructor, so it is bound to the
 				// default database even when a connection string was given.
+				// The overload that takes a connection string rebinds it to that database.
 				results = new DeviceTaskMethodic();
 				}
             return results;
@@ -216,7 +217,10 @@ namespace DataAccess.Entities
 		   public static DeviceTaskMethodic SingleOrNew(Expression<Func<DeviceTaskMethodic, bool>> expression, string connectionString, string providerName)
 			{
 				var repo = GetRepo(connectionString, providerName);
-				return SingleOrNew(repo, expression);
+				DeviceTaskMethodic single = SingleOrNew(repo, expression);
+				if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+					single = new DeviceTaskMethodic(connectionString, providerName);
+				return single;
 			}
 
 				

@@ -165,7 +165,10 @@ namespace DataAccess.Entities
 
         public static EnumerableValue SingleOrNew(Expression<Func<EnumerableValue, bool>> expression, string connectionString, string providerName) {
             IRepository<EnumerableValue> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            EnumerableValue single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new EnumerableValue(connectionString, providerName);
+            return single;
         }
         
         public static bool Exists(Expression<Func<EnumerableValue, bool>> expression, string connectionString, string providerName) {

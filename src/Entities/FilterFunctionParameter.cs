@@ -212,6 +212,7 @@ namespace DataAccess.Entities
             }
             // With no match, the new record always uses the default connection, even when a
             // connection string was given. Nothing from the expression is copied into it.
+            // The overload that takes a connection string rebinds it to that database.
             result=new FilterFunctionParameter();
             return result;
         }
@@ -226,7 +227,10 @@ namespace DataAccess.Entities
 	public static FilterFunctionParameter SingleOrNew(Expression<Func<FilterFunctionParameter, bool>> expression, string connectionString, string providerName)
 	    {
 			     var repo = GetRepo(connectionString,providerName);
-            return SingleOrNew(repo,expression);
+            FilterFunctionParameter single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new FilterFunctionParameter(connectionString, providerName);
+            return single;
         }
 
 #endregion

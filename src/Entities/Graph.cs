@@ -194,6 +194,7 @@ namespace DataAccess.Entities
 				{
 				// The fresh record comes from the parameterless constructor, so it is bound to the
 				// default database even when a connection string was given.
+				// The overload that takes a connection string rebinds it to that database.
 				results = new Graph();
 				}
             return results;
@@ -210,7 +211,10 @@ namespace DataAccess.Entities
 		   public static Graph SingleOrNew(Expression<Func<Graph, bool>> expression, string connectionString, string providerName)
 			{
 				var repo = GetRepo(connectionString, providerName);
-				return SingleOrNew(repo, expression);
+				Graph single = SingleOrNew(repo, expression);
+				if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+					single = new Graph(connectionString, providerName);
+				return single;
 			}
 
 				

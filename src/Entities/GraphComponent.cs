@@ -216,7 +216,10 @@ namespace DataAccess.Entities{
 		}
         public static GraphComponent SingleOrNew(Expression<Func<GraphComponent, bool>> expression, string connectionString, string providerName) {
             IRepository<GraphComponent> repo = GetRepo(connectionString, providerName);
-			return SingleOrNew(repo, expression);
+			GraphComponent single = SingleOrNew(repo, expression);
+			if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+				single = new GraphComponent(connectionString, providerName);
+			return single;
 		}
 		public static bool Exists(Expression<Func<GraphComponent, bool>> expression, string connectionString, string providerName)
 		{

@@ -180,7 +180,10 @@ namespace DataAccess.Entities
         public static GraphComponentValue SingleOrNew(Expression<Func<GraphComponentValue, bool>> expression, string connectionString, string providerName)
         {
 			var repo = GetRepo(connectionString, providerName);
-			return SingleOrNew(repo, expression);
+			GraphComponentValue single = SingleOrNew(repo, expression);
+			if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+				single = new GraphComponentValue(connectionString, providerName);
+			return single;
         }
     	/// <summary>
 		/// Checks whether if entity exists matching a query argument

@@ -297,6 +297,7 @@ namespace DataAccess.Entities
                 // With no match, a fresh record on the default connection is returned, even from
                 // the overload given a connection string. Values from the expression are not
                 // copied onto it.
+                // The overload that takes a connection string rebinds it to that database.
                 single = new ImportPassword();
                 return single;
             }
@@ -310,7 +311,10 @@ namespace DataAccess.Entities
 
 		public static ImportPassword SingleOrNew(Expression<Func<ImportPassword, bool>> expression, string connectionString, string providerName) {
 			var repo = GetRepo(connectionString, providerName);
-			return SingleOrNew(repo, expression);
+			ImportPassword single = SingleOrNew(repo, expression);
+			if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+				single = new ImportPassword(connectionString, providerName);
+			return single;
 		}
 		public static bool Exists(Expression<Func<ImportPassword, bool>> expression, string connectionString, string providerName) {
 			return All(connectionString, providerName).Any(expression);

@@ -178,7 +178,10 @@ namespace DataAccess.Entities
 		public static MatrixClauseColumn SingleOrNew(Expression<Func<MatrixClauseColumn, bool>> expression, string connectionString, string providerName)
 		{
 		 	var repo = GetRepo(connectionString,providerName);
-		    return SingleOrNew(repo,expression);
+		    MatrixClauseColumn single = SingleOrNew(repo, expression);
+		    if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+		    	single = new MatrixClauseColumn(connectionString, providerName);
+		    return single;
 		}
 		
 		public static bool Exists(Expression<Func<MatrixClauseColumn, bool>> expression,string  connectionString, string providerName) { 

@@ -196,7 +196,10 @@ namespace DataAccess.Entities
         public static MatrixClauseColumnThreasholdValue SingleOrNew(Expression<Func<MatrixClauseColumnThreasholdValue, bool>> expression, string connectionString, string providerName)
         {
         	IRepository<MatrixClauseColumnThreasholdValue> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            MatrixClauseColumnThreasholdValue single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new MatrixClauseColumnThreasholdValue(connectionString, providerName);
+            return single;
         }
         
         public static bool Exists(Expression<Func<MatrixClauseColumnThreasholdValue, bool>> expression, string connectionString, string providerName)

@@ -208,7 +208,10 @@ namespace DataAccess.Entities
         public static MatrixClauseValue SingleOrNew(Expression<Func<MatrixClauseValue, bool>> expression, string connectionString, string providerName)
         {
             var repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            MatrixClauseValue single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new MatrixClauseValue(connectionString, providerName);
+            return single;
         }
         
         

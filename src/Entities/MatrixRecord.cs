@@ -140,6 +140,7 @@ namespace DataAccess.Entities{
             // A record that is not found comes back as a new record built with the parameterless
             // constructor. It uses the default connection even when the lookup used a given
             // connection string.
+            // The overload that takes a connection string rebinds it to that database.
             result = new MatrixRecord();
             return result;
         }
@@ -151,7 +152,10 @@ namespace DataAccess.Entities{
         
         public static MatrixRecord SingleOrNew(Expression<Func<MatrixRecord, bool>> expression, string connectionString, string providerName) {
             var repo = MatrixRecord.GetRepo(connectionString, providerName);
-            return MatrixRecord.SingleOrNew(repo, expression);
+            MatrixRecord single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new MatrixRecord(connectionString, providerName);
+            return single;
         }
         
         public static bool Exists(Expression<Func<MatrixRecord, bool>> expression, string connectionString, string providerName) {

@@ -206,6 +206,7 @@ namespace DataAccess.Entities
             }
             // The new instance is built with the parameterless constructor, so it uses the default
             // database even when a connection string was passed in.
+            // The overload that takes a connection string rebinds it to that database.
             return new MatrixResultColumn();
         }
         public static MatrixResultColumn SingleOrNew(Expression<Func<MatrixResultColumn, bool>> expression)
@@ -216,7 +217,10 @@ namespace DataAccess.Entities
 		public static MatrixResultColumn SingleOrNew(Expression<Func<MatrixResultColumn, bool>> expression, string connectionString, string providerName)
         {
             var repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            MatrixResultColumn single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new MatrixResultColumn(connectionString, providerName);
+            return single;
         }
 		
 

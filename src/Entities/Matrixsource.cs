@@ -182,7 +182,10 @@ namespace DataAccess.Entities
         public static MatrixSource SingleOrNew(Expression<Func<MatrixSource, bool>> expression, string connectionString, string providerName)
         {
 			IRepository<MatrixSource> repo = GetRepo(connectionString, providerName);
-			return SingleOrNew(repo, expression);
+			MatrixSource single = SingleOrNew(repo, expression);
+			if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+				single = new MatrixSource(connectionString, providerName);
+			return single;
         }
 
 		public static bool Exists(Expression<Func<MatrixSource, bool>> expression, string connectionString, string providerName)

@@ -198,7 +198,10 @@ namespace DataAccess.Entities
 		public static Methodic SingleOrNew(Expression<Func<Methodic, bool>> expression, string connectionString, string providerName)
 		{
 			var repo = GetRepo(connectionString, providerName);
-			return SingleOrNew(repo, expression);	
+			Methodic single = SingleOrNew(repo, expression);
+			if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+				single = new Methodic(connectionString, providerName);
+			return single;	
 		}
 
 		public static bool Exists(Expression<Func<Methodic, bool>> expression, string connectionString, string providerName)

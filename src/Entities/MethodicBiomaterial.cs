@@ -172,7 +172,10 @@ namespace DataAccess.Entities
         }
         public static MethodicBiomaterial SingleOrNew(Expression<Func<MethodicBiomaterial, bool>> expression, string connectionString, string providerName) {
             var repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            MethodicBiomaterial single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new MethodicBiomaterial(connectionString, providerName);
+            return single;
         }
         
         public static bool Exists(Expression<Func<MethodicBiomaterial, bool>> expression, string connectionString, string providerName) {

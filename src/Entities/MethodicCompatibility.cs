@@ -224,7 +224,10 @@ namespace DataAccess.Entities{
         /// <returns>MethodicCompatibility single or new</returns>
         public static MethodicCompatibility SingleOrNew(Expression<Func<MethodicCompatibility, bool>> expression, string connectionString, string providerName) {
             IRepository<MethodicCompatibility> repo=GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            MethodicCompatibility single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new MethodicCompatibility(connectionString, providerName);
+            return single;
         }
         /// <summary>
         /// Checks whether any MethodicCompatibility record matches the expression.

@@ -144,6 +144,7 @@ namespace DataAccess.Entities {
 			} else {
 				// The new record always uses the default connection, even in the overload given a
 				// connection string.
+				// The overload that takes a connection string rebinds it to that database.
 				rdo = new MethodicGroup();
 				//this is new
 				return rdo;
@@ -157,7 +158,10 @@ namespace DataAccess.Entities {
 
 		public static MethodicGroup SingleOrNew(Expression<Func<MethodicGroup, bool>> expression, string connectionString, string providerName) {
 		 	var repo = GetRepo(connectionString, providerName);
-			return SingleOrNew(repo, expression);
+			MethodicGroup single = SingleOrNew(repo, expression);
+			if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+				single = new MethodicGroup(connectionString, providerName);
+			return single;
 		}
 
 		public static bool Exists(Expression<Func<MethodicGroup, bool>> expression, string connectionString, string providerName) {

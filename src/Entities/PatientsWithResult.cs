@@ -164,7 +164,10 @@ namespace DataAccess.Entities{
         /// </summary>
      	public static PatientsWithResult SingleOrNew(Expression<Func<PatientsWithResult, bool>> expression, string connectionString, string providerName) {
             var repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            PatientsWithResult single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new PatientsWithResult(connectionString, providerName);
+            return single;
         }
 		/// <summary>Returns true if a record is found in the database.
         /// Otherwise, false is returned.

@@ -188,6 +188,7 @@ namespace DataAccess.Entities{
             // When nothing matches, the new instance uses the default connection, even from the
             // overload given a connection string. None of its fields are taken from the
             // expression.
+            // The overload that takes a connection string rebinds it to that database.
             result = new ReactionMix();
             return result; 
         }
@@ -201,7 +202,10 @@ namespace DataAccess.Entities{
         public static ReactionMix SingleOrNew(Expression<Func<ReactionMix, bool>> expression, string connectionString, string providerName)
         {
             IRepository<ReactionMix> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            ReactionMix single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new ReactionMix(connectionString, providerName);
+            return single;
         }
         
         public static bool Exists(Expression<Func<ReactionMix, bool>> expression, string connectionString, string providerName) 

@@ -189,7 +189,10 @@ namespace DataAccess.Entities
         public static Reagent SingleOrNew(Expression<Func<Reagent, bool>> expression, string connectionString, string providerName)
         {
             var repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            Reagent single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new Reagent(connectionString, providerName);
+            return single;
         }
 
         public static bool Exists(Expression<Func<Reagent, bool>> expression, string connectionString, string providerName)

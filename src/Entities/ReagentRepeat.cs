@@ -214,7 +214,10 @@ namespace DataAccess.Entities{
 		public static ReagentRepeat SingleOrNew(Expression<Func<ReagentRepeat, bool>> expression, string connectionString, string providerName)
 		{
 			IRepository<ReagentRepeat> repo = GetRepo(connectionString, providerName);
-			return SingleOrNew(repo, expression);
+			ReagentRepeat single = SingleOrNew(repo, expression);
+			if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+				single = new ReagentRepeat(connectionString, providerName);
+			return single;
 		}
 
     	public static  bool Exists(Expression<Func<ReagentRepeat, bool>> expression, string connectionString, string providerName) 

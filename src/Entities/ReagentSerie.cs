@@ -195,6 +195,7 @@ namespace DataAccess.Entities
 				{
 				// The fresh record comes from the parameterless constructor, so it is bound to the
 				// default database even when a connection string was given.
+				// The overload that takes a connection string rebinds it to that database.
 				results = new ReagentSerie();
 				}
             return results;
@@ -211,7 +212,10 @@ namespace DataAccess.Entities
 		   public static ReagentSerie SingleOrNew(Expression<Func<ReagentSerie, bool>> expression, string connectionString, string providerName)
 			{
 				var repo = GetRepo(connectionString, providerName);
-				return SingleOrNew(repo, expression);
+				ReagentSerie single = SingleOrNew(repo, expression);
+				if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+					single = new ReagentSerie(connectionString, providerName);
+				return single;
 			}
 
 				

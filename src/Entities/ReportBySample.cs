@@ -185,7 +185,10 @@ namespace DataAccess.Entities{
         public static ReportBySample SingleOrNew(Expression<Func<ReportBySample, bool>> expression, string connectionString, string providerName)
         {
             IRepository<ReportBySample> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            ReportBySample single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new ReportBySample(connectionString, providerName);
+            return single;
         }
 
         public static bool Exists(Expression<Func<ReportBySample, bool>> expression, string connectionString, string providerName)

@@ -289,6 +289,7 @@ namespace DataAccess.Entities
             // The fresh record comes from the parameterless constructor, so it holds the default
             // connection regardless of the repository that was searched, and it is new, so Save
             // will insert it.
+            // The overload that takes a connection string rebinds it to that database.
             item = new ResultCalculationFunction();
             return item;
         }
@@ -316,7 +317,10 @@ namespace DataAccess.Entities
         public static ResultCalculationFunction SingleOrNew(Expression<Func<ResultCalculationFunction, bool>> expression, string connectionString, string providerName)
         {
             var repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            ResultCalculationFunction single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new ResultCalculationFunction(connectionString, providerName);
+            return single;
         }
 
         /// <summary>

@@ -180,6 +180,7 @@ namespace DataAccess.Entities
             {
                 // The fresh record uses the default connection even when the overload with a
                 // connection string was called. It is marked new, so Save inserts it.
+                // The overload that takes a connection string rebinds it to that database.
                 c = new ResultFunctionParameter();
                 return c;
             }
@@ -194,7 +195,10 @@ namespace DataAccess.Entities
         public static ResultFunctionParameter SingleOrNew(Expression<Func<ResultFunctionParameter, bool>> expression, string connectionString, string providerName)
         {
             var repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            ResultFunctionParameter single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new ResultFunctionParameter(connectionString, providerName);
+            return single;
         }
 
         public static bool Exists(Expression<Func<ResultFunctionParameter, bool>> expression, string connectionString, string providerName)

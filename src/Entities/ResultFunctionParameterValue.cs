@@ -201,6 +201,7 @@ namespace DataAccess.Entities
 				{
 				// The fresh record comes from the parameterless constructor, so it is bound to the
 				// default database even when a connection string was given.
+				// The overload that takes a connection string rebinds it to that database.
 				results = new ResultFunctionParameterValue();
 				}
             return results;
@@ -217,7 +218,10 @@ namespace DataAccess.Entities
 		   public static ResultFunctionParameterValue SingleOrNew(Expression<Func<ResultFunctionParameterValue, bool>> expression, string connectionString, string providerName)
 			{
 				var repo = GetRepo(connectionString, providerName);
-				return SingleOrNew(repo, expression);
+				ResultFunctionParameterValue single = SingleOrNew(repo, expression);
+				if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+					single = new ResultFunctionParameterValue(connectionString, providerName);
+				return single;
 			}
 
 				

@@ -222,7 +222,10 @@ namespace DataAccess.Entities
         public static ResultInterpretationMatrix SingleOrNew(Expression<Func<ResultInterpretationMatrix, bool>> expression, string connectionString, string providerName)
         {
 		    IRepository<ResultInterpretationMatrix> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            ResultInterpretationMatrix single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new ResultInterpretationMatrix(connectionString, providerName);
+            return single;
         }
 
 		public static bool Exists(Expression<Func<ResultInterpretationMatrix, bool>> expression, string connectionString, string providerName)

@@ -194,7 +194,10 @@ namespace DataAccess.Entities{
         }
         public static ResultList SingleOrNew(Expression<Func<ResultList, bool>> expression, string connectionString, string providerName) {
             var repo =GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            ResultList single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new ResultList(connectionString, providerName);
+            return single;
         }
         
 

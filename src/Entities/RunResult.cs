@@ -159,6 +159,7 @@ namespace DataAccess.Entities
             // The fallback is built with the parameterless constructor, so it uses the default
             // database whatever repo was searched. None of the expression's values are copied into
             // it.
+            // The overload that takes a connection string rebinds it to that database.
             item = new RunResult();
             return item;
         }
@@ -170,7 +171,10 @@ namespace DataAccess.Entities
         public static RunResult SingleOrNew(Expression<Func<RunResult, bool>> expression, string connectionString, string providerName)
         {
             var repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            RunResult single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new RunResult(connectionString, providerName);
+            return single;
         }
 
         public static bool Exists(Expression<Func<RunResult, bool>> expression, string connectionString, string providerName)

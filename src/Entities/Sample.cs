@@ -178,6 +178,7 @@ namespace DataAccess.Entities{
         /// <summary>
         /// The new instance comes from the parameterless constructor, so it is bound to the default
         /// database whatever connection string the caller passed.
+        /// The overload that takes a connection string rebinds it to that database.
         /// </summary>
         private static Sample SingleOrNew(IRepository<Sample> repo, Expression<Func<Sample, bool>> expression)
         {
@@ -204,7 +205,10 @@ namespace DataAccess.Entities{
         public static Sample SingleOrNew(Expression<Func<Sample, bool>> expression, string connectionString, string providerName)
         {
             IRepository<Sample> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            Sample single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new Sample(connectionString, providerName);
+            return single;
         }
 
         public static bool Exists(Expression<Func<Sample, bool>> expression, string connectionString, string providerName)

@@ -199,6 +199,7 @@ namespace DataAccess.Entities
 				{
 				// The fresh record comes from the parameterless constructor, so it is bound to the
 				// default database even when a connection string was given.
+				// The overload that takes a connection string rebinds it to that database.
 				results = new SampleOrder();
 				}
             return results;
@@ -215,7 +216,10 @@ namespace DataAccess.Entities
 		   public static SampleOrder SingleOrNew(Expression<Func<SampleOrder, bool>> expression, string connectionString, string providerName)
 			{
 				var repo = GetRepo(connectionString, providerName);
-				return SingleOrNew(repo, expression);
+				SampleOrder single = SingleOrNew(repo, expression);
+				if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+					single = new SampleOrder(connectionString, providerName);
+				return single;
 			}
 
 				

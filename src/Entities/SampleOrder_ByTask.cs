@@ -118,7 +118,10 @@ namespace DataAccess.Entities
         public static SampleOrder_ByTask SingleOrNew(Expression<Func<SampleOrder_ByTask, bool>> expression, string connectionString, string providerName)
         {
             IRepository<SampleOrder_ByTask> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            SampleOrder_ByTask single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new SampleOrder_ByTask(connectionString, providerName);
+            return single;
         }
 
         public static bool Exists(Expression<Func<SampleOrder_ByTask, bool>> expression, string connectionString, string providerName)

@@ -164,6 +164,7 @@ namespace DataAccess.Entities{
             }
             // The new record uses the parameterless constructor, so it does not carry the given
             // connection string, and it stays new.
+            // The overload that takes a connection string rebinds it to that database.
             single = new SampleResult();
             return single;
         }
@@ -177,7 +178,10 @@ namespace DataAccess.Entities{
 		public static SampleResult SingleOrNew(Expression<Func<SampleResult, bool>> expression, string connectionString, string providerName)
         {
             IRepository<SampleResult> repo = GetRepo(connectionString,providerName);
-            return SingleOrNew(repo,expression);
+            SampleResult single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new SampleResult(connectionString, providerName);
+            return single;
         }
         
         //overloaded

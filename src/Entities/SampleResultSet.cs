@@ -207,7 +207,10 @@ namespace DataAccess.Entities{
         public static SampleResultSet SingleOrNew(Expression<Func<SampleResultSet, bool>> expression, string connectionString, string providerName)
         {
             var repo=GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            SampleResultSet single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new SampleResultSet(connectionString, providerName);
+            return single;
         }
         
         

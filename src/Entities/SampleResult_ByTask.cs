@@ -128,7 +128,10 @@ namespace DataAccess.Entities
         public static SampleResult_ByTask SingleOrNew(Expression<Func<SampleResult_ByTask, bool>> expression, string connectionString, string providerName)
         {
             IRepository<SampleResult_ByTask> repo = GetRepo(connectionString, providerName);
-            return SingleOrNew(repo, expression);
+            SampleResult_ByTask single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new SampleResult_ByTask(connectionString, providerName);
+            return single;
         }
 
         public static bool Exists(Expression<Func<SampleResult_ByTask, bool>> expression, string connectionString, string providerName)

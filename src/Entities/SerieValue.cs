@@ -485,6 +485,7 @@ namespace DataAccess.Entities
             else {
                 // This fallback record uses the default connection whatever repo was passed, and
                 // carries no values from expression. It is new, so Save inserts it.
+                // The overload that takes a connection string rebinds it to that database.
                 result = new SerieValue();
                 return result;
             }
@@ -509,7 +510,10 @@ namespace DataAccess.Entities
         /// <returns>SerieValue instance</returns>
         public static SerieValue SingleOrNew(Expression<Func<SerieValue, bool>> expression, string connectionString, string providerName) {
             var repo = GetRepo(connectionString, providerName);
-            return (SerieValue.SingleOrNew(repo, expression));
+            SerieValue single = SingleOrNew(repo, expression);
+            if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+                single = new SerieValue(connectionString, providerName);
+            return single;
         }
         /// <summary>
         /// Check if a particular SerieValue exists

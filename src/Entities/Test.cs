@@ -199,6 +199,7 @@ namespace DataAccess.Entities
 				{
 				// The fresh record comes from the parameterless constructor, so it is bound to the
 				// default database even when a connection string was given.
+				// The overload that takes a connection string rebinds it to that database.
 				results = new Test();
 				}
             return results;
@@ -215,7 +216,10 @@ namespace DataAccess.Entities
 		   public static Test SingleOrNew(Expression<Func<Test, bool>> expression, string connectionString, string providerName)
 			{
 				var repo = GetRepo(connectionString, providerName);
-				return SingleOrNew(repo, expression);
+				Test single = SingleOrNew(repo, expression);
+				if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+					single = new Test(connectionString, providerName);
+				return single;
 			}
 
 				

@@ -191,6 +191,7 @@ namespace DataAccess.Entities
 				{
 				// The fresh record comes from the parameterless constructor, so it is bound to the
 				// default database even when a connection string was given.
+				// The overload that takes a connection string rebinds it to that database.
 				results = new UserAction();
 				}
             return results;
@@ -207,7 +208,10 @@ namespace DataAccess.Entities
 		   public static UserAction SingleOrNew(Expression<Func<UserAction, bool>> expression, string connectionString, string providerName)
 			{
 				var repo = GetRepo(connectionString, providerName);
-				return SingleOrNew(repo, expression);
+				UserAction single = SingleOrNew(repo, expression);
+				if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+					single = new UserAction(connectionString, providerName);
+				return single;
 			}
 
 				

@@ -142,7 +142,10 @@ namespace DataAccess.Entities {
 		}
 		public static notspecialmethodicsbygroup SingleOrNew(Expression<Func<notspecialmethodicsbygroup, bool>> expression, string connectionString, string providerName) {
 			IRepository<notspecialmethodicsbygroup> repo = GetRepo(connectionString, providerName);
-			return SingleOrNew(repo, expression);
+			notspecialmethodicsbygroup single = SingleOrNew(repo, expression);
+			if (single.IsNew() && !String.IsNullOrEmpty(connectionString))
+				single = new notspecialmethodicsbygroup(connectionString, providerName);
+			return single;
 		}
 		public static bool Exists(Expression<Func<notspecialmethodicsbygroup, bool>> expression, string connectionString, string providerName) {
 			return All(connectionString, providerName).Any(expression);
