@@ -116,6 +116,7 @@ namespace DataAccess.Entities
             Entity.IdReagentRepeat = IdReagentRepeat;
             Entity.IdReactionMix = IdReactionMix;
             Entity.Save();
+            Init();
 
             UpdateFK();
         }

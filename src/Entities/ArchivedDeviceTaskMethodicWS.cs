@@ -78,6 +78,7 @@ namespace DataAccess.Entities
             // The parent is saved before UpdateFK, so its row is written before any added child is
             // linked to it and saved.
             Entity.Save();
+            Init();
             UpdateFK();
         }
         /// <summary>

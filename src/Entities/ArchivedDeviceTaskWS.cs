@@ -70,6 +70,7 @@ namespace DataAccess.Entities
 			Entity.IdDeviceModel = IdDeviceModel;
 			Entity.Orientation = Orientation;
 			Entity.Save();
+			Init();
 			
 			UpdateFK();
 		}

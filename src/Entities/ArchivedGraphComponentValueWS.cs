@@ -53,6 +53,7 @@ namespace DataAccess.Entities
 			Entity.X = X;
 			Entity.Y = Y;
 			Entity.Save();
+			Init();
 			
 			UpdateFK();
 		}

@@ -48,6 +48,7 @@ namespace DataAccess.Entities
 			Entity.Id = Id;
 			Entity.IdReagent = IdReagent;
 			Entity.Save();
+			Init();
 			
 			UpdateFK();
 		}

@@ -60,6 +60,7 @@ namespace DataAccess.Entities
 			Entity.Value = Value;
 			Entity.IdReagentRepeat = IdReagentRepeat;
 			Entity.Save();
+			Init();
 			
 			UpdateFK();
 		}

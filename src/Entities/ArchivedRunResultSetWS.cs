@@ -50,6 +50,7 @@ namespace DataAccess.Entities
 			Entity.IsError = IsError;
 			Entity.ErrorMessage = ErrorMessage;
 			Entity.Save();
+			Init();
 			
 			UpdateFK();
 		}

@@ -41,6 +41,7 @@ namespace DataAccess.Entities
             // The parent is saved first and child writes come after it, so added result sets are
             // attached to a saved run result.
             Entity.Save();
+            Init();
             UpdateFK();
 		}
 

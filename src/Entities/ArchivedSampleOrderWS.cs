@@ -46,6 +46,7 @@ namespace DataAccess.Entities
 			Entity.Comments = Comments;
             // The order is saved before its sample results are deleted or saved.
             Entity.Save();
+            Init();
             UpdateFK();
 		}
 

@@ -41,6 +41,7 @@ namespace DataAccess.Entities
 			Entity.ErrorMessage = ErrorMessage;
             // UpdateFK is empty here, so this call adds no further writes.
             Entity.Save();
+            Init();
             UpdateFK();
 		}
 

@@ -53,6 +53,7 @@ namespace DataAccess.Entities
 			Entity.AModifiedBy = AModifiedBy;
 			Entity.PrintsCount = PrintsCount;
             Entity.Save();
+            Init();
             // The result is saved before its result values, so added values are attached to a
             // saved parent.
             UpdateFK();

@@ -110,6 +110,7 @@ namespace DataAccess.Entities
             // The parent row is saved before the child lists, so it exists when the added children
             // that point at Entity are saved.
             Entity.Save();
+            Init();
 
             UpdateFK();
         }

@@ -109,6 +109,7 @@ namespace DataAccess.Entities
             // The parent is saved before the children, so the row exists when added children are
             // pointed at it and saved.
             Entity.Save();
+            Init();
 
             UpdateFK();
         }

@@ -93,6 +93,7 @@ namespace DataAccess.Entities
             Entity.IdTaskMethodic = IdTaskMethodic;
             Entity.IsForced = IsForced;
             Entity.Save();
+            Init();
 
             // UpdateFK has no tables to sync here, so this call does nothing after Save.
             UpdateFK();

@@ -101,6 +101,7 @@ namespace DataAccess.Entities
             Entity.CreatedBy = CreatedBy;
             Entity.ModifiedBy = ModifiedBy;
             Entity.Save();
+            Init();
 
             // UpdateFK is empty for this table, so Update ends after Save.
             UpdateFK();

@@ -58,6 +58,7 @@ public class ChannelWS : INotifyPropertyChanged {
 		Entity.ChannelBinding2 = ChannelBinding2;
 		Entity.IdTestDetecting = IdTestDetecting;
 		Entity.Save();
+		Init();
 		UpdateFK();
 	}
 

@@ -56,6 +56,7 @@ public class ConfigurableParameterWS : INotifyPropertyChanged {
 		Entity.CreatedBy = CreatedBy;
 		Entity.ModifiedBy = ModifiedBy;
 		Entity.Save();
+		Init();
 		UpdateFK();
 	}
 

@@ -37,6 +37,7 @@ public class DBVersionWS  {
 		Entity.Id = Id;
 		Entity.UpdateType = UpdateType;
 		Entity.Save();
+		Init();
 		UpdateFK();
 	}
 

@@ -47,6 +47,7 @@ public class DeviceModelWS  {
 		Entity.ModifiedBy = ModifiedBy;
 		Entity.Name = Name;
 		Entity.Save();
+		Init();
 		UpdateFK();
 	}
 

@@ -63,6 +63,7 @@ public partial class DeviceTaskMethodicPositionWS : System.ComponentModel.INotif
             Entity.IdReagentRepeat = IdReagentRepeat;
             Entity.IdReactionMix = IdReactionMix;
             Entity.Save();
+            Init();
             UpdateFK();
         }
 

@@ -63,6 +63,7 @@ public partial class DeviceTaskMethodicWS : System.ComponentModel.INotifyPropert
             Entity.ModifiedBy = ModifiedBy;
             Entity.IsUseUserProcSettings = IsUseUserProcSettings;
             Entity.Save();
+            Init();
             UpdateFK();
         }
 

@@ -83,6 +83,7 @@ public void Update()
     Entity.Email = Email;
     Entity.ArchivePassword = ArchivePassword;
     Entity.Save();
+    Init();
     // Child collections that were never read are still null and are skipped, so untouched
     // relations are not written.
     UpdateFK();

@@ -56,6 +56,7 @@ public void Update()
     Entity.CreatedBy = CreatedBy;
     Entity.ModifiedBy = ModifiedBy;
     Entity.Save();
+    Init();
     UpdateFK();
 }
 /// <summary>

@@ -64,6 +64,7 @@ namespace DataAccess.Entities
             Entity.ModifiedBy = this.ModifiedBy;
             Entity.Code = this.Code;
             Entity.Save();
+            Init();
             // Runs after Entity.Save so that added linked records are saved against the entry as
             // just stored, including the key a new entry receives.
             UpdateFK();

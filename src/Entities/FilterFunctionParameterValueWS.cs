@@ -82,6 +82,7 @@ namespace DataAccess.Entities
             Entity.ModifiedBy = ModifiedBy;
 
             Entity.Save();
+            Init();
             UpdateFK();
         }
 

@@ -78,6 +78,7 @@ namespace DataAccess.Entities
             Entity.ModifiedBy = ModifiedBy;
 
             Entity.Save();
+            Init();
             UpdateFK();
         }
 

@@ -84,6 +84,7 @@ namespace DataAccess.Entities
             Entity.ModifiedBy = ModifiedBy;
 
             Entity.Save();
+            Init();
             UpdateFK();
         }
 

@@ -81,6 +81,7 @@ namespace DataAccess.Entities
             Entity.ModifiedBy = ModifiedBy;
 
             Entity.Save();
+            Init();
             UpdateFK();
         }
 

@@ -71,6 +71,7 @@ namespace DataAccess.Entities
 			// The row is saved before the child rows so that a newly inserted component has its
 			// key when children are pointed at it.
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 

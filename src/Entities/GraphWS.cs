@@ -59,6 +59,7 @@ namespace DataAccess.Entities
 			// The graph is saved first so that a new graph has its key before added components are
 			// pointed at it and saved.
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 

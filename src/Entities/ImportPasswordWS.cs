@@ -46,6 +46,7 @@ namespace DataAccess.Entities
 			// Save writes the copied values. UpdateFK keeps the same call order as the other
 			// wrappers and has nothing to write here.
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 

@@ -50,6 +50,7 @@ namespace DataAccess.Entities
 			// The function is saved first so that a new function has its key before added values
 			// are attached to it.
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 

@@ -49,6 +49,7 @@ namespace DataAccess.Entities
 			Entity.ValueCode = ValueCode;
 			// UpdateFK is empty here, so Update is just the field copy plus Save.
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 

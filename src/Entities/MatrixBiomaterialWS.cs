@@ -49,6 +49,7 @@ namespace DataAccess.Entities
 			Entity.IdBiomaterial = IdBiomaterial;
 			// UpdateFK has nothing to write here, so Save alone persists the link.
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 

@@ -87,6 +87,7 @@ namespace DataAccess.Entities
             #endregion
 
             Entity.Save();
+            Init();
             UpdateFK();
         }
 

@@ -226,6 +226,7 @@ namespace DataAccess.Entities
             Entity.Index = Index;
             Entity.IdMatrixAutoFillFunction = IdMatrixAutoFillFunction;
             Entity.Save();
+            Init();
             UpdateFK();
         }
 

@@ -209,6 +209,7 @@ namespace DataAccess.Entities
             Entity.ModifiedOn = ModifiedOn;
             Entity.ModifiedBy = ModifiedBy;
             Entity.Save();
+            Init();
             UpdateFK();
         }
 

@@ -66,6 +66,7 @@ namespace DataAccess.Entities
 			Entity.CreatedBy = CreatedBy;
 			Entity.ModifiedBy = ModifiedBy;
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 		

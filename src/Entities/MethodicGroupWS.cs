@@ -64,6 +64,7 @@ namespace DataAccess.Entities
 			Entity.CreatedBy = CreatedBy;
 			Entity.ModifiedBy = ModifiedBy;
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 		

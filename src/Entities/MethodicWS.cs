@@ -99,6 +99,7 @@ namespace DataAccess.Entities
             Entity.OldStatus = OldStatus;
             // Entity is saved before UpdateFK, so a failure here leaves every child untouched.
             Entity.Save();
+            Init();
             UpdateFK();
         }
 

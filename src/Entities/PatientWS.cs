@@ -65,6 +65,7 @@ namespace DataAccess.Entities
             Entity.ModifiedBy = ModifiedBy;
             Entity.LisId = LisId;
             Entity.Save();
+            Init();
             UpdateFK();
         }
 

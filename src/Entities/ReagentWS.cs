@@ -106,6 +106,7 @@ namespace DataAccess.Entities
             this.Entity.ModifiedBy = this.ModifiedBy;
             this.Entity.ReagentsOrder = this.ReagentsOrder;
             this.Entity.Save();
+            Init();
             this.UpdateFK();        
         }
 

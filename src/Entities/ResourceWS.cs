@@ -86,6 +86,7 @@ namespace DataAccess.Entities
             this.Entity.ModifiedOn = this.ModifiedOn;
             this.Entity.ModifiedBy = this.ModifiedBy;
             this.Entity.Save();
+            Init();
             this.UpdateFK();        
         }
 

@@ -90,6 +90,7 @@ namespace DataAccess.Entities
             this.Entity.CreatedBy = this.CreatedBy;
             this.Entity.ModifiedBy = this.ModifiedBy;
             this.Entity.Save();
+            Init();
             this.UpdateFK();        
         }
 

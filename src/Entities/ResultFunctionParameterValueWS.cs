@@ -111,6 +111,7 @@ namespace DataAccess.Entities
             this.Entity.ResultFunctionParameterName = this.ResultFunctionParameterName;
             this.Entity.IdReagentRepeat = this.IdReagentRepeat;
             this.Entity.Save();
+            Init();
             this.UpdateFK();        
         }
 

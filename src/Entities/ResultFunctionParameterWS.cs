@@ -274,6 +274,7 @@ namespace DataAccess.Entities
 			Entity.IsShowWithResults = IsShowWithResults;
 			
 			Entity.Save();
+			Init();
 			
 			UpdateFK();
 		}

@@ -187,6 +187,7 @@ namespace DataAccess.Entities
 			Entity.IsForReagents = IsForReagents;
 			
 			Entity.Save();
+			Init();
 			
 			UpdateFK();
 		}

@@ -232,6 +232,7 @@ namespace DataAccess.Entities
 			Entity.IdEnum = IdEnum;
 			
 			Entity.Save();
+			Init();
 			
 			UpdateFK();
 		}

@@ -186,6 +186,7 @@ namespace DataAccess.Entities
 			Entity.IdReagentRepeat = IdReagentRepeat;
 			
 			Entity.Save();
+			Init();
 			
 			UpdateFK();
 		}

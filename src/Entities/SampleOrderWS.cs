@@ -49,6 +49,7 @@ namespace DataAccess.Entities
 			Entity.LisUserField = LisUserField;
 			
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 		

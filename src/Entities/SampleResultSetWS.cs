@@ -47,6 +47,7 @@ namespace DataAccess.Entities
 			Entity.IdEnum = IdEnum;
 			
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 		

@@ -44,6 +44,7 @@ namespace DataAccess.Entities
 			Entity.PrintsCount = PrintsCount;
 			
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 		

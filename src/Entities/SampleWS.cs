@@ -111,6 +111,7 @@ namespace DataAccess.Entities
 			// The sample row is saved before UpdateFK, so added children are saved against a
 			// stored parent.
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 

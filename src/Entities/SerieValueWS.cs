@@ -80,6 +80,7 @@ namespace DataAccess.Entities
 			Entity.ModifiedOn = this.ModifiedOn;
 			Entity.ModifiedBy = this.ModifiedBy;
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 

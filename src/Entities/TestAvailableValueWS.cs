@@ -61,6 +61,7 @@ namespace DataAccess.Entities
 			Entity.IdTest = this.IdTest;
 			Entity.IdEnumerableValue = this.IdEnumerableValue;
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 

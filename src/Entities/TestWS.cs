@@ -104,6 +104,7 @@ namespace DataAccess.Entities
 			Entity.Code = this.Code;
 			// The test row is saved before UpdateFK, so added children reference a stored test.
 			Entity.Save();
+			Init();
 			UpdateFK();
 		}
 

@@ -56,6 +56,7 @@ public class UserActionWS : INotifyPropertyChanged {
                 Entity.CreatedOn = CreatedOn;
                 Entity.CreatedBy = CreatedBy;
                 Entity.Save();
+                Init();
 				UpdateFK();
 			}
             

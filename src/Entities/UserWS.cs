@@ -65,6 +65,7 @@ public class UserWS : INotifyPropertyChanged {
                 Entity.ModifiedBy = ModifiedBy;
                 Entity.LisId = LisId;
                 Entity.Save();
+                Init();
 				UpdateFK();
 			}
             
