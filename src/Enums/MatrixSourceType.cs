@@ -45,9 +45,9 @@ namespace DataAccess.Enums
     public class E_MatrixSourceTypeTypeConverter : TypeConverter
     {
         /// <summary>
-        /// Strings are compared case-sensitively with member names. Any other string falls back to
-        /// Device, including the Russian display text from ConvertTo, so display text never
-        /// converts back. Non-string values are cast to int, and a null value fails at that cast.
+        /// Strings are compared case-sensitively with member names and with the Russian display
+        /// text from ConvertTo. Any other string falls back to Device. Non-string values are cast
+        /// to int, and a null value fails at that cast.
         /// </summary>
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
         {
@@ -58,6 +58,10 @@ namespace DataAccess.Enums
                 if ((string)value == E_MatrixSourceType.CalculationFunction.ToString())
                     return E_MatrixSourceType.CalculationFunction;
                 if ((string)value == E_MatrixSourceType.MethodicResult.ToString())
+                    return E_MatrixSourceType.MethodicResult;
+                if ((string)value == "Функция расчёта")
+                    return E_MatrixSourceType.CalculationFunction;
+                if ((string)value == "Результаты методики")
                     return E_MatrixSourceType.MethodicResult;
                 return E_MatrixSourceType.Device;
             }
