@@ -690,6 +690,7 @@ namespace DataAccess.Entities{
             // The key returned by the insert becomes Id before the flags change. From then on the
             // record compares and hashes by that key, and Save issues updates.
             this.SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             this.isNew = false;
             this.isLoaded = true;
         }

@@ -512,6 +512,7 @@ namespace DataAccess.Entities{
             // repo.Add returns the generated key, and it is written back before the flags below
             // change.
             SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             // Make sure to set the IsNew flag to false afterwards so the property setters work correctly
             isNew=false;
             // Mark as loaded to let the property setters work properly.

@@ -603,6 +603,7 @@ namespace DataAccess.Entities{
             // marked dirty and raises PropertyChanged. Only then are the flags switched to saved
             // and loaded.
             SetKeyValue(repo.Add(this, provider));
+            _dirtyColumns.Clear();
 
             _isNew = false;
             _isLoaded = true;

@@ -500,6 +500,7 @@ namespace DataAccess.Entities{
 	        // The key returned by the insert is written back through the Id setter. A null or
 	        // DBNull key leaves Id unchanged, but the record is still marked as no longer new.
 	        SetKeyValue(repo.Add(this, provider));
+	        dirtyColumns.Clear();
 	        isNew = false;
 	        isLoaded = true;
 	    }

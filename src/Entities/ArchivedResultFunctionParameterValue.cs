@@ -879,6 +879,7 @@ namespace DataAccess.Entities
             // repo.Add returns the generated key, which is written back before the flags change.
             // Clearing isNew makes the next Save run an update instead of a second insert.
             this.SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             this.isNew = false;
             this.isLoaded = true;
         }

@@ -626,8 +626,9 @@ namespace DataAccess.Entities
 		{
 
 		 	// The key returned by the repository goes through the Id setter, which marks Id dirty.
-		 	// dirtyColumns is not cleared here, so a Save right after Add runs Update.
+		 	// The dirty list is then cleared, and a Save right after Add runs Update.
 		 	SetKeyValue(repo.Add(this, provider));
+		 	dirtyColumns.Clear();
 		 	isNew = false;
 			isLoaded = true;
 		}

@@ -491,6 +491,7 @@ namespace DataAccess.Entities
             // The key returned by the insert is written back before the flags change, so a Save
             // that follows goes to Update.
             SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             isNew = false;
             isLoaded = true;
         }

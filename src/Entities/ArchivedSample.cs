@@ -724,6 +724,7 @@ namespace DataAccess.Entities {
 			// PropertyChanged fires. isNew is cleared afterwards, so the next Save updates instead
 			// of inserting again.
 			this.SetKeyValue(repo.Add(this, provider));
+			dirtyColumns.Clear();
 			isNew = false;
 			isLoaded = true;
 		}

@@ -669,6 +669,7 @@ namespace DataAccess.Entities
             // The key returned by the insert is stored before isNew is cleared, so a later Save
             // updates this row instead of inserting again.
             SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             isNew = false;
             isLoaded = true;
         }

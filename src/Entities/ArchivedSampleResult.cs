@@ -942,6 +942,7 @@ namespace DataAccess.Entities
 			// Add does not check isNew. Calling it on a record that is already saved inserts
 			// another row and overwrites Id with the new key.
 			SetKeyValue(repo.Add(this,provider));
+			dirtyColumns.Clear();
 			isNew = false;
 			isLoaded = true; 
 		}

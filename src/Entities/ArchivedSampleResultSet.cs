@@ -537,6 +537,7 @@ namespace DataAccess.Entities
         public void Add(IDataProvider provider)
         {
             SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             this.isNew = false;
             this.isLoaded = true;
         }

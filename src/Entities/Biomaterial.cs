@@ -860,6 +860,7 @@ namespace DataAccess.Entities
             // The repository's returned key is written through SetKeyValue. This marks Id dirty
             // and raises PropertyChanged for it. A null or DBNull result leaves Id unchanged.
             SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             // After this, Save routes to Update, and Equals and GetHashCode switch to the key.
             isNew = false;
             isLoaded = true;

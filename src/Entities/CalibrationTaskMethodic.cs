@@ -649,8 +649,9 @@ namespace DataAccess.Entities{
         public void Add(IDataProvider provider)
         {
             // The key returned by the insert becomes Id before the record stops counting as new.
-            // Dirty columns are left as they are here.
+            // The dirty list is cleared after it.
             SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             isNew = false;
             isLoaded = true;
         }

@@ -781,6 +781,7 @@ ModifiedOn = DateTime.Now;
             // marked dirty and PropertyChanged fires. SetIsNew(false) comes after it so that
             // Equals and GetHashCode switch to the real key.
             SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             SetIsNew(false);
             SetIsLoaded(true);
         }

@@ -581,6 +581,7 @@ namespace DataAccess.Entities
 			if (string.IsNullOrEmpty(ModifiedBy))
 				ModifiedBy = Environment.UserInfo;
 			SetKeyValue(repo.Add(this, provider));
+			dirtyColumns.Clear();
 			isNew = false;
 			isLoaded = true;
 		}

@@ -454,6 +454,7 @@ namespace DataAccess.Entities{
             ModifiedOn=DateTime.Now;
             if(String.IsNullOrEmpty(ModifiedBy))ModifiedBy=Environment.UserInfo;
             SetKeyValue(repo.Add(this,provider));
+            dirtyColumns.Clear();
             this.isNew=false;
             this.isLoaded=true;
         }

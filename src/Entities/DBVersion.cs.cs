@@ -525,6 +525,7 @@ namespace DataAccess.Entities {
             // The key returned by the repository is copied into Id first. Only then is the object
             // flagged as persisted, so later Save calls go to Update.
             this.SetKeyValue(repo.Add(this,provider));
+            dirtyColumns.Clear();
             isNew = false;
             isLoaded = true;
             

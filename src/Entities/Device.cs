@@ -750,6 +750,7 @@ namespace DataAccess.Entities
             // repo.Add returns the new key, which becomes Id before the record is flagged as
             // stored. From then on Save goes to Update instead of inserting again.
             SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             isNew = false;
             isLoaded = true;
         }

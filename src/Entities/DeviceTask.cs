@@ -938,6 +938,7 @@ namespace DataAccess.Entities
 			// dirty. This has to happen before logthis so the audit entry carries the new Id
 			// rather than 0.
 			SetKeyValue(this.repo.Add(this, provider));
+			dirtyColumns.Clear();
 	        this.isNew = false;
             this.isLoaded = true;
 			logthis(DataAccess.Enums.UserAction.Create);

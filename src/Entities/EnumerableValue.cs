@@ -561,6 +561,7 @@ namespace DataAccess.Entities
             if (String.IsNullOrEmpty(ModifiedBy)) ModifiedBy = Environment.UserInfo;
 
 			SetKeyValue(repo.Add(this, provider));
+			dirtyColumns.Clear();
 			isNew = false;
 			isLoaded = true;
 		}

@@ -647,6 +647,7 @@ namespace DataAccess.Entities {
             // repo.Add returns the generated key. SetKeyValue writes it back into Id, so the
             // instance can be updated or deleted afterwards.
             this.SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             // After the insert the record counts as stored, so a later Save goes to Update and
             // Equals/GetHashCode become key-based.
             isNew = false;

@@ -657,6 +657,7 @@ namespace DataAccess.Entities
 			// The key returned by the insert is written back before isNew is cleared, so Equals
 			// and GetHashCode move to the new key right after.
 			SetKeyValue(repo.Add(this, provider));
+			dirtyColumns.Clear();
 			isNew = false;
 		    isLoaded = true;
         }

@@ -603,6 +603,7 @@ namespace DataAccess.Entities
 			ModifiedOn=DateTime.Now;
 			if (String.IsNullOrEmpty(ModifiedBy)) ModifiedBy = Environment.UserInfo;
 			SetKeyValue(repo.Add(this,provider));
+			dirtyColumns.Clear();
 			SetIsNew(false);
 			SetIsLoaded(true);
 		}

@@ -714,6 +714,7 @@ namespace DataAccess.Entities{
 			// The repository's returned key goes through SetKeyValue, which converts it to long
 			// and sets Id through its setter. This also marks the Id column dirty.
 			this.SetKeyValue(repo.Add(this, provider));
+			dirtyColumns.Clear();
 			// Once isNew turns false, Equals and GetHashCode switch from reference identity to the
 			// key. An instance put in a hash set or used as a dictionary key before Add can no
 			// longer be found by its new hash afterwards.

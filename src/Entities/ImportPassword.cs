@@ -599,6 +599,7 @@ namespace DataAccess.Entities
 		    // Stores the key the repository returns for the inserted row, then marks the record
 		    // saved so the next Save updates.
 		    SetKeyValue(repo.Add(this, provider));
+		    dirtyColumns.Clear();
 			isNew=false;
 			isLoaded = true;
 		}

@@ -626,6 +626,7 @@ namespace DataAccess.Entities
             // The key returned by the insert is stored before the flags change. After this, Save
             // routes to Update and equality uses the new Id.
             SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             isNew    = false;
             isLoaded = true;
         }

@@ -477,6 +477,7 @@ namespace DataAccess.Entities
 		public void Add(IDataProvider provider)
 		{
 			SetKeyValue(repo.Add(this,provider));
+			dirtyColumns.Clear();
 			isNew = false;
 			isLoaded = true;
 		}

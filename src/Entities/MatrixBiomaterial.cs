@@ -502,6 +502,7 @@ namespace DataAccess.Entities{
             // repo.Add returns the generated key. It is written through the Id setter, and
             // clearing isNew makes later Save calls go to Update.
             this.SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             this.isNew = false;
             this.isLoaded=true;
         }

@@ -755,6 +755,7 @@ namespace DataAccess.Entities
 			ModifiedOn=DateTime.Now;
 			if(string.IsNullOrEmpty(ModifiedBy))ModifiedBy=Environment.UserInfo;
 			SetKeyValue(repo.Add(this,provider));
+			dirtyColumns.Clear();
 			isNew=false;
 			isLoaded=true;
 		}

@@ -708,6 +708,7 @@ namespace DataAccess.Entities
 			this.ModifiedOn = DateTime.Now;
 			if (string.IsNullOrEmpty(ModifiedBy)) ModifiedBy = Environment.UserInfo;
 			this.SetKeyValue(repo.Add(this, provider));
+			dirtyColumns.Clear();
 			this.isNew = false;
 			this.isLoaded = true;
 		}

@@ -750,6 +750,7 @@ namespace DataAccess.Entities
             if (String.IsNullOrEmpty(this.ModifiedBy)) this.ModifiedBy = Environment.UserInfo;
 
             this.SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             
             //not new anymore
             isNew = false;

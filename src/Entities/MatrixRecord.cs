@@ -505,6 +505,7 @@ namespace DataAccess.Entities{
             // The key that repo.Add returns is written back through the Id setter. That also marks
             // Id dirty and raises PropertyChanged. A null or DBNull key leaves Id as it was.
             this.SetKeyValue(repo.Add(this, provider)); 
+            dirtyColumns.Clear();
             isNew = false;
             isLoaded = true;
             

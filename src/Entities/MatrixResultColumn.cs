@@ -830,6 +830,7 @@ namespace DataAccess.Entities
             // again.
             var key = repo.Add(this, provider);
             SetKeyValue(key);
+            dirtyColumns.Clear();
             isNew = false;
             isLoaded = true;
         }

@@ -1001,6 +1001,7 @@ namespace DataAccess.Entities{
 			// The audit fields are stamped before the insert so they are written with the row. The
 			// returned key is then copied into Id.
 			SetKeyValue(repo.Add(this, provider));
+			dirtyColumns.Clear();
 			// These flags change only after repo.Add returns. If the insert throws, isNew stays
 			// true and a later Save tries the insert again.
 			isNew= false;

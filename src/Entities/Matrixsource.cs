@@ -624,6 +624,7 @@ namespace DataAccess.Entities
             ModifiedOn = DateTime.Now;
             if (String.IsNullOrEmpty(ModifiedBy)) ModifiedBy = Environment.UserInfo;
             SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             isNew = false;
             isLoaded = true;
         }

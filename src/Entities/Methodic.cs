@@ -1283,6 +1283,7 @@ namespace DataAccess.Entities
             // the Id setter, which marks Id dirty and raises PropertyChanged. A null or DBNull
             // result leaves Id unchanged.
             SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             // Clearing isNew makes the next Save run an update instead of a second insert. It also
             // switches Equals and GetHashCode to comparing by key.
             isNew = false;

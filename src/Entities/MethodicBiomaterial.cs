@@ -443,6 +443,7 @@ namespace DataAccess.Entities
         public void Add(IDataProvider provider) {
             var item = repo.Add(this, provider);
             this.SetKeyValue(item);
+            dirtyColumns.Clear();
 			isNew = false;
             isLoaded = true;
         }

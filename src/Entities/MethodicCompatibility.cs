@@ -634,6 +634,7 @@ namespace DataAccess.Entities{
 			// SetKeyValue writes Id and marks it dirty. The flags are set afterwards, so Save on
 			// this instance from now on takes the Update path.
 			this.SetKeyValue(this.repo.Add(this,provider));
+			dirtyColumns.Clear();
 			this.isNew = false;
 			this.isLoaded = true;
             

@@ -528,6 +528,7 @@ namespace DataAccess.Entities {
 			// The key returned by the insert becomes Id. Only after that is the record treated as
 			// saved.
 			this.SetKeyValue(this.repo.Add(this, provider));
+			dirtyColumns.Clear();
 			this.SetIsNew(false);
 			this.SetIsLoaded(true);
 		}

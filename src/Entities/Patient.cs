@@ -786,6 +786,7 @@ namespace DataAccess.Entities
             // Storing the returned key before logthis lets the audit entry carry the new Id. A
             // null or DBNull key leaves Id unchanged.
             SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             this.isNew = false;
             this.isLoaded = true;
             logthis(DataAccess.Enums.UserAction.Create);

@@ -721,6 +721,7 @@ namespace DataAccess.Entities{
             // The key returned by the insert becomes Id. The flags then change so that a later
             // Save goes to Update instead of inserting again.
             this.SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             isNew = false;
             isLoaded = true;
         }

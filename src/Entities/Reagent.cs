@@ -756,6 +756,7 @@ namespace DataAccess.Entities
                 ModifiedBy = Environment.UserInfo;
             var key = repo.Add(this, provider);
             SetKeyValue(key);
+            dirtyColumns.Clear();
             isNew = false;
             isLoaded = true;
         }

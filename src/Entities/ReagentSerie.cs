@@ -773,6 +773,7 @@ namespace DataAccess.Entities
 			// The flags change only after repo.Add returns. If the insert throws, the record stays
 			// new and a later Save tries the insert again.
 			this.SetKeyValue(repo.Add(this, provider));
+			dirtyColumns.Clear();
 			isNew = false;
 			isLoaded = true;
 		}

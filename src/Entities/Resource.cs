@@ -536,6 +536,7 @@ namespace DataAccess.Entities {
                 // and announced. The record is then marked as not new, so a later Save updates
                 // instead of inserting.
                 SetKeyValue(repo.Add(this, provider));
+                dirtyColumns.Clear();
                 SetIsNew(false);
                 SetIsLoaded(true);
                 

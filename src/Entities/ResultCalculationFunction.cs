@@ -1003,6 +1003,7 @@ namespace DataAccess.Entities
             // after this succeeds, so a failed insert leaves the record new and Save will try to
             // insert again.
             this.SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             isNew = false;
             isLoaded = true;
         }

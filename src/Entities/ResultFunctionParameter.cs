@@ -676,6 +676,7 @@ namespace DataAccess.Entities
             // The key produced by the insert is written back onto this instance. The record is
             // then marked as not new, so a later Save runs an update instead of a second insert.
             this.SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             this.isNew = false;
             this.isLoaded = true;
         }

@@ -790,6 +790,7 @@ namespace DataAccess.Entities
             this.ModifiedOn = DateTime.Now;
             if (string.IsNullOrEmpty(this.ModifiedBy)) this.ModifiedBy = Environment.UserInfo;
             this.SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             isNew = false;
             isLoaded = true;
         }

@@ -649,6 +649,7 @@ namespace DataAccess.Entities
                 // repo.Add returns the generated key. SetKeyValue stores it in Id, and a null or
                 // DBNull result leaves Id unchanged.
                 SetKeyValue(repo.Add(this, provider));
+                dirtyColumns.Clear();
 
             // From here Save goes through Update, and Equals and GetHashCode switch to the key.
             isNew = false;

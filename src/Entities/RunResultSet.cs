@@ -644,6 +644,7 @@ namespace DataAccess.Entities
             // The key returned by the insert goes through the Id setter, which marks Id dirty. The
             // flags are set only after this, so a failed insert leaves the record new.
             this.SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             isNew = false;
             isLoaded = true;
         }

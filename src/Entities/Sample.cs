@@ -942,6 +942,7 @@ namespace DataAccess.Entities{
             // The key returned by the insert is stored before logging, so the log entry carries
             // the new Id.
             this.SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             // From here on Save routes this instance to Update.
             isNew = false;
             isLoaded = true;

@@ -679,6 +679,7 @@ namespace DataAccess.Entities{
 			// The key returned by the insert is written through the Id setter, which also marks Id
 			// dirty.
 			SetKeyValue(repo.Add(this as SampleResult,provider));
+			dirtyColumns.Clear();
 			// After an insert, Save routes to Update.
 			isNew=false;
 			isLoaded=true;

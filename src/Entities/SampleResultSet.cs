@@ -941,6 +941,7 @@ namespace DataAccess.Entities{
             // The stamps are set before the insert so they are part of it. The key from the insert
             // is written back through SetKeyValue, which marks Id dirty.
             this.SetKeyValue(repo.Add(this,provider));
+            dirtyColumns.Clear();
             // From here on Save takes the update path for this instance.
             this.isNew=false;
             this.isLoaded=true;

@@ -647,6 +647,7 @@ namespace DataAccess.Entities
             // DBNull result leaves Id unchanged. isNew is cleared only after the insert returns,
             // so an Add that throws leaves the record new and a later Save inserts again.
             this.SetKeyValue(this.repo.Add(this, provider));
+            dirtyColumns.Clear();
             this.isNew = false;
             this.isLoaded = true;
         }

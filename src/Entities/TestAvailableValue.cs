@@ -728,6 +728,7 @@ namespace DataAccess.Entities
             // repo.Add returns the generated key. The key is set while isNew is still true, so the
             // hash stays reference-based until SetIsNew(false) runs.
             SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
             SetIsNew(false);
             SetIsLoaded(true);
         }

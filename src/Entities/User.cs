@@ -978,6 +978,7 @@ namespace DataAccess.Entities
             // repo.Add returns the generated key, and SetKeyValue goes through the Id setter, so
             // Id is marked dirty and raises PropertyChanged.
             this.SetKeyValue(repo.Add(this, provider));
+            dirtyColumns.Clear();
 
 			// Clearing isNew after the insert makes later Save calls go to Update instead of
 			// inserting again.
