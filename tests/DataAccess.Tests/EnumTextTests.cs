@@ -34,6 +34,14 @@ namespace DataAccess.Tests
 		}
 
 		[Fact]
+		public void DisplayTextConvertsBackToItsMember()
+		{
+			Assert.Equal(E_UserRights.Admin, TypeDescriptor.GetConverter(typeof(UserRights)).ConvertFrom(Text(UserRights.Admin)));
+			Assert.Equal(E_MatrixSourceType.CalculationFunction,
+				TypeDescriptor.GetConverter(typeof(E_MatrixSourceType)).ConvertFrom(Text(E_MatrixSourceType.CalculationFunction)));
+		}
+
+		[Fact]
 		public void ValueWithoutMemberShowsEmptyText()
 		{
 			Assert.Equal("", Text((Sex)7));

@@ -188,17 +188,32 @@ namespace DataAccess.Tests
 			var removed = Rows.Sample(patient);
 			var kept = Rows.Sample(patient);
 			var added = new Sample { Prefix = "T", Number = Rows.Unique("N"), SenderOrganization = "Лаборатория" };
+			var dropped = new Sample { Prefix = "T", Number = Rows.Unique("N"), SenderOrganization = "Лаборатория" };
 
 			var ws = new PatientWS(Patient.SingleOrDefault(x => x.Id == patient.Id));
 			ws.Info = Rows.Unique("P");
 			ws.Samples.Remove(ws.Samples.Single(x => x.Id == removed.Id));
 			ws.Samples.Add(added);
+			// Снятая до сохранения добавка не записывается.
+			ws.Samples.Add(dropped);
+			ws.Samples.Remove(dropped);
 			ws.Update();
 
 			Assert.Equal(ws.Info, Patient.SingleOrDefault(x => x.Id == patient.Id).Info);
 			Assert.False(Sample.Exists(x => x.Id == removed.Id));
 			var ids = Sample.Find(x => x.IdPatient == patient.Id).Select(x => x.Id).OrderBy(x => x).ToArray();
 			Assert.Equal(new[] { kept.Id, added.Id }, ids);
+		}
+
+		[Fact]
+		public void WrapperOfNewRecordUpdatesTheSameRowAgain()
+		{
+			var ws = new PatientWS(new Patient { Info = Rows.Unique("P"), ExternalId = Rows.Unique("E") });
+			ws.Update();
+			ws.Info = Rows.Unique("P");
+			ws.Update();
+
+			Assert.Equal(ws.Info, Patient.SingleOrDefault(x => x.Id == ws.Id).Info);
 		}
 
 		#endregion
