@@ -13,12 +13,9 @@ namespace DataAccess.Entities
     {
         private readonly IQueryable<T> servicedCollection;
 
-        /// <summary>
-        /// Backing field for AddedList; crt below backs RemovedList.
-        /// </summary>
-        private ICollection<T> crs;
+        private ICollection<T> addedList;
 
-        private ICollection<T> crt;
+        private ICollection<T> removedList;
         public ChangesCollection(IQueryable<T> collection)
         {
             servicedCollection = collection;
@@ -28,14 +25,14 @@ namespace DataAccess.Entities
 
         public ICollection<T> AddedList
         {
-            get => crs;
-            private set => crs = value;
+            get => addedList;
+            private set => addedList = value;
         }
 
         public ICollection<T> RemovedList
         {
-            get => crt;
-            private set => crt = value;
+            get => removedList;
+            private set => removedList = value;
         }
 
         /// <summary>
@@ -182,9 +179,9 @@ namespace DataAccess.Entities
         {
             int index = 0;
             // Throws NullReferenceException when item is null, because Equals is called on item.
-            foreach (T loope in wholeCollection)
+            foreach (T element in wholeCollection)
             {
-                if (item.Equals(loope))
+                if (item.Equals(element))
                 {
                     return index;
                 }
