@@ -1,5 +1,6 @@
 using System.Data;
 using DataAccess.Entities;
+using DataAccess.Enums;
 using SubSonic;
 using System.Linq.Expressions;
 using SubSonic.Query;
@@ -46,7 +47,7 @@ namespace DataAccess.Providers
                    .InnerJoin( DatabaseInfo.cschema.SampleOrdersDef.IdMethodic, DatabaseInfo.cschema.MethodicsDef.Id );
 			// Results with status other than 1 are excluded. Filters from ConstructQuery are ANDed
 			// onto this condition.
-			return q.Where<SampleResult>( o => o.ResultStatus == 1 );
+			return q.Where<SampleResult>( o => o.ResultStatus == (int)ResultStatus.Authorized );
 		}
 
 		/// <summary>
