@@ -237,7 +237,7 @@ namespace DataAccess.Entities
 				// instead because their ids are non-nullable.
 				if (value == null)
 				{
-					IdReagentRepeat = (long?)null;
+					IdReagentRepeat = null;
 					reagentRepeatValue = null;
 				}
 				else
