@@ -137,9 +137,9 @@ namespace DataAccess.Providers
             if (item == null)
                 return false;
             SqlQuery query = NewQuery();
-            // The predicate compares the item object with each row, so the result depends on how T
-            // implements Equals.
-            return query.Where<T>(o => item.Equals(o)).ExecuteSingle<T>() != null;
+            // The row is looked up by the item's Id, the column that MinusItems and PlusItems use.
+            object id = typeof(T).GetProperty("Id").GetValue(item, null);
+            return query.Where(query.FindColumn("Id")).IsEqualTo(id).ExecuteSingle<T>() != null;
         }
 
         public virtual int FetchCount()

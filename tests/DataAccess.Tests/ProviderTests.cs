@@ -73,6 +73,11 @@ namespace DataAccess.Tests
 			Assert.True(provider.Contains(saved));
 			Assert.False(provider.Contains(new Patient { Info = saved.Info }));
 			Assert.False(provider.Contains(null));
+
+			// Строка представления без своего Equals находится по ключу.
+			SampleOrder order = Rows.Order(Rows.Sample(saved), Rows.Methodic());
+			var orders = new SampleMethodicsProvider();
+			Assert.True(orders.Contains(orders.FetchAll().Single(o => o.Id == order.Id)));
 		}
 
 		[Fact]
