@@ -111,6 +111,7 @@ namespace DataAccess.Entities
         {
             SetIsLoaded(repo.Load<ArchivedRunResultSet>(this, expression));
             if (isLoaded) {
+                SetIsNew(false);
             }
         }
         #endregion
